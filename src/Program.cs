@@ -1,0 +1,6 @@
+using System.Windows.Forms;
+
+internal interface IThreadRunnable
+{
+    void Run();
+}

@@ -1,0 +1,6 @@
+internal class ByteArrayInputStream : InputStream
+{
+    internal ByteArrayInputStream(sbyte[] in_stream_byte_array) : base(in_stream_byte_array)
+    {
+    }
+}

@@ -1,0 +1,25 @@
+internal class Display
+{
+    internal Display()
+    {
+    }
+
+    internal static Display getDisplay(object any)
+    {
+        Display thedisplay = new Display();
+        return thedisplay;
+    }
+
+    internal virtual Canvas Current
+    {
+        set
+        {
+            Canvas.made_canvas = value;
+        }
+    }
+
+    internal void setCurrent(Canvas canvas)
+    {
+        Canvas.made_canvas = canvas;
+    }
+}
