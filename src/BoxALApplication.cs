@@ -1,11 +1,8 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using net.jsharpkit.runtime;
 using System.Runtime.InteropServices;
 using System.Runtime.CompilerServices;
-using org.jsharplib.util;
-using org.jsharplib.io;
 public class BoxALApplication : imagelabels
 {
     void InitBlock ()

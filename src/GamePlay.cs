@@ -1,5 +1,4 @@
 using System.Windows.Forms;
-using BoxAL;
 
 public partial class GamePlay
 {

@@ -138,7 +138,7 @@ public partial class BoxFont
 
 	//-------------------------------------------------------------------------
 
-	private Random random = new Random();
+	private System.Random random = new System.Random();
 	private int[][] colourSet;
 
 	private void recolourPalette(sbyte[] pngdata, sbyte[] paldata, int offset, int size, int colB, int colF)
@@ -856,7 +856,7 @@ public partial class BoxFont
 
 	private int getJitter()
 	{
-		int rand = random.nextInt();
+		int rand = random.Next();
 		rand = rand >= 0 ? rand : -rand;
 		return (rand % 3) - 1;
 	}

@@ -1,9 +1,6 @@
 using System;
 using System.Windows.Forms;
 
-using BoxAL;
-using BoxUtil;
-using BoxFormApp;
 
 public partial class GamePlay
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using System.Drawing;
-using GoGoRescueSquad;
 
 
 public partial class GamePlay
