@@ -454,7 +454,7 @@ public class BoxALApplication : imagelabels
                 int i3 = dis.read(babdata, i2, i1 - i2);
                 i2 += i3;
             } while (i2 < i1);
-        } catch (IOException localIOException) {
+        } catch (System.IO.IOException localIOException) {
             DebugOut(1, "ERROR: Couldn't load babble file." + localIOException);
         }
         babdis = new DataInputStream(new ByteArrayInputStream(babdata));
@@ -478,7 +478,7 @@ public class BoxALApplication : imagelabels
             babdis.skip(2L);
             String ret = babdis.readUTF();
             return ret;
-        } catch (IOException) {
+        } catch (System.IO.IOException) {
         }
         return null;
     }

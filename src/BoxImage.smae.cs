@@ -400,6 +400,93 @@ public partial class BoxImage : imagelabels {
 	   initialise(fileName, speedRating);
    }
 
+	/* res.dat layout (all little endian):
+	 *	header and asset table as read by BoxALApplication.initialiseAssetManager:
+	 *		u24 file size, u16 number of assets, u8 number of palettes,
+	 *		then per asset u24 offset in file, s8 palette number (or negative asset type).
+	 *	palette table straight after the asset table, per palette:
+	 *		u8 last colour number, then that many u16 colours (index 0 is transparent), as get_palette reads them.
+	 *	image asset, at its offset:
+	 *		u16 element count, u16 width, u16 height (every element this size), u8 compression type (NONE or RLE),
+	 *		then per element u16 offset of its packed data from the end of this header,
+	 *		then the packed data, one palette index per pixel, as unCompressData depacks it.
+	 */
+	internal static void initialise(String fileName, int speedRating)
+	{
+		BoxALApplication.initialiseAssetManager(fileName);
+		globalSpeedRating = speedRating;
+
+		int assets = BoxALApplication.numberOfAssets;
+		adrOfSourceFrameData = new int[assets][];
+		offsetTopixelData = new short[assets];
+		localPalleteBuffer = new sbyte[assets][];
+		localPalleteBufferIsNew = new bool[assets];
+		palleteCache = new short[PALLETE_CACHE_SIZE][];
+		palleteCacheExtendedData = new int[PALLETE_CACHE_SIZE][];
+
+		int palettes = BoxALApplication.numberOfPalettes;
+		pointerToThisPallete = new short[palettes];
+		lastColourForThisPallete = new sbyte[palettes];
+		int fileMark = 6 + (assets << 2);
+
+		for (int count = 0; count < palettes; count++) {
+			lastColourForThisPallete[count] = BoxALApplication.fileBuffer[fileMark++];
+			pointerToThisPallete[count] = (short)fileMark;
+			fileMark += BoxALApplication.makeUnsignedByte(lastColourForThisPallete[count]) << 1;
+		}
+	}
+
+	private void loadImageData()
+	{
+		int assetNum = originalResourceNumber;
+		int src_data_start = BoxALApplication.pointerToAssetInFile[assetNum];
+		BoxALApplication.disopen(src_data_start);
+		short[] temp = BoxALApplication.disread_unsigned_bytes(7);
+		int elements = temp[0] + (temp[1] << 8);
+		int width = temp[2] + (temp[3] << 8);
+		int height = temp[4] + (temp[5] << 8);
+		boximage_info[BOXIMAGE_INFO_NUMBER_OF_ELEMENTS] = (short)elements;
+		boximage_info[BOXIMAGE_INFO_COMPRESSION_TYPE] = temp[6];
+		boximage_bools[boximage_bools_UNIFORM_TYPE] = true;
+		element_xy_sizes = new short[] { (short)width, (short)height };
+
+		adrOfSourceFrameData[assetNum] = new int[elements];
+		for (int count = 0; count < elements; count++) {
+			adrOfSourceFrameData[assetNum][count] = BoxALApplication.disread_ushort();
+		}
+		offsetTopixelData[assetNum] = (short)(7 + (elements << 1));
+		BoxALApplication.disclose();
+
+		short [] palte = get_palette(true);
+		if (newPalCacheHint >= 0) {
+			boximage_info[BOXIMAGE_INFO_PAL_CACHE_HINT] = (short) newPalCacheHint;
+		}
+
+		int imagesizeof = width * height;
+		pixelData = new short[elements][];
+		for (int elementNumber = 0; elementNumber < elements; elementNumber++) {
+			pixelData[elementNumber] = new short[imagesizeof];
+			int inptr = src_data_start + offsetTopixelData[assetNum] + adrOfSourceFrameData[assetNum][elementNumber];
+			unCompressData(BoxALApplication.fileBuffer, imagesizeof, null, inptr, 0, pixelData[elementNumber], null, 0, (int)boximage_info[BOXIMAGE_INFO_COMPRESSION_TYPE]);
+
+			for (int ptrx = 0; ptrx < imagesizeof; ptrx++) {
+				pixelData[elementNumber][ptrx] = palte[pixelData[elementNumber][ptrx]];
+			}
+		}
+	}
+
+	internal virtual void finalise()
+	{
+		int elements = getElementCount();
+		midpimage = new Image[elements];
+
+		for (int elementNumber = 0; elementNumber < elements; elementNumber++) {
+			midpimage[elementNumber] = Image.createRGBImage(pixelData[elementNumber], getRealElementWidth(elementNumber), getRealElementHeight(elementNumber), true);
+		}
+
+		boximage_bools[boximage_bools_FINALISED] = true;
+	}
+
    internal static void disposePackedBuffer(int imagenum)
    {
    }

@@ -191,10 +191,10 @@ public partial class GamePlay
 	internal static void  IncPlatformCounts(int idx)
 	{
 		int type = obj[idx][(int)GoGoRescue.OBJ_TYPE];
-		if(type == GoGoRescue.OBJTYPE_BASE ||(type >= GoGoRescue.OBJTYPE_BULLET))
+		if(type == GoGoRescue.OBJTYPE_NONE ||(type >= GoGoRescue.OBJTYPE_EFFECT_ZZ))
 			return ;
 
-		int at = GetTileInfo(obj[idx][(int)GoGoRescue.OBJ_XCELL], obj[idx][(int)GoGoRescue.OBJ_YCELL] + 256);
+		int at = GetTileInfo(obj[idx][(int)GoGoRescue.OBJ_X], obj[idx][(int)GoGoRescue.OBJ_Y] + 256);
 
 		if((at & 0x0080) == 0)
 			platforms[at][5]++;
@@ -365,22 +365,22 @@ public partial class GamePlay
 		// conditions: ground isn't there/object is bomb, handlebarred or block
 		for(int outer = actlist; outer != -1; outer = obj[outer][GoGoRescue.OBJ_NEXT])
 		{
-			if(((obj[outer][GoGoRescue.OBJ_STATE] & OBJFLAG_CAN_FALL) != 0) && ((GetTileProp(obj[outer][GoGoRescue.OBJ_XCELL], obj[outer][GoGoRescue.OBJ_YCELL] + 256) & 0x01) == 0) && ((obj[outer][GoGoRescue.OBJ_TYPE] == 0) ||(obj[outer][GoGoRescue.OBJ_TYPE] == 2) ||(obj[outer][GoGoRescue.OBJ_TYPE] == 4) ||(obj[outer][GoGoRescue.OBJ_TYPE] == 5)))
+			if(((obj[outer][GoGoRescue.OBJ_FLAGS] & OBJFLAG_CAN_FALL) != 0) && ((GetTileProp(obj[outer][GoGoRescue.OBJ_X], obj[outer][GoGoRescue.OBJ_Y] + 256) & 0x01) == 0) && ((obj[outer][GoGoRescue.OBJ_TYPE] == 0) ||(obj[outer][GoGoRescue.OBJ_TYPE] == 2) ||(obj[outer][GoGoRescue.OBJ_TYPE] == 4) ||(obj[outer][GoGoRescue.OBJ_TYPE] == 5)))
 			{
-				if (!((obj[outer][(int)GoGoRescue.OBJ_IMAGE] == (int)GoGoRescue.IMG_BOMB) && ((obj[outer][(int)GoGoRescue.OBJ_STATE] & 0x00010000) != 0)))
+				if (!((obj[outer][(int)GoGoRescue.OBJ_TYPE] == GoGoRescue.OBJTYPE_BOMB) && ((obj[outer][(int)GoGoRescue.OBJ_FLAGS] & 0x00010000) != 0)))
 				{
 					if(((obj[outer][GoGoRescue.OBJ_TYPE] == 4) ||(obj[outer][GoGoRescue.OBJ_TYPE] == 5)))
 					{
 						// also drop what's on top of you
 						int idx = DropObject(outer);
-						SetObjectState(idx, GoGoRescue.OBJSTATE_FALLING, 2);
+						SetObjectState(idx, GoGoRescue.STATE_FLYING, 2);
 						obj[idx][18] = 0;
 						obj[idx][19] = - 256;
 					}
-					SetObjectState(outer, GoGoRescue.OBJSTATE_FALLING, 2);
+					SetObjectState(outer, GoGoRescue.STATE_FLYING, 2);
 					obj[outer][18] = obj[outer][19] = 0;
 
-					if(obj[outer][GoGoRescue.OBJ_IMAGE] == 16)
+					if(obj[outer][GoGoRescue.OBJ_TYPE] == 16)
 					{
 						StartBombTicking(outer);
 					}
@@ -403,12 +403,12 @@ public partial class GamePlay
 		if(num == - 1)
 			return ;
 
-		if(obj[index][GoGoRescue.OBJ_ANIM_NUM] != num)
+		if(obj[index][GoGoRescue.OBJ_ANIM1_SEQ] != num)
 		{
-			obj[index][GoGoRescue.OBJ_ANIM_NUM] = num;
-			obj[index][GoGoRescue.OBJ_ANIM_CUR] = 0;
-			obj[index][GoGoRescue.OBJ_ANIM_TIMER] = 0;
-			obj[index][GoGoRescue.OBJ_ANIM_FLAGS] = 0;
+			obj[index][GoGoRescue.OBJ_ANIM1_SEQ] = num;
+			obj[index][GoGoRescue.OBJ_ANIM1_INDEX] = 0;
+			obj[index][GoGoRescue.OBJ_ANIM1_DUR] = 0;
+			obj[index][GoGoRescue.OBJ_ANIM1_FLAGS] = 0;
 			Anim_Update(index);
 		}
 
@@ -416,62 +416,62 @@ public partial class GamePlay
 
 	internal static void  Anim_Stop(int index)
 	{
-		obj[index][GoGoRescue.OBJ_ANIM_NUM] = 0;
+		obj[index][GoGoRescue.OBJ_ANIM1_SEQ] = 0;
 	}
 
 
 	internal static void Anim_Update(int index)
 	{
-		int seq = obj[index][(int)GoGoRescue.OBJ_ANIM_NUM];
+		int seq = obj[index][(int)GoGoRescue.OBJ_ANIM1_SEQ];
 		if(seq == 0)
 			return ;
 
-		if(obj[index][(int)GoGoRescue.OBJ_ANIM_TIMER]-- <= 0)
+		if(obj[index][(int)GoGoRescue.OBJ_ANIM1_DUR]-- <= 0)
 		{
-			int num = animseq[seq][(int)obj[index][(int)GoGoRescue.OBJ_ANIM_CUR]];
-			obj[index][(int)GoGoRescue.OBJ_ANIM_CUR]++;
+			int num = animseq[seq][(int)obj[index][(int)GoGoRescue.OBJ_ANIM1_INDEX]];
+			obj[index][(int)GoGoRescue.OBJ_ANIM1_INDEX]++;
 			if(num < 0)
 			{
 				switch(num)
 				{
 					case - 1:
-						obj[index][(int)GoGoRescue.OBJ_ANIM_NUM] = 0;
+						obj[index][(int)GoGoRescue.OBJ_ANIM1_SEQ] = 0;
 						break;
 						// stop
 					case - 2:
-						obj[index][(int)GoGoRescue.OBJ_ANIM_TIMER] = 99;
-						obj[index][(int)GoGoRescue.OBJ_ANIM_CUR]--;
+						obj[index][(int)GoGoRescue.OBJ_ANIM1_DUR] = 99;
+						obj[index][(int)GoGoRescue.OBJ_ANIM1_INDEX]--;
 						break;
 						// forever
 					case - 3:
-						obj[index][(int)GoGoRescue.OBJ_ANIM_CUR] = 0;
+						obj[index][(int)GoGoRescue.OBJ_ANIM1_INDEX] = 0;
 						Anim_Update(index);
 						break;
 					// repeat
 					case - 4:
-						obj[index][(int)GoGoRescue.OBJ_ANIM_NUM] = animseq[seq][(int)obj[index][(int)GoGoRescue.OBJ_ANIM_CUR]++];
-						obj[index][(int)GoGoRescue.OBJ_ANIM_CUR] = 0;
-						obj[index][(int)GoGoRescue.OBJ_ANIM_FLAGS] = 0;
+						obj[index][(int)GoGoRescue.OBJ_ANIM1_SEQ] = animseq[seq][(int)obj[index][(int)GoGoRescue.OBJ_ANIM1_INDEX]++];
+						obj[index][(int)GoGoRescue.OBJ_ANIM1_INDEX] = 0;
+						obj[index][(int)GoGoRescue.OBJ_ANIM1_FLAGS] = 0;
 						Anim_Update(index);
 						break;
 						// re_anim
 					case - 5:
-						obj[index][(int)GoGoRescue.OBJ_ANIM_TIMER] = animseq[seq][(int)obj[index][(int)GoGoRescue.OBJ_ANIM_CUR]++];
-						obj[index][(int)GoGoRescue.OBJ_ANIM_FRAME]++;
+						obj[index][(int)GoGoRescue.OBJ_ANIM1_DUR] = animseq[seq][(int)obj[index][(int)GoGoRescue.OBJ_ANIM1_INDEX]++];
+						obj[index][(int)GoGoRescue.OBJ_ANIM1_FRAME]++;
 						break;
 						// pause_anim
 					case - 6:
-						obj[index][(int)GoGoRescue.OBJ_ANIM_TIMER] = animseq[seq][(int)obj[index][(int)GoGoRescue.OBJ_ANIM_CUR]++];
-						obj[index][(int)GoGoRescue.OBJ_ANIM_FRAME]--;
+						obj[index][(int)GoGoRescue.OBJ_ANIM1_DUR] = animseq[seq][(int)obj[index][(int)GoGoRescue.OBJ_ANIM1_INDEX]++];
+						obj[index][(int)GoGoRescue.OBJ_ANIM1_FRAME]--;
 						break;
 						// go_back
 					case - 7:
-						obj[index][(int)GoGoRescue.OBJ_ANIM_CUR] -= (short)(animseq[seq][(int)obj[index][(int)GoGoRescue.OBJ_ANIM_CUR]] + 2);
+						obj[index][(int)GoGoRescue.OBJ_ANIM1_INDEX] -= (short)(animseq[seq][(int)obj[index][(int)GoGoRescue.OBJ_ANIM1_INDEX]] + 2);
 						Anim_Update(index);
 						break;
 						// skip_back
 					case - 9:
-						GoGoRescue.PlaySFX(animseq[seq][(int)obj[index][(int)GoGoRescue.OBJ_ANIM_CUR]++]);
+						GoGoRescue.PlaySFX(animseq[seq][(int)obj[index][(int)GoGoRescue.OBJ_ANIM1_INDEX]++]);
 						Anim_Update(index);
 						break;
 					case - 12:
@@ -484,11 +484,11 @@ public partial class GamePlay
 						// unhide
 						// UN/HIDE, shake, start splash
 					case - 10:
-						obj[index][(int)GoGoRescue.OBJ_ANIM_FLAGS] |= animseq[seq][(int)obj[index][(int)GoGoRescue.OBJ_ANIM_CUR]++];
+						obj[index][(int)GoGoRescue.OBJ_ANIM1_FLAGS] |= animseq[seq][(int)obj[index][(int)GoGoRescue.OBJ_ANIM1_INDEX]++];
 						Anim_Update(index);
 						break;
 					case - 11:
-						obj[index][(int)GoGoRescue.OBJ_ANIM_FLAGS] &= ~animseq[seq][(int)obj[index][(int)GoGoRescue.OBJ_ANIM_CUR]++];
+						obj[index][(int)GoGoRescue.OBJ_ANIM1_FLAGS] &= ~animseq[seq][(int)obj[index][(int)GoGoRescue.OBJ_ANIM1_INDEX]++];
 						Anim_Update(index);
 						break;
 				}
@@ -496,24 +496,24 @@ public partial class GamePlay
 			else
 			{
 				// set frame image and frame length
-				obj[index][(int)GoGoRescue.OBJ_ANIM_IMAGE] = (short) num;
-				int i = (int) obj[index][(int)GoGoRescue.OBJ_ANIM_CUR];
-				obj[index][(int)GoGoRescue.OBJ_ANIM_FRAME] = animseq[seq][i];
-				obj[index][(int)GoGoRescue.OBJ_ANIM_POSX] = animseq[seq][i + 1];
-				obj[index][(int)GoGoRescue.OBJ_ANIM_POSY] = animseq[seq][i + 2];
-				obj[index][(int)GoGoRescue.OBJ_ANIM_TIMER] = animseq[seq][i + 3];
-				obj[index][(int)GoGoRescue.OBJ_ANIM_CUR] += 4;
+				obj[index][(int)GoGoRescue.OBJ_ANIM1_GFX] = (short) num;
+				int i = (int) obj[index][(int)GoGoRescue.OBJ_ANIM1_INDEX];
+				obj[index][(int)GoGoRescue.OBJ_ANIM1_FRAME] = animseq[seq][i];
+				obj[index][(int)GoGoRescue.OBJ_ANIM1_XOFF] = animseq[seq][i + 1];
+				obj[index][(int)GoGoRescue.OBJ_ANIM1_YOFF] = animseq[seq][i + 2];
+				obj[index][(int)GoGoRescue.OBJ_ANIM1_DUR] = animseq[seq][i + 3];
+				obj[index][(int)GoGoRescue.OBJ_ANIM1_INDEX] += 4;
 			}
 		}
 
-		int anim_flags = obj[index][(int)GoGoRescue.OBJ_ANIM_FLAGS];
+		int anim_flags = obj[index][(int)GoGoRescue.OBJ_ANIM1_FLAGS];
 
 		if((anim_flags & 32) != 0)
-			Effects.CreateSmokeRand(obj[index][(int)GoGoRescue.OBJ_XCELL], obj[index][(int)GoGoRescue.OBJ_YCELL]);
+			Effects.CreateSmokeRand(obj[index][(int)GoGoRescue.OBJ_X], obj[index][(int)GoGoRescue.OBJ_Y]);
 		if((anim_flags & 64) != 0)
 		{
-			obj[index][(int)GoGoRescue.OBJ_ANIM_FLAGS] &= ~64;
-			Effects.CreateEffect(7, obj[index][(int)GoGoRescue.OBJ_XCELL], obj[index][(int)GoGoRescue.OBJ_YCELL], 0, 0);
+			obj[index][(int)GoGoRescue.OBJ_ANIM1_FLAGS] &= ~64;
+			Effects.CreateEffect(7, obj[index][(int)GoGoRescue.OBJ_X], obj[index][(int)GoGoRescue.OBJ_Y], 0, 0);
 			GoGoRescue.PlaySFX(19); // bomb fuse
 		}
 	}
@@ -522,25 +522,25 @@ public partial class GamePlay
 	{	
 		try
 		{
-			if (obj[index][(int)GoGoRescue.OBJ_ANIM_NUM] != 0)
+			if (obj[index][(int)GoGoRescue.OBJ_ANIM1_SEQ] != 0)
 		{
-			bool mirror = !((obj[index][(int)GoGoRescue.OBJ_ANIM_FLAGS]  &  1) == 0);
-			int xoff = (int) obj[index][(int)GoGoRescue.OBJ_ANIM_POSX];
-			int yoff = (int) obj[index][(int)GoGoRescue.OBJ_ANIM_POSY];
-			if((obj[index][(int)GoGoRescue.OBJ_STATE]  &  32) == 0)
+			bool mirror = !((obj[index][(int)GoGoRescue.OBJ_ANIM1_FLAGS]  &  1) == 0);
+			int xoff = (int) obj[index][(int)GoGoRescue.OBJ_ANIM1_XOFF];
+			int yoff = (int) obj[index][(int)GoGoRescue.OBJ_ANIM1_YOFF];
+			if((obj[index][(int)GoGoRescue.OBJ_FLAGS]  &  32) == 0)
 				xoff = - xoff;
 
 			if(mirror)
 			{
-				GoGoRescue.image[(int)obj[index][(int)GoGoRescue.OBJ_ANIM_IMAGE]].drawimage(g, x - xoff, y + yoff,(int) obj[index][(int)GoGoRescue.OBJ_ANIM_FRAME], flags ^ 0x00000200);
+				GoGoRescue.image[(int)obj[index][(int)GoGoRescue.OBJ_ANIM1_GFX]].drawimage(g, x - xoff, y + yoff,(int) obj[index][(int)GoGoRescue.OBJ_ANIM1_FRAME], flags ^ 0x00000200);
 			}
 			else
 			{
-				GoGoRescue.image[(int)obj[index][(int)GoGoRescue.OBJ_ANIM_IMAGE]].drawimage(g, x + xoff, y + yoff,(int) obj[index][(int)GoGoRescue.OBJ_ANIM_FRAME], flags);
+				GoGoRescue.image[(int)obj[index][(int)GoGoRescue.OBJ_ANIM1_GFX]].drawimage(g, x + xoff, y + yoff,(int) obj[index][(int)GoGoRescue.OBJ_ANIM1_FRAME], flags);
 			}
 		}
 		}
-		catch(Exception e) { WelnoNexApplication.DebugOut(0, "Anim_Draw: " + e); }
+		catch(Exception e) { BoxALApplication.DebugOut(0, "Anim_Draw: " + e); }
 	}
 #endregion
 
@@ -617,7 +617,7 @@ public partial class GamePlay
 		rle_run_val[0] = 0;
 		try
 		{
-			RLEis = WelnoNexApplication.getResourceAsStream(fname);
+			RLEis = BoxALApplication.getResourceAsStream(fname);
 			RLEdis = new DataInputStream( RLEis);
 			index <<= 2;
 			RLEdis.skip(index);
@@ -631,7 +631,7 @@ public partial class GamePlay
 		}
 		catch(Exception e)
 		{
-			WelnoNexApplication.DebugOut(0, "OpenRLEInputStream(" + fname + "," + index + "): " + e);
+			BoxALApplication.DebugOut(0, "OpenRLEInputStream(" + fname + "," + index + "): " + e);
 		}
 
 	}

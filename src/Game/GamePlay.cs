@@ -23,37 +23,37 @@ public partial class GamePlay
         int a, a_prev;
         for (a = actlist; a != -1; a = a_prev)
         {
-            a_prev = obj[a][LNK];
-            if ((obj[a][ATTR] & ATTR_DEAD) != 0)
+            a_prev = obj[a][OBJ_NEXT];
+            if ((obj[a][OBJ_FLAGS] & OBJFLAG_KILL) != 0)
             {
                 RemoveObject(a);
             }
         }
-        if ((gameflags & GM_CONFIRM) != 0)
+        if ((gameflags & GFLAG_PAUSED) != 0)
         {
             return;
         }
         // if user tapped on a fireman, make him the active one
 
         if (GoGoRescue.tapX >= 0 && GoGoRescue.tapY >= 0 &&
-            (gameflags & GM_CUTSCENE) == 0)
+            (gameflags & GFLAG_DARWIN_EXITING) == 0)
         {
-            for (a = actlist; a != -1; a = obj[a][LNK])
+            for (a = actlist; a != -1; a = obj[a][OBJ_NEXT])
             {
-                if (obj[a][NAME] == OBJ_FIREMAN  &&  a != active)
+                if (obj[a][OBJ_TYPE] == OBJTYPE_FIREMAN  &&  a != active)
                 {
-                    int state = obj[a][STATE];
-                    if (state < FST_DEAD  &&  state != 15)
+                    int state = obj[a][OBJ_STATE];
+                    if (state < STATE_DEAD  &&  state != 15)
                     {
-                        int dx = GoGoRescue.tapX - (obj[a][X] >> 8) + scrollx;
-                        int dy = GoGoRescue.tapY - (obj[a][Y] >> 8) + scrolly;
+                        int dx = GoGoRescue.tapX - (obj[a][OBJ_X] >> 8) + scrollx;
+                        int dy = GoGoRescue.tapY - (obj[a][OBJ_Y] >> 8) + scrolly;
                         if (dx >= -16  && dx <= 16  &&  dy >= -48  &&  dy <= 0)
                         {
                             arrow_time = 16;
                             arrow_obj = a;
                             active = a;
-                            active_dir = ((obj[a][ATTR] & ATTR_MOVE_LEFT) != 0) ? -1 : +1;
-                            SendMessage(active, ACT_BECOME_ACTIVE);
+                            active_dir = ((obj[a][OBJ_FLAGS] & OBJFLAG_XFLIP) != 0) ? -1 : +1;
+                            SendMessage(active, MSG_CONTROL_FOCUS);
                         }
                     }
                 }
@@ -61,58 +61,58 @@ public partial class GamePlay
         }
 
         // update rest of objects one by one
-        for (a = actlist; a != -1; a = obj[a][LNK])
+        for (a = actlist; a != -1; a = obj[a][OBJ_NEXT])
         {
-            if ((gameflags & GM_CUTSCENE) != 0  &&  obj[a][STATE] != FST_CUTSCENE  &&
-                (obj[a][ATTR] & ATTR_CUTSCENE) == 0)
+            if ((gameflags & GFLAG_DARWIN_EXITING) != 0  &&  obj[a][OBJ_STATE] != STATE_EXITING  &&
+                (obj[a][OBJ_FLAGS] & OBJFLAG_DONTFREEZE) == 0)
             {
                 continue;
             }
-            if ((Game.obj_props[obj[a][NAME]][6] & 256) != 0)
+            if ((Game.obj_props[obj[a][OBJ_TYPE]][6] & 256) != 0)
             {
                 Anim_Update(a);
             }
-            obj[a][ATTR] = obj[a][ATTR] & (~ATTR_HINT);
+            obj[a][OBJ_FLAGS] = obj[a][OBJ_FLAGS] & (~OBJFLAG_BOUNCED);
 
-            if (obj[a][STATE] == 8)
+            if (obj[a][OBJ_STATE] == 8)
             {
                 UpdateCarriedObject(a);
             }
             else
             {
-                if ((obj[a][ATTR] & ATTR_BUSY) != 0)
+                if ((obj[a][OBJ_FLAGS] & OBJFLAG_DONT_CATCH_ME) != 0)
                 {
-                    if (obj[a][STATE] != 6)
+                    if (obj[a][OBJ_STATE] != 6)
                     {
-                        obj[a][ATTR] &= ~ATTR_BUSY;
+                        obj[a][OBJ_FLAGS] &= ~OBJFLAG_DONT_CATCH_ME;
                     }
                     else
                     {
-                        int tgt = obj[a][TARGET];
-                        int dy = Math.Abs((obj[a][Y] - obj[tgt][Y]) >> 8);
-                        int dx = Math.Abs((obj[a][X] - obj[tgt][X]) >> 8);
+                        int tgt = obj[a][OBJ_TARGET];
+                        int dy = Math.Abs((obj[a][OBJ_Y] - obj[tgt][OBJ_Y]) >> 8);
+                        int dx = Math.Abs((obj[a][OBJ_X] - obj[tgt][OBJ_X]) >> 8);
                         if (dx >= 16  ||  dy >= 32)
                         {
-                            obj[a][ATTR] &= ~ATTR_BUSY;
+                            obj[a][OBJ_FLAGS] &= ~OBJFLAG_DONT_CATCH_ME;
                         }
                     }
                 }
-                switch (obj[a][NAME])
+                switch (obj[a][OBJ_TYPE])
                 {
-                case OBJ_FIREMAN:
+                case OBJTYPE_FIREMAN:
                     UpdateFireman(a);
                     break;
-                case OBJ_GIRAFFE:
-                    switch (obj[a][STATE])
+                case OBJTYPE_ROBOT:
+                    switch (obj[a][OBJ_STATE])
                     {
-                    case GST_WALK:
+                    case STATE_NORMAL:
                     {
                         if (GetAnimation(a) == 0)
                         {
                             SetAnimation(a, 3);
                         }
                         bool reachedEnd;
-                        if ((obj[a][ATTR] & ATTR_MOVE_LEFT) == 0)
+                        if ((obj[a][OBJ_FLAGS] & OBJFLAG_XFLIP) == 0)
                         {
                             reachedEnd = MoveSideways(a, true, +256);
                         }
@@ -120,29 +120,29 @@ public partial class GamePlay
                         {
                             reachedEnd = MoveSideways(a, true, -256);
                         }
-                        if ((obj[a][ATTR] & ATTR_OUTOFRANGE) != 0  ||  reachedEnd)
+                        if ((obj[a][OBJ_FLAGS] & OBJFLAG_HITWALL) != 0  ||  reachedEnd)
                         {
-                            obj[a][ATTR] &= ~ATTR_OUTOFRANGE;
-                            obj[a][ATTR] ^= ATTR_MOVE_LEFT;
+                            obj[a][OBJ_FLAGS] &= ~OBJFLAG_HITWALL;
+                            obj[a][OBJ_FLAGS] ^= OBJFLAG_XFLIP;
                         }
                         for (int targetToAttack = actlist;
                             targetToAttack != -1;
-                            targetToAttack = obj[targetToAttack][LNK])
+                            targetToAttack = obj[targetToAttack][OBJ_NEXT])
                         {
-                            if (obj[targetToAttack][NAME] == OBJ_FIREMAN  &&
+                            if (obj[targetToAttack][OBJ_TYPE] == OBJTYPE_FIREMAN  &&
                                 IsValidTarget(a, targetToAttack))
                             {
-                                obj[a][TARGET] = targetToAttack;
-                                SetObjectState(a, GST_ATTACK, 4);
+                                obj[a][OBJ_TARGET] = targetToAttack;
+                                SetObjectState(a, STATE_CHASING, 4);
                                 break;
                             }
                         }
                         break;
                     }
-                    case GST_ATTACK:
+                    case STATE_CHASING:
                     {
                         int dx;
-                        if ((obj[a][ATTR] & ATTR_MOVE_LEFT) == 0)
+                        if ((obj[a][OBJ_FLAGS] & OBJFLAG_XFLIP) == 0)
                         {
                             dx = +768;
                         }
@@ -154,40 +154,40 @@ public partial class GamePlay
 
                         if (reachedEnd)
                         {
-                            obj[a][AUX] = 0;
-                            SetObjectState(a, GST_WAIT_AFTER_ATTACK, 6);
+                            obj[a][OBJ_COUNT] = 0;
+                            SetObjectState(a, STATE_RUN_OFF, 6);
                             obj[a][19] = 0;
                             break;
                         }
-                        if ((obj[a][ATTR] & ATTR_OUTOFRANGE) != 0)
+                        if ((obj[a][OBJ_FLAGS] & OBJFLAG_HITWALL) != 0)
                         {
-                            obj[a][ATTR] &= ~ATTR_OUTOFRANGE;
-                            obj[a][ATTR] ^= ATTR_MOVE_LEFT;
+                            obj[a][OBJ_FLAGS] &= ~OBJFLAG_HITWALL;
+                            obj[a][OBJ_FLAGS] ^= OBJFLAG_XFLIP;
                         }
 
                        //
                        // check that target stays valid
                        //
-                        if (!IsValidTarget(a, obj[a][TARGET]))
+                        if (!IsValidTarget(a, obj[a][OBJ_TARGET]))
                         {
-                            obj[a][TARGET] = -1;
-                            SetObjectState(a, GST_WALK, 5);
+                            obj[a][OBJ_TARGET] = -1;
+                            SetObjectState(a, STATE_NORMAL, 5);
                         }
                         break;
                     }
-                    case GST_TURN_AFTER_ATTACK:
-                        if (++obj[a][AUX] > 10)
+                    case STATE_ATTACKING:
+                        if (++obj[a][OBJ_COUNT] > 10)
                         {
-                            SetObjectState(a, GST_WALK, 3);
+                            SetObjectState(a, STATE_NORMAL, 3);
                         }
                         break;
 
-                    case GST_WAIT_AFTER_ATTACK:
+                    case STATE_RUN_OFF:
                     {
-                        if (obj[a][AUX] < 7)
+                        if (obj[a][OBJ_COUNT] < 7)
                         {
                             int dx;
-                            if ((obj[a][ATTR] & ATTR_MOVE_LEFT) == 0)
+                            if ((obj[a][OBJ_FLAGS] & OBJFLAG_XFLIP) == 0)
                             {
                                 dx = +768;
                             }
@@ -197,53 +197,53 @@ public partial class GamePlay
                             }
                             MoveSideways(a, false, dx);
                         }
-                        if (obj[a][AUX]++ >= 16)
+                        if (obj[a][OBJ_COUNT]++ >= 16)
                         {
-                            SetObjectState(a, GST_BRING_AFTER_ATTACK, 2);
+                            SetObjectState(a, STATE_FLYING, 2);
                             obj[a][19] = 0;
                             obj[a][18] = 0;
                         }
                         break;
                     }
 
-                    case GST_BRING_AFTER_ATTACK:
+                    case STATE_FLYING:
                     {
                         if (!ProgressThrow(a))
                         {
-                            int depth = obj[a][Y] - obj[a][11];
+                            int depth = obj[a][OBJ_Y] - obj[a][11];
                             if (depth > DEATH_DROP)
                             {//death
-                                SetObjectState(a, GST_FALL, 1);
+                                SetObjectState(a, STATE_DEAD, 1);
                             }
                             else
                             {
-                                SetObjectState(a, GST_WALK, 8);
+                                SetObjectState(a, STATE_NORMAL, 8);
                             }
                         }
                         break;
                     }
                     
-                    case GST_FALL:
+                    case STATE_DEAD:
                     {
-                        camfocus2_x = obj[a][X];
-                        camfocus2_y = obj[a][Y];
+                        camfocus2_x = obj[a][OBJ_X];
+                        camfocus2_y = obj[a][OBJ_Y];
                         if ((obj[a][29] & 16) != 0)
                         {
                             obj[a][18] = 0;
                             obj[a][19] = -2048;
-                            obj[a][STATE] = GST_BOMB_AFTER_FALL;
+                            obj[a][OBJ_STATE] = STATE_DEAD_REMOVAL;
                             ExplodeBomb(a);
                         }
                         break;
                     }
 
-                    case GST_BOMB_AFTER_FALL:
+                    case STATE_DEAD_REMOVAL:
                     {
-                        obj[a][Y] += obj[a][19];
+                        obj[a][OBJ_Y] += obj[a][19];
                         obj[a][19] += 0x100;
-                        if (((obj[a][Y] >> 8) - scrolly) > canvas_height * 3 / 2)
+                        if (((obj[a][OBJ_Y] >> 8) - scrolly) > canvas_height * 3 / 2)
                         {
-                            obj[a][ATTR] |= ATTR_DEAD;
+                            obj[a][OBJ_FLAGS] |= OBJFLAG_KILL;
                         }
                         break;
                     }
@@ -252,59 +252,59 @@ public partial class GamePlay
                     IncPlatformCounts(a);
                     break;
 
-                case OBJ_BACTRIAN:
-                case OBJ_DROMEDARY:
-                case OBJ_BOXKANGA:
+                case OBJTYPE_TWONK:
+                case OBJTYPE_SCREEB:
+                case OBJTYPE_FUNZEE:
                     UpdateDarwin(a);
                     break;
-                case OBJ_KANGACART:
-                case OBJ_BIKE:
-                    if (obj[a][STATE] == 6  ||  obj[a][STATE] == 7)
+                case OBJTYPE_EXTINGUISHER:
+                case OBJTYPE_DOOR_KEY:
+                    if (obj[a][OBJ_STATE] == 6  ||  obj[a][OBJ_STATE] == 7)
                     {
-                        camfocus2_x = obj[a][X];
-                        camfocus2_y = obj[a][Y];
+                        camfocus2_x = obj[a][OBJ_X];
+                        camfocus2_y = obj[a][OBJ_Y];
                         CheckControlFocus(a);
 
                         if (ProgressThrow(a))
                         {
                             break;
                         }
-                        SetObjectState(a, DST_RIDE, 0);
+                        SetObjectState(a, STATE_NORMAL, 0);
                         break;
                     }
                     break;
 
-                case OBJ_KANGAKART:
-                    if (obj[a][STATE] == 6  ||  obj[a][STATE] == 7)
+                case OBJTYPE_PACHINKO:
+                    if (obj[a][OBJ_STATE] == 6  ||  obj[a][OBJ_STATE] == 7)
                     {
-                        camfocus2_x = obj[a][X];
-                        camfocus2_y = obj[a][Y];
+                        camfocus2_x = obj[a][OBJ_X];
+                        camfocus2_y = obj[a][OBJ_Y];
 
                         if (ProgressThrow(a))
                         {
                             break;
                         }
-                        SetObjectState(a, DST_KART, 0);
+                        SetObjectState(a, STATE_ACTIVATED, 0);
                         break;
                     }
-                    if (obj[a][STATE] == DST_KART)
+                    if (obj[a][OBJ_STATE] == STATE_ACTIVATED)
                     {
-                        camfocus2_x = obj[a][X];
-                        camfocus2_y = obj[a][Y];
+                        camfocus2_x = obj[a][OBJ_X];
+                        camfocus2_y = obj[a][OBJ_Y];
                         MoveSideways(a, false, obj[a][18]);
-                        if ((( GetTileProp(obj[a][X], obj[a][Y] + 256) ) & 1) != 0)
+                        if ((( GetTileProp(obj[a][OBJ_X], obj[a][OBJ_Y] + 256) ) & 1) != 0)
                         {
-                            obj[a][AUX] = 0;
+                            obj[a][OBJ_COUNT] = 0;
                             SetObjectState(a, 6, 2);
                             obj[a][19] = 0;
                             break;
                         }
-                        if ((obj[a][ATTR] & ATTR_OUTOFRANGE) == 0)
+                        if ((obj[a][OBJ_FLAGS] & OBJFLAG_HITWALL) == 0)
                         {
                             break;
                         }
-                        obj[a][ATTR] &= ~ATTR_OUTOFRANGE;
-                        obj[a][ATTR] ^= ATTR_MOVE_LEFT;
+                        obj[a][OBJ_FLAGS] &= ~OBJFLAG_HITWALL;
+                        obj[a][OBJ_FLAGS] ^= OBJFLAG_XFLIP;
                         obj[a][18] = -obj[a][18];
                     }
                     break;
@@ -312,15 +312,15 @@ public partial class GamePlay
                 case 17:
                 case 18:
                 case 22:
-                    if (obj[a][STATE] == 6  ||  obj[a][STATE] == 7)
+                    if (obj[a][OBJ_STATE] == 6  ||  obj[a][OBJ_STATE] == 7)
                     {
-                        camfocus2_x = obj[a][X];
-                        camfocus2_y = obj[a][Y];
+                        camfocus2_x = obj[a][OBJ_X];
+                        camfocus2_y = obj[a][OBJ_Y];
                         CheckControlFocus(a);
 
                         if (!ProgressThrow(a))
                         {
-                            if (obj[a][NAME] == 17  &&  obj[a][STATE] != 7)
+                            if (obj[a][OBJ_TYPE] == 17  &&  obj[a][OBJ_STATE] != 7)
                             {
                                 StartBombTicking(a);
                             }
@@ -329,7 +329,7 @@ public partial class GamePlay
                                 MoveObjFromWall(a);
                             }
 
-                            if ((obj[a][ATTR] & 65536) != 0)
+                            if ((obj[a][OBJ_FLAGS] & 65536) != 0)
                             {
                                 SetObjectState(a, 0, 12);
                             }
@@ -339,151 +339,151 @@ public partial class GamePlay
                             }
                         }
                     }
-                    if (obj[a][STATE] == 30)
+                    if (obj[a][OBJ_STATE] == 30)
                     {
-                        obj[a][ATTR] |= ATTR_DEAD;
+                        obj[a][OBJ_FLAGS] |= OBJFLAG_KILL;
                     }
                     break;
-                case OBJ_HOTSPOT:
-                    if (obj[a][STATE] != DST_HOTSPOT  ||  obj[a][22] != 0)
+                case OBJTYPE_DOOR:
+                    if (obj[a][OBJ_STATE] != STATE_ACTIVATED  ||  obj[a][22] != 0)
                     {
                         break;
                     }
-                    obj[a][STATE] = DST_HOTSPOT_USED;
+                    obj[a][OBJ_STATE] = STATE_ACTIVE;
                     SendMessage(a, 1);
                     break;
-                case OBJ_TELEPORTER:
-                    if (obj[a][STATE] == TST_INACTIVE_2)
+                case OBJTYPE_TELEPORTER:
+                    if (obj[a][OBJ_STATE] == STATE_TELEPORT_FROM)
                     {
-                        if ((obj[a][29] & ATTR_BUTTONUSE) == 0)
+                        if ((obj[a][29] & ANIMFLAG_TRIGGER) == 0)
                         {
                             break;
                         }
-                        obj[a][29] &= ~ATTR_BUTTONUSE;
-                        SetObjectState(a, TST_NORMAL, 0);
-                        int other = obj[a][TARGET];
+                        obj[a][29] &= ~ANIMFLAG_TRIGGER;
+                        SetObjectState(a, STATE_NORMAL, 0);
+                        int other = obj[a][OBJ_TARGET];
                         int obj2appear = obj[a][16];
-                        SetObjectState(other, TST_AWAIT, 1);
+                        SetObjectState(other, STATE_TELEPORT_TO, 1);
                         obj[other][16] = obj2appear;
-                        obj[obj2appear][29] |= ATTR_TELEADMIN;
+                        obj[obj2appear][29] |= ANIMFLAG_INVISIBLE;
                         int p = obj[obj2appear][16];
                         if (p != -1)
                         {
-                            obj[p][29] |= ATTR_TELEADMIN;
+                            obj[p][29] |= ANIMFLAG_INVISIBLE;
                         }
                         int dx = 1 << 10;
-                        Effects.CreateSmokeRand(obj[a][X] + dx, obj[a][Y] - dx);
-                        Effects.CreateSmokeRand(obj[a][X] - dx, obj[a][Y] - dx * 2);
-                        Effects.CreateSmokeRand(obj[a][X] + dx, obj[a][Y] - dx * 3);
-                        Effects.CreateSmokeRand(obj[a][X] - dx, obj[a][Y] - dx * 4);
+                        Effects.CreateSmokeRand(obj[a][OBJ_X] + dx, obj[a][OBJ_Y] - dx);
+                        Effects.CreateSmokeRand(obj[a][OBJ_X] - dx, obj[a][OBJ_Y] - dx * 2);
+                        Effects.CreateSmokeRand(obj[a][OBJ_X] + dx, obj[a][OBJ_Y] - dx * 3);
+                        Effects.CreateSmokeRand(obj[a][OBJ_X] - dx, obj[a][OBJ_Y] - dx * 4);
                     }
-                    else if (obj[a][STATE] == TST_AWAIT)
+                    else if (obj[a][OBJ_STATE] == STATE_TELEPORT_TO)
                     {
                         int pt = obj[a][16];
-                        if (obj[pt][NAME] == OBJ_FIREMAN)
+                        if (obj[pt][OBJ_TYPE] == OBJTYPE_FIREMAN)
                         {
-                            camfocus2_x = obj[a][X];
-                            camfocus2_y = obj[a][Y];
+                            camfocus2_x = obj[a][OBJ_X];
+                            camfocus2_y = obj[a][OBJ_Y];
                         }
-                        if ((obj[a][29] & ATTR_BUTTONUSE) == 0)
+                        if ((obj[a][29] & ANIMFLAG_TRIGGER) == 0)
                         {
                             break;
                         }
-                        obj[a][29] &= ~ATTR_BUTTONUSE;
-                        SetObjectState(a, TST_NORMAL, 0);
-                        obj[pt][AUX] = 0;
-                        obj[pt][X] = obj[a][X];
-                        obj[pt][Y] = obj[a][Y];
+                        obj[a][29] &= ~ANIMFLAG_TRIGGER;
+                        SetObjectState(a, STATE_NORMAL, 0);
+                        obj[pt][OBJ_COUNT] = 0;
+                        obj[pt][OBJ_X] = obj[a][OBJ_X];
+                        obj[pt][OBJ_Y] = obj[a][OBJ_Y];
                         SettleObj(pt);
-                        obj[pt][29] &= ~(ATTR_TELEADMIN | 4);
+                        obj[pt][29] &= ~(ANIMFLAG_INVISIBLE | 4);
                         int pt2 = obj[pt][16];
                         if (pt2 != -1)
                         {
-                            obj[pt2][29] &= ~ATTR_TELEADMIN;
+                            obj[pt2][29] &= ~ANIMFLAG_INVISIBLE;
                         }
 
                         int dx = 1 << 10;
-                        Effects.CreateSmokeRand(obj[a][X] + dx, obj[a][Y] - dx);
-                        Effects.CreateSmokeRand(obj[a][X] - dx, obj[a][Y] - dx * 2);
-                        Effects.CreateSmokeRand(obj[a][X] + dx, obj[a][Y] - dx * 3);
-                        Effects.CreateSmokeRand(obj[a][X] - dx, obj[a][Y] - dx * 4);
+                        Effects.CreateSmokeRand(obj[a][OBJ_X] + dx, obj[a][OBJ_Y] - dx);
+                        Effects.CreateSmokeRand(obj[a][OBJ_X] - dx, obj[a][OBJ_Y] - dx * 2);
+                        Effects.CreateSmokeRand(obj[a][OBJ_X] + dx, obj[a][OBJ_Y] - dx * 3);
+                        Effects.CreateSmokeRand(obj[a][OBJ_X] - dx, obj[a][OBJ_Y] - dx * 4);
                     }
                     break;
-                case OBJ_EXITSIGN:
-                case OBJ_DOORTUNNEL:
-                case OBJ_DOORNORMAL:
-                case OBJ_DOORKEY:
+                case OBJTYPE_SWITCH_TIMED:
+                case OBJTYPE_SWITCH_HOLD:
+                case OBJTYPE_SWITCH_TOGGLE:
+                case OBJTYPE_SWITCH_SINGLE:
                 {
-                    int shouldBeOpen = (obj[a][ATTR] & ATTR_OPEN_DOOR) != 0 ? 10 : 0;
-                    obj[a][ATTR] &= ~ATTR_OPEN_DOOR;
-                    if (obj[a][STATE] != shouldBeOpen)
+                    int shouldBeOpen = (obj[a][OBJ_FLAGS] & OBJFLAG_ACTIVATED) != 0 ? 10 : 0;
+                    obj[a][OBJ_FLAGS] &= ~OBJFLAG_ACTIVATED;
+                    if (obj[a][OBJ_STATE] != shouldBeOpen)
                     {
-                        obj[a][STATE] = shouldBeOpen;
-                        int target = obj[a][TARGET];
+                        obj[a][OBJ_STATE] = shouldBeOpen;
+                        int target = obj[a][OBJ_TARGET];
                         if (shouldBeOpen == 10)
                         {
                             bool openOrClose = true;
-                            if (obj[a][NAME] == OBJ_DOORNORMAL)
+                            if (obj[a][OBJ_TYPE] == OBJTYPE_SWITCH_TOGGLE)
                             {
-                                openOrClose = (obj[a][AUX] & 1) == 0;
-                                obj[a][AUX]++;
+                                openOrClose = (obj[a][OBJ_COUNT] & 1) == 0;
+                                obj[a][OBJ_COUNT]++;
                             }
                             SetShutterState(target, openOrClose);
                             SetAnimation(a, openOrClose ? 1 : 0);
                         }
-                        else if (obj[a][NAME] == OBJ_DOORTUNNEL)
+                        else if (obj[a][OBJ_TYPE] == OBJTYPE_SWITCH_HOLD)
                         {
                             SetShutterState(target, false);
                             SetAnimation(a, 0);
                         }
-                        else if (obj[a][NAME] == OBJ_EXITSIGN)
+                        else if (obj[a][OBJ_TYPE] == OBJTYPE_SWITCH_TIMED)
                         {
                             int amt = 32;
                             if (obj[a][30] > 0)
                             {
                                 amt = obj[a][30];
                             }
-                            obj[a][AUX] = amt;
+                            obj[a][OBJ_COUNT] = amt;
                             obj[a][6] = -1;
                         }
                     }
-                    if (obj[a][NAME] != OBJ_EXITSIGN  ||  obj[a][STATE] != 0  ||  obj[a][AUX] <= 0)
+                    if (obj[a][OBJ_TYPE] != OBJTYPE_SWITCH_TIMED  ||  obj[a][OBJ_STATE] != 0  ||  obj[a][OBJ_COUNT] <= 0)
                     {
                         break;
                     }
-                    obj[a][AUX]--;
-                    int amounttoshow = obj[a][AUX] / 20;
+                    obj[a][OBJ_COUNT]--;
+                    int amounttoshow = obj[a][OBJ_COUNT] / 20;
                     if (amounttoshow != obj[a][6])
                     {
                         obj[a][6] = amounttoshow;
-                        int aID = AddObject(OBJ_DMESSAGE, obj[a][X], obj[a][Y]);
-                        obj[aID][IMG] = amounttoshow + 1;
+                        int aID = AddObject(OBJTYPE_EFFECT_DIGITS, obj[a][OBJ_X], obj[a][OBJ_Y]);
+                        obj[aID][OBJ_SUBTYPE] = amounttoshow + 1;
                     }
-                    if (obj[a][AUX] != 0)
+                    if (obj[a][OBJ_COUNT] != 0)
                     {
                         break;
                     }
-                    SetShutterState(obj[a][TARGET], false);
+                    SetShutterState(obj[a][OBJ_TARGET], false);
                     SetAnimation(a, 0);
                     break;
                 }
-                case OBJ_SEPARATOR_H:
-                case OBJ_SEPARATOR_V:
-                case OBJ_FLAMMABLE_WALL:
+                case OBJTYPE_SECURITY_SHUTTER_HORI:
+                case OBJTYPE_SECURITY_SHUTTER_VERT:
+                case OBJTYPE_SECURITY_SHUTTER_HORI_R:
                 {
-                    int shouldBeOpen = (obj[a][ATTR] & ATTR_OPEN_DOOR) != 0 ? 10 : 0;
-                    if (obj[a][STATE] != shouldBeOpen)
+                    int shouldBeOpen = (obj[a][OBJ_FLAGS] & OBJFLAG_ACTIVATED) != 0 ? 10 : 0;
+                    if (obj[a][OBJ_STATE] != shouldBeOpen)
                     {
                         if (shouldBeOpen == 10)
                         {
-                            obj[a][STATE] = shouldBeOpen;
+                            obj[a][OBJ_STATE] = shouldBeOpen;
                             SetAnimation(a, 1);
                             SetDoorCollision(a, 0);
                             CheckForFallingObjects();
                         }
-                        else if ((obj[a][ATTR] & ATTR_BURNED) == 0 && justRewound == 0)
+                        else if ((obj[a][OBJ_FLAGS] & OBJFLAG_STILL_IN_RANGE) == 0 && justRewound == 0)
                         {
-                            obj[a][STATE] = shouldBeOpen;
+                            obj[a][OBJ_STATE] = shouldBeOpen;
                             SetAnimation(a, 3);
                             SetDoorCollision(a, 4097);
                         }
@@ -492,20 +492,20 @@ public partial class GamePlay
                             SetAnimation(a, 4);
                         }
                     }
-                    obj[a][ATTR] &= ~ATTR_BURNED;
+                    obj[a][OBJ_FLAGS] &= ~OBJFLAG_STILL_IN_RANGE;
                     break;
                 }
-                case OBJ_JUMPBOX:
-                    if (obj[a][STATE] == 30)
+                case OBJTYPE_FIRE:
+                    if (obj[a][OBJ_STATE] == 30)
                     {
                         if (obj[a][22] != 0)
                         {
                             break;
                         }
-                        obj[a][ATTR] |= ATTR_DEAD;
+                        obj[a][OBJ_FLAGS] |= OBJFLAG_KILL;
                         break;
                     }
-                    if (obj[a][STATE] == 6)
+                    if (obj[a][OBJ_STATE] == 6)
                     {
                         if (!Check_flying(a, false))
                         {
@@ -518,241 +518,241 @@ public partial class GamePlay
                     {
                         break;
                     }
-                    if (--obj[a][AUX] >= 0)
+                    if (--obj[a][OBJ_COUNT] >= 0)
                     {
                         break;
                     }
                     SetAnimation(a, 2);
-                    obj[a][ATTR] &= ~ATTR_MOVE_LEFT;
-                    obj[a][AUX] = (16 + rnd[(rndi++) & 0xff]) & 31;
+                    obj[a][OBJ_FLAGS] &= ~OBJFLAG_XFLIP;
+                    obj[a][OBJ_COUNT] = (16 + rnd[(rndi++) & 0xff]) & 31;
                     break;
-                case OBJ_FINISH_CONDITION:
-                    if (obj[a][STATE] != 30  ||  obj[a][22] != 0)
+                case OBJTYPE_COIN:
+                    if (obj[a][OBJ_STATE] != 30  ||  obj[a][22] != 0)
                     {
                         break;
                     }
-                    obj[a][ATTR] |= ATTR_DEAD;
+                    obj[a][OBJ_FLAGS] |= OBJFLAG_KILL;
                     break;
-                case OBJ_DMESSAGE:
-                    obj[a][Y] -= 256;
-                    if (++obj[a][AUX] >= 8)
+                case OBJTYPE_EFFECT_DIGITS:
+                    obj[a][OBJ_Y] -= 256;
+                    if (++obj[a][OBJ_COUNT] >= 8)
                     {
-                        obj[a][ATTR] |= ATTR_DEAD;
+                        obj[a][OBJ_FLAGS] |= OBJFLAG_KILL;
                     }
                     break;
                 case 33:
-                    obj[a][Y] -= 256;
-                    if (++obj[a][AUX] >= 8)
+                    obj[a][OBJ_Y] -= 256;
+                    if (++obj[a][OBJ_COUNT] >= 8)
                     {
-                        obj[a][ATTR] |= ATTR_DEAD;
+                        obj[a][OBJ_FLAGS] |= OBJFLAG_KILL;
                     }
                     break;
-                case OBJ_CHASE:
-                    if ((obj[a][ATTR] & ATTR_AUX2_USED) == 0)
+                case OBJTYPE_HAZARD_WATER:
+                    if ((obj[a][OBJ_FLAGS] & OBJFLAG_SETUP) == 0)
                     {
-                        obj[a][ATTR] |= ATTR_AUX2_USED;
-                        obj[a][X] = 0;
+                        obj[a][OBJ_FLAGS] |= OBJFLAG_SETUP;
+                        obj[a][OBJ_X] = 0;
 
-                        obj[a][Y] = map_y_maxcoord + CARRY_HEIGHT_DARWIN;
+                        obj[a][OBJ_Y] = map_y_maxcoord + CARRY_HEIGHT_DARWIN;
                     }
-                    if (obj[a][Y] > (obj[a][PATH] << 8))
+                    if (obj[a][OBJ_Y] > (obj[a][OBJ_DIR] << 8))
                     {
-                        obj[a][Y] -= 512;
+                        obj[a][OBJ_Y] -= 512;
                     }
                     else
                     {
-                        obj[a][Y] -= obj[a][7];
+                        obj[a][OBJ_Y] -= obj[a][7];
                     }
 
-                    for (int darwin = actlist; darwin != -1; darwin = obj[darwin][LNK])
+                    for (int darwin = actlist; darwin != -1; darwin = obj[darwin][OBJ_NEXT])
                     {
-                        if ((obj[darwin][ATTR] & 1024) != 0  ||  obj[darwin][Y] <= obj[a][Y])
+                        if ((obj[darwin][OBJ_FLAGS] & 1024) != 0  ||  obj[darwin][OBJ_Y] <= obj[a][OBJ_Y])
                         {
                             continue;
                         }
-                        switch (obj[darwin][NAME])
+                        switch (obj[darwin][OBJ_TYPE])
                         {
-                        case OBJ_GIRAFFE:
+                        case OBJTYPE_ROBOT:
                             continue;
-                        case OBJ_FIREMAN:
-                            if (obj[darwin][STATE] == 6)
+                        case OBJTYPE_FIREMAN:
+                            if (obj[darwin][OBJ_STATE] == 6)
                             {
-                                GoGoRescue.PlaySFX((int)SOUND.SND_WHOOSH);
+                                GoGoRescue.PlaySFX(SFX_WATER_SPLASH);
                             }
                             DropObject(darwin);
-                            SetObjectState(darwin, DST_FALL, 17);
+                            SetObjectState(darwin, STATE_DEAD, 17);
                             continue;
-                        case OBJ_BACTRIAN:
-                        case OBJ_DROMEDARY:
-                        case OBJ_BOXKANGA:
-                            if (obj[darwin][STATE] == 6)
+                        case OBJTYPE_TWONK:
+                        case OBJTYPE_SCREEB:
+                        case OBJTYPE_FUNZEE:
+                            if (obj[darwin][OBJ_STATE] == 6)
                             {
-                                GoGoRescue.PlaySFX((int)SOUND.SND_WHOOSH);
+                                GoGoRescue.PlaySFX(SFX_WATER_SPLASH);
                             }
-                            SetObjectState(darwin, DST_FALL, 17);
+                            SetObjectState(darwin, STATE_DEAD, 17);
                             continue;
                         case 15:
-                            if (obj[darwin][STATE] == 6)
+                            if (obj[darwin][OBJ_STATE] == 6)
                             {
-                                GoGoRescue.PlaySFX((int)SOUND.SND_WHOOSH);
+                                GoGoRescue.PlaySFX(SFX_WATER_SPLASH);
                             }
-                            obj[darwin][STATE] = 0;
-                            obj[darwin][Y] = obj[a][Y];
+                            obj[darwin][OBJ_STATE] = 0;
+                            obj[darwin][OBJ_Y] = obj[a][OBJ_Y];
                             continue;
-                        case OBJ_JUMPBOX:
+                        case OBJTYPE_FIRE:
                             break;
                         default:
                             continue;
                         }
-                    SetObjectState(darwin, DST_FALL, 1);
-                    GoGoRescue.PlaySFX((int)SOUND.SND_JINGLE);
+                    SetObjectState(darwin, STATE_DEAD, 1);
+                    GoGoRescue.PlaySFX(SFX_FIRE_OUT);
                     }
                     break;
-                case OBJ_CHASE_HORIZONTAL:
-                    if ((obj[a][ATTR] & ATTR_AUX2_USED) == 0)
+                case OBJTYPE_HAZARD_FIRE:
+                    if ((obj[a][OBJ_FLAGS] & OBJFLAG_SETUP) == 0)
                     {
-                        obj[a][ATTR] |= ATTR_AUX2_USED;
-                        obj[a][X] = -5120;
-                        obj[a][Y] = 0;
+                        obj[a][OBJ_FLAGS] |= OBJFLAG_SETUP;
+                        obj[a][OBJ_X] = -5120;
+                        obj[a][OBJ_Y] = 0;
                     }
-                    if (obj[a][X] < (obj[a][PATH] << 8))
+                    if (obj[a][OBJ_X] < (obj[a][OBJ_DIR] << 8))
                     {
-                        obj[a][X] += 512;
+                        obj[a][OBJ_X] += 512;
                     }
                     else
                     {
-                        obj[a][X] += obj[a][7];
+                        obj[a][OBJ_X] += obj[a][7];
                     }
 
-                    for (int darwin = actlist; darwin != -1; darwin = obj[darwin][LNK])
+                    for (int darwin = actlist; darwin != -1; darwin = obj[darwin][OBJ_NEXT])
                     {
-                        if ((obj[darwin][ATTR] & 1024) != 0  ||  obj[darwin][X] >= obj[a][X])
+                        if ((obj[darwin][OBJ_FLAGS] & 1024) != 0  ||  obj[darwin][OBJ_X] >= obj[a][OBJ_X])
                         {
                             continue;
                         }
-                        switch (obj[darwin][NAME])
+                        switch (obj[darwin][OBJ_TYPE])
                         {
-                            case OBJ_FIREMAN:
+                            case OBJTYPE_FIREMAN:
                                 DropObject(darwin);
-                                SetObjectState(darwin, DST_FALL, 16);
+                                SetObjectState(darwin, STATE_DEAD, 16);
                                 break;
 
-                            case OBJ_BACTRIAN:
-                            case OBJ_DROMEDARY:
-                            case OBJ_BOXKANGA:
-                                SetObjectState(darwin, DST_FALL, 16);
+                            case OBJTYPE_TWONK:
+                            case OBJTYPE_SCREEB:
+                            case OBJTYPE_FUNZEE:
+                                SetObjectState(darwin, STATE_DEAD, 16);
                                 break;
 
-                            case OBJ_JUMPBOX:
-                                SetObjectState(darwin, DST_FALL, 1);
+                            case OBJTYPE_FIRE:
+                                SetObjectState(darwin, STATE_DEAD, 1);
                                 break;
                         }
                     }
                     break;
-                case OBJ_DEACTIVATEDYING:
-                    if (obj[a][STATE] != 13 || (gameflags & GM_CUTSCENE) != 0 || GetAnimation(a) != 0)
+                case OBJTYPE_EXIT:
+                    if (obj[a][OBJ_STATE] != 13 || (gameflags & GFLAG_DARWIN_EXITING) != 0 || GetAnimation(a) != 0)
                     {
                         break;
                     }
-                    obj[a][STATE] = 0;
+                    obj[a][OBJ_STATE] = 0;
                     break;
-                case OBJ_AIMLINE:
-                    if (obj[a][STATE] == 0)
+                case OBJTYPE_TRAJ_LINE:
+                    if (obj[a][OBJ_STATE] == 0)
                     {
-                        if (active != -1  &&  obj[active][STATE] == FST_AIM)
+                        if (active != -1  &&  obj[active][OBJ_STATE] == STATE_AIMING)
                         {
-                            WelnoNexApplication.DebugOut(0, "Start aim line");
-                            obj[a][STATE] = LST_DRAW;
-                            obj[a][TARGET] = active;
-                            obj[a][PATH] = 99999;   // forces the trajectory to be recomputed below
+                            BoxALApplication.DebugOut(0, "Start aim line");
+                            obj[a][OBJ_STATE] = STATE_AIMING;
+                            obj[a][OBJ_TARGET] = active;
+                            obj[a][OBJ_DIR] = 99999;   // forces the trajectory to be recomputed below
                             obj[a][17] = obj[active][17];
                         }
                     }
-                    else if (obj[a][TARGET] != active  ||  obj[active][STATE] != FST_AIM)
+                    else if (obj[a][OBJ_TARGET] != active  ||  obj[active][OBJ_STATE] != STATE_AIMING)
                     {
-                        obj[a][STATE] = 0;// hide
-                        WelnoNexApplication.DebugOut(0, "Stop aim line");
+                        obj[a][OBJ_STATE] = 0;// hide
+                        BoxALApplication.DebugOut(0, "Stop aim line");
                     }
 
-                    if (obj[a][STATE] == 0)
+                    if (obj[a][OBJ_STATE] == 0)
                     {
                         break;
                     }
 
-                    if (obj[a][PATH] != obj[active][PATH] ||
-                        obj[a][X] != obj[active][X] ||
-                        obj[a][Y] != obj[active][Y] ||
-                        (obj[a][ATTR] & ATTR_MOVE_LEFT) != (obj[active][ATTR] & ATTR_MOVE_LEFT)) // we begin drawing when we find this difference
+                    if (obj[a][OBJ_DIR] != obj[active][OBJ_DIR] ||
+                        obj[a][OBJ_X] != obj[active][OBJ_X] ||
+                        obj[a][OBJ_Y] != obj[active][OBJ_Y] ||
+                        (obj[a][OBJ_FLAGS] & OBJFLAG_XFLIP) != (obj[active][OBJ_FLAGS] & OBJFLAG_XFLIP)) // we begin drawing when we find this difference
                     {
-                        obj[a][PATH] = obj[active][PATH];
-                        obj[a][X] = obj[active][X];
-                        obj[a][Y] = obj[active][Y];
-                        obj[a][ATTR] &= ~ATTR_MOVE_LEFT;
-                        obj[a][ATTR] |= obj[active][ATTR] & ATTR_MOVE_LEFT;
+                        obj[a][OBJ_DIR] = obj[active][OBJ_DIR];
+                        obj[a][OBJ_X] = obj[active][OBJ_X];
+                        obj[a][OBJ_Y] = obj[active][OBJ_Y];
+                        obj[a][OBJ_FLAGS] &= ~OBJFLAG_XFLIP;
+                        obj[a][OBJ_FLAGS] |= obj[active][OBJ_FLAGS] & OBJFLAG_XFLIP;
 
                         SetThrowSpeeds(active, a);
-                        obj[a][AUX] = 0;
+                        obj[a][OBJ_COUNT] = 0;
                         obj[a][8] = 0;
-                        obj[a][STATE] = LST_DRAW;
+                        obj[a][OBJ_STATE] = STATE_AIMING;
                     }
 
-                    if (obj[a][STATE] != LST_DRAW)
+                    if (obj[a][OBJ_STATE] != STATE_AIMING)
                     {
                         break;
                     }
-                    obj[a][AUX] += 2;
-                    if (obj[a][AUX] <= trajline_max)
+                    obj[a][OBJ_COUNT] += 2;
+                    if (obj[a][OBJ_COUNT] <= trajline_max)
                     {
                         break;
                     }
-                    obj[a][AUX] = trajline_max;
+                    obj[a][OBJ_COUNT] = trajline_max;
                     break;
 
-                case OBJ_FIREWORK:
-                    if ((obj[a][ATTR] & ATTR_FXDONE) != 0)
+                case OBJTYPE_ARROW:
+                    if ((obj[a][OBJ_FLAGS] & OBJFLAG_SETUP) != 0)
                     {
                         break;
                     }
-                    obj[a][ATTR] |= ATTR_FXDONE;
-                    SetAnimation(a, obj[a][IMG]);
+                    obj[a][OBJ_FLAGS] |= OBJFLAG_SETUP;
+                    SetAnimation(a, obj[a][OBJ_SUBTYPE]);
                     break;
 
-                case OBJ_EXPLOSION:
-                    if ((obj[a][ATTR] & ATTR_FXDONE) == 0)
+                case OBJTYPE_EXPLOSION:
+                    if ((obj[a][OBJ_FLAGS] & OBJFLAG_SETUP) == 0)
                     {
-                        obj[a][ATTR] |= (ATTR_FXDONE | ATTR_DEAD);
+                        obj[a][OBJ_FLAGS] |= (OBJFLAG_SETUP | OBJFLAG_KILL);
 
-                        switch (obj[a][IMG])
+                        switch (obj[a][OBJ_SUBTYPE])
                         {
                         case 3:// roof explosion
-                            Effects.CreateEffect(FX_ROOFEXPLOSION, obj[a][X],
-                                    obj[a][Y],
+                            Effects.CreateEffect(Effects.FX_EXPLOSION_SML, obj[a][OBJ_X],
+                                    obj[a][OBJ_Y],
                                     0, 0);
-                            GoGoRescue.PlaySFX((int)SOUND.SND_BOOM);
+                            GoGoRescue.PlaySFX(SFX_EXPLOSION);
 
                             break;
                         case 2://bomb explosion
                             int offset = 1024;
-                            Effects.CreateSmokeRand(obj[a][X] + offset, obj[a][Y] + offset);
-                            Effects.CreateSmokeRand(obj[a][X] + offset, obj[a][Y] - offset);
-                            Effects.CreateSmokeRand(obj[a][X] - offset, obj[a][Y] + offset);
-                            Effects.CreateSmokeRand(obj[a][X] - offset, obj[a][Y] - offset);
+                            Effects.CreateSmokeRand(obj[a][OBJ_X] + offset, obj[a][OBJ_Y] + offset);
+                            Effects.CreateSmokeRand(obj[a][OBJ_X] + offset, obj[a][OBJ_Y] - offset);
+                            Effects.CreateSmokeRand(obj[a][OBJ_X] - offset, obj[a][OBJ_Y] + offset);
+                            Effects.CreateSmokeRand(obj[a][OBJ_X] - offset, obj[a][OBJ_Y] - offset);
 
                             break;
                         case 1:// vent
-                            Effects.CreateSmokeRand(obj[a][X], obj[a][Y]);
+                            Effects.CreateSmokeRand(obj[a][OBJ_X], obj[a][OBJ_Y]);
                             break;
                         default:
-                            Effects.CreateSmoke(obj[a][X], obj[a][Y]);
+                            Effects.CreateSmoke(obj[a][OBJ_X], obj[a][OBJ_Y]);
                             break;
                         }
                     }
                     break;
                 }
             }
-            if ((obj[a][ATTR] & ATTR_BOMB_TICKS) != 0)
+            if ((obj[a][OBJ_FLAGS] & OBJFLAG_ACTIVATED) != 0)
             {
-                int b = obj[a][NAME];
+                int b = obj[a][OBJ_TYPE];
                 if (b == 16 ||
                     b == 17 ||
                     b == 18 ||
@@ -769,8 +769,8 @@ public partial class GamePlay
                        if (amounttoshow != obj[a][8])
                        {
                            obj[a][8] = amounttoshow;
-                           int aid = AddObject(OBJ_DMESSAGE, obj[a][X], obj[a][Y] - 2560);
-                           obj[aid][IMG] = amounttoshow + 1;
+                           int aid = AddObject(OBJTYPE_EFFECT_DIGITS, obj[a][OBJ_X], obj[a][OBJ_Y] - 2560);
+                           obj[aid][OBJ_SUBTYPE] = amounttoshow + 1;
                        }
                    }
                 }

@@ -9,7 +9,7 @@ public partial class GamePlay
         int za = (bubbleState[id] & 32768) >> 1;
         bub = (bub & unchecked((int)0xffff0fff)) | za;
 
-        if (!bLookAround && (bub & BUB_LOOK) != 0)
+        if (!bLookAround && (bub & BUBFLAG_SHOWNLAST) != 0)
         {
             bool bIsTap = false;
             int x = GoGoRescue.tapX;
@@ -36,7 +36,7 @@ public partial class GamePlay
             {
                 if (bIsTap)
                 {
-                    bub |= BUB_SELECT;
+                    bub |= BUBFLAG_TAPPED;
                     GoGoRescue.tapX = GoGoRescue.tapY = -1;
                     GoGoRescue.bPtrTouching = false;
                 }
@@ -54,57 +54,57 @@ public partial class GamePlay
         int x = bubbleX[id];
         int y = bubbleY[id];
 
-        bool shown = !((bub & BUB_SHOWN) == 0);
-        bool hover = !((bub & BUB_HOVER) == 0);
-        bool activated = !((bub & BUB_ACTIVATED) == 0);
+        bool shown = !((bub & BUBFLAG_SHOWNLAST) == 0);
+        bool hover = !((bub & BUBFLAG_HOVVER) == 0);
+        bool activated = !((bub & BUBFLAG_TAPPED) == 0);
 
         // High priority states
 
         if (activated)
         {
-            bub = bub & unchecked((int)0xffffd0ff) | BUB_ACT | 0x10000;
+            bub = bub & unchecked((int)0xffffd0ff) | BUBSTATE_SELECTED | 0x10000;
             cycle = 0;
         }
         else if (shown && (bub & CARRY_HEIGHT_OBJ) == 0)
         {
-            bub = bub & unchecked((int)0xffffd0ff) | BUB_APP;
+            bub = bub & unchecked((int)0xffffd0ff) | BUBSTATE_APPEAR;
             cycle = 0;
         }
         else if (!shown && (bub & THROW_OFFSET) != 0)
         {
-            bub = bub & unchecked((int)0xffffd0ff) | BUB_VAN;
+            bub = bub & unchecked((int)0xffffd0ff) | BUBSTATE_VANISH;
             cycle = 0;
         }
 
         // Pick a frame
 
         int f = -1; // sentinel
-        if ((bub & BUB_ACT) != 0)
+        if ((bub & BUBSTATE_SELECTED) != 0)
         {
             f = bubbleFrames_Activated[cycle++];
             if (f < 0)
             {
                 if (shown)
                 {
-                    bub = (bub & unchecked((int)0xfffff0ff)) | BUB_HOV;
+                    bub = (bub & unchecked((int)0xfffff0ff)) | BUBSTATE_IS_ON;
                 }
                 else
                 {
-                    bub = bub & unchecked((int)0xfffff0ff) | BUB_VAN;
+                    bub = bub & unchecked((int)0xfffff0ff) | BUBSTATE_VANISH;
                     cycle = 0;
                 }
             }
         }
-        if ((bub & BUB_APP) != 0)
+        if ((bub & BUBSTATE_APPEAR) != 0)
         {
             f = bubbleFrames_Appear[cycle++];
             if (f < 0)
             {
                 // looping
-                bub = bub & unchecked((int)0xfffff0ff) | BUB_HOV;
+                bub = bub & unchecked((int)0xfffff0ff) | BUBSTATE_IS_ON;
             }
         }
-        if ((bub & BUB_VAN) != 0)
+        if ((bub & BUBSTATE_VANISH) != 0)
         {
             f = bubbleFrames_Vanish[cycle++];
             if (f < 0)
@@ -113,7 +113,7 @@ public partial class GamePlay
                 bub &= unchecked((int)0xfffff0ff);
             }
         }
-        if ((bub & BUB_HOV) != 0)
+        if ((bub & BUBSTATE_IS_ON) != 0)
         {
             f = hover ? bubbleFrames_Hover[bubbleCycle >> 1] : 0;
         }
@@ -133,7 +133,7 @@ public partial class GamePlay
             if (f < 5)
             {
                 int tr = 0;
-                if (active != -1 && (obj[active][ObjDef.ATTRIB1] & 32) != 0)
+                if (active != -1 && (obj[active][OBJ_FLAGS] & 32) != 0)
                 {
                     tr = 0x200; // mirrored
                 }
@@ -148,8 +148,8 @@ public partial class GamePlay
         int x, y;
         if (!bGreen)
         {
-            x = (obj[trajectory_line][ObjDef.XPOS] >> 8) - scrollx;
-            y = (obj[trajectory_line][ObjDef.YPOS] >> 8) - scrolly;
+            x = (obj[trajectory_line][OBJ_X] >> 8) - scrollx;
+            y = (obj[trajectory_line][OBJ_Y] >> 8) - scrolly;
             int gr = unchecked((int)0xff808080);
 
             g.setColor(gr);
@@ -161,8 +161,8 @@ public partial class GamePlay
         else
         {
 
-            x = (obj[trajectory_line][ObjDef.XPOS] >> 8) - scrollx;
-            y = (obj[trajectory_line][ObjDef.YPOS] >> 8) - scrolly;
+            x = (obj[trajectory_line][OBJ_X] >> 8) - scrollx;
+            y = (obj[trajectory_line][OBJ_Y] >> 8) - scrolly;
             int gr = ALPHA;
 
             g.setColor(unchecked((int)0xff00ff00));
@@ -177,7 +177,7 @@ public partial class GamePlay
 
     static internal void SetThrowSpeeds(int a, int n)
     {
-        int angle = obj[a][ObjDef.DIR];
+        int angle = obj[a][OBJ_DIR];
         int a1 = angle >> 3;
         int s1 = throw_speeds[a1];
         int s2 = throw_speeds[a1 + 1];
@@ -187,15 +187,15 @@ public partial class GamePlay
         int a2i = throw_angles[a1 + 1];
         int ai = (a1i * (8 - (angle & 7)) + (a2i) * (angle & 7)) >> 3;
 
-        obj[n][ObjDef.XPOS] = obj[a][ObjDef.XPOS];
-        obj[n][ObjDef.YPOS] = obj[a][ObjDef.YPOS];
-        obj[n][ObjDef.XVECTOR] = (Sin(ai) * s) >> 3;
-        obj[n][ObjDef.YVECTOR] = (Cos(ai) * s) >> 3;
+        obj[n][OBJ_X] = obj[a][OBJ_X];
+        obj[n][OBJ_Y] = obj[a][OBJ_Y];
+        obj[n][OBJ_SPEED_X] = (Sin(ai) * s) >> 3;
+        obj[n][OBJ_SPEED_Y] = (Cos(ai) * s) >> 3;
 
         // Now factor in the direction the firemen are facing
-        if ((obj[a][ObjDef.ATTRIB1] & 32) != 0)
+        if ((obj[a][OBJ_FLAGS] & 32) != 0)
         {
-            obj[n][ObjDef.XVECTOR] = -obj[n][ObjDef.XVECTOR];
+            obj[n][OBJ_SPEED_X] = -obj[n][OBJ_SPEED_X];
         }
     }
 
@@ -207,43 +207,43 @@ public partial class GamePlay
         }
 
         // Progress forwards
-        obj[n][ObjDef.XPOS] = obj[n][ObjDef.XPOS] + obj[n][ObjDef.XVECTOR];
+        obj[n][OBJ_X] = obj[n][OBJ_X] + obj[n][OBJ_SPEED_X];
 
         // Bounce off left and right edges of the map
-        if (obj[n][ObjDef.XPOS] < 0)
+        if (obj[n][OBJ_X] < 0)
         {
-            obj[n][ObjDef.XVECTOR] = -obj[n][ObjDef.XVECTOR];
-            obj[n][ObjDef.XPOS] = 0;
+            obj[n][OBJ_SPEED_X] = -obj[n][OBJ_SPEED_X];
+            obj[n][OBJ_X] = 0;
         }
-        else if (obj[n][ObjDef.XPOS] >= map_x_maxcoord)
+        else if (obj[n][OBJ_X] >= map_x_maxcoord)
         {
-            obj[n][ObjDef.XVECTOR] = -obj[n][ObjDef.XVECTOR];
-            obj[n][ObjDef.XPOS] = map_x_maxcoord - 1;
+            obj[n][OBJ_SPEED_X] = -obj[n][OBJ_SPEED_X];
+            obj[n][OBJ_X] = map_x_maxcoord - 1;
         }
 
         int flags = 0;
 
         // Bounce and disappear depending on tile value
-        flags = GetTileProp(obj[n][ObjDef.XPOS], obj[n][ObjDef.YPOS]);
+        flags = GetTileProp(obj[n][OBJ_X], obj[n][OBJ_Y]);
 
-        if (obj[n][ObjDef.TYPE] == 1
+        if (obj[n][OBJ_TYPE] == 1
             && ((flags & 64) != 0))
         {
             // Dangerous zone
             return true;
         }
 
-        if ((obj[n][ObjDef.ATTRIB1] & 128) != 0 && CheckBreakingGlass(obj[n][ObjDef.XPOS], obj[n][ObjDef.YPOS]))
+        if ((obj[n][OBJ_FLAGS] & 128) != 0 && CheckBreakingGlass(obj[n][OBJ_X], obj[n][OBJ_Y]))
         {
             flags = 0;
 
 
-            if (obj[n][ObjDef.TYPE] == Game.TYPE_BOMB)
+            if (obj[n][OBJ_TYPE] == OBJTYPE_CHEMICALS)
             {
                 StartBombTicking(n);
                 return false;
             }
-            else if (obj[n][ObjDef.TYPE] == 1 && obj[n][ObjDef.CARRIED_TYPE] == Game.TYPE_BOMB)
+            else if (obj[n][OBJ_TYPE] == 1 && obj[n][OBJ_CARRY_TYPE] == OBJTYPE_CHEMICALS)
             {
                 throw_result = 5;
                 return false;
@@ -253,30 +253,30 @@ public partial class GamePlay
         if ((flags & 1) != 0)
         {
             // Gotta bounce the other way
-            BounceX(n, obj[n][ObjDef.XVECTOR], 0);
-            obj[n][ObjDef.XVECTOR] = -obj[n][ObjDef.XVECTOR];
-            if (obj[n][ObjDef.XVECTOR] < 0)
-                obj[n][ObjDef.ATTRIB1] |= 0x20;
+            BounceX(n, obj[n][OBJ_SPEED_X], 0);
+            obj[n][OBJ_SPEED_X] = -obj[n][OBJ_SPEED_X];
+            if (obj[n][OBJ_SPEED_X] < 0)
+                obj[n][OBJ_FLAGS] |= 0x20;
             else
-                obj[n][ObjDef.ATTRIB1] &= ~0x20;
+                obj[n][OBJ_FLAGS] &= ~0x20;
 
             // -bounce. Other stuff
-            if (obj[n][ObjDef.TYPE] == Game.TYPE_MAILMAN)
+            if (obj[n][OBJ_TYPE] == OBJTYPE_BOMB_STICKY)
             {
                 return false;
             }
 
-            if (obj[n][ObjDef.TYPE] == Game.TYPE_BOMB)
+            if (obj[n][OBJ_TYPE] == OBJTYPE_CHEMICALS)
             {
                 // Start the bomb ticking
                 StartBombTicking(n);
                 return false;
             }
 
-            if (obj[n][ObjDef.TYPE] == 1)
+            if (obj[n][OBJ_TYPE] == 1)
             {
-                int carried = obj[n][ObjDef.CARRIED_TYPE];
-                if (carried == Game.TYPE_MAILMAN || carried == Game.TYPE_BOMB)
+                int carried = obj[n][OBJ_CARRY_TYPE];
+                if (carried == OBJTYPE_BOMB_STICKY || carried == OBJTYPE_CHEMICALS)
                 {
                     // Oops! Drop it!
                     throw_result = 5;
@@ -289,51 +289,51 @@ public partial class GamePlay
 
     static internal void PickupObject(int a, int b)
     {
-        obj[a][ObjDef.CARRIED] = b;
-        obj[a][ObjDef.CARRIED_TYPE] = obj[b][ObjDef.TYPE];
-        SetObjectState(a, Game.STATE_PICKUP, 20);
-        obj[b][ObjDef.CARRIER] = a;
-        SetObjectState(b, Game.STATE_WAITING, 3);
-        SendMessage(b, Game.MSG_PICKEDUP);
-        if ((obj[b][ObjDef.ATTRIB1] & Game.UOB_PICKUP) != 0)
+        obj[a][OBJ_CARRY_LINK] = b;
+        obj[a][OBJ_CARRY_TYPE] = obj[b][OBJ_TYPE];
+        SetObjectState(a, STATE_CARRYING, 20);
+        obj[b][OBJ_CARRY_LINK] = a;
+        SetObjectState(b, STATE_CARRIED, 3);
+        SendMessage(b, MSG_OBJ_PICKED_UP);
+        if ((obj[b][OBJ_FLAGS] & OBJFLAG_DARWIN) != 0)
         {
             // Woah.
-            SendMessage(a, Game.MSG_USEDUP);
+            SendMessage(a, MSG_PICKUP_DARWIN);
         }
     }
 
     static internal void UseUpObject(int a)
     {
         int carrier;
-        if (obj[a][ObjDef.STATE] == Game.STATE_WAITING)
+        if (obj[a][OBJ_STATE] == STATE_CARRIED)
         {
             // Release it from its carrier
-            carrier = obj[a][ObjDef.CARRIER];
-            obj[carrier][ObjDef.CARRIED] = -1;
-            obj[carrier][ObjDef.CARRIED_TYPE] = 0;
-            SetObjectState(carrier, Game.STATE_NORMAL, 0);
-            obj[a][ObjDef.CARRIER] = -1;
+            carrier = obj[a][OBJ_CARRY_LINK];
+            obj[carrier][OBJ_CARRY_LINK] = -1;
+            obj[carrier][OBJ_CARRY_TYPE] = 0;
+            SetObjectState(carrier, STATE_NORMAL, 0);
+            obj[a][OBJ_CARRY_LINK] = -1;
         }
 
-        obj[a][ObjDef.STATE] = Game.STATE_DEAD;
-        obj[a][ObjDef.ATTRIB1] |= 0x401;
+        obj[a][OBJ_STATE] = STATE_DEAD;
+        obj[a][OBJ_FLAGS] |= 0x401;
     }
 
     static internal int DropObject(int a)
     {
-        if (obj[a][ObjDef.CARRIED_TYPE] == 0)
+        if (obj[a][OBJ_CARRY_TYPE] == 0)
         {
             return (-1);
         }
-        int carried = obj[a][ObjDef.CARRIED];
-        obj[carried][ObjDef.CARRIER] = -1;
-        SetObjectState(carried, Game.STATE_FLYING, 6);
-        obj[carried][ObjDef.YVECTOR] = 0;
-        obj[carried][ObjDef.XVECTOR] = 0;
-        SendMessage(carried, Game.MSG_DROPPED);
-        obj[a][ObjDef.CARRIED] = -1;
-        obj[a][ObjDef.CARRIED_TYPE] = 0;
-        SetObjectState(a, Game.STATE_NORMAL, 23);
+        int carried = obj[a][OBJ_CARRY_LINK];
+        obj[carried][OBJ_CARRY_LINK] = -1;
+        SetObjectState(carried, STATE_FLYING, 6);
+        obj[carried][OBJ_SPEED_Y] = 0;
+        obj[carried][OBJ_SPEED_X] = 0;
+        SendMessage(carried, MSG_OBJ_DROPPED);
+        obj[a][OBJ_CARRY_LINK] = -1;
+        obj[a][OBJ_CARRY_TYPE] = 0;
+        SetObjectState(a, STATE_NORMAL, 23);
 
         BoxALApplication.DebugOut(0, "Object dropped");
         return (carried);
@@ -346,16 +346,16 @@ public partial class GamePlay
             xx = 0;
         do
         {
-            if (obj[xx][ObjDef.TYPE] == Game.TYPE_FIREMEN)
+            if (obj[xx][OBJ_TYPE] == OBJTYPE_FIREMAN)
             {
-                int state = obj[xx][ObjDef.STATE];
-                if (state < Game.STATE_NODO && state != Game.STATE_IDLE)
+                int state = obj[xx][OBJ_STATE];
+                if (state < STATE_DEAD && state != STATE_COMATOSE)
                 {
                     arrow_time = 16;
                     arrow_obj = xx;
                     active = xx;
                     active_dir = 0;
-                    SendMessage(active, Game.MSG_REACTIVATED);
+                    SendMessage(active, MSG_CONTROL_FOCUS);
                     return true; // hit one, that's us.
                 }
             }
@@ -365,7 +365,7 @@ public partial class GamePlay
         } while (xx != active);
 
         // The current one can still be controlled.
-        if (obj[active][ObjDef.STATE] < Game.STATE_NODO)
+        if (obj[active][OBJ_STATE] < STATE_DEAD)
             return true;
 
         return false; // No others are any good.
@@ -376,12 +376,12 @@ public partial class GamePlay
         int smallest = 9999999;
         int newactive = -1;
         int x1, y1, d;
-        int xx = obj[_ref][ObjDef.XPOS];
-        int yy = obj[_ref][ObjDef.YPOS];
+        int xx = obj[_ref][OBJ_X];
+        int yy = obj[_ref][OBJ_Y];
 
         int reg = GetRegion(_ref);
 
-        obj[_ref][ObjDef.id] = reg;
+        obj[_ref][_OBJ_REGION] = reg;
         if (reg == -1)
         {
             // nvr mind.
@@ -391,12 +391,12 @@ public partial class GamePlay
         int i = actlist;
         while (i != -1)
         {
-            if (obj[i][ObjDef.TYPE] == Game.TYPE_FIREMEN
-                && obj[i][ObjDef.STATE] == Game.STATE_NORMAL
-                && obj[i][ObjDef.id] == reg)
+            if (obj[i][OBJ_TYPE] == OBJTYPE_FIREMAN
+                && obj[i][OBJ_STATE] == STATE_NORMAL
+                && obj[i][_OBJ_REGION] == reg)
             {
-                x1 = (obj[i][ObjDef.XPOS] - xx) >> 8;
-                y1 = (obj[i][ObjDef.YPOS] - yy) >> 8;
+                x1 = (obj[i][OBJ_X] - xx) >> 8;
+                y1 = (obj[i][OBJ_Y] - yy) >> 8;
                 d = x1 * x1 + y1 * y1;
                 if (d < smallest)
                 {
@@ -406,7 +406,7 @@ public partial class GamePlay
                     active_dir = 0;
                 }
             }
-            i = obj[i][ObjDef.NEXT];
+            i = obj[i][OBJ_NEXT];
         }
 
         if ((newactive != arrow_obj) & (newactive != -1))
@@ -426,7 +426,7 @@ public partial class GamePlay
         {
             quittype = exittype;
             quittimer = 83;
-            if ((level_flags & Game.LFLAG_ENDLESS) != 0)
+            if ((level_flags & LEVEL_INTRO) != 0)
             {
                 // Endless levels don't celebrate or change music
                 return;
@@ -436,15 +436,15 @@ public partial class GamePlay
                 int i = actlist;
                 while (i != -1)
                 {
-                    if (obj[i][ObjDef.TYPE] == Game.TYPE_FIREMEN)
+                    if (obj[i][OBJ_TYPE] == OBJTYPE_FIREMAN)
                     {
                         SetObjectState(i, Game.STATE_DANCING, 1);
                     }
-                    i = obj[i][ObjDef.NEXT];
+                    i = obj[i][OBJ_NEXT];
                 }
             }
 
-            int music = Game.MUS_ESCAPE;
+            int music = TUNE_LEV_COMPLETE;
 
             GoGoRescue.PlayMusic(music, false);
         }
@@ -515,7 +515,7 @@ public partial class GamePlay
             while (d != -1)
             {
                 DisplayMiniObject(g, d, x, y);
-                d = obj[d][ObjDef.BUCKET_NEXT];
+                d = obj[d][OBJ_BUCKETLIST];
             }
         }
 
@@ -540,16 +540,16 @@ public partial class GamePlay
         // Equivalent thingy
         int[] o = obj[a];
 
-        type = o[ObjDef.TYPE];
-        iNum = Game.obj_props[type][Game.OBJPROP_MINIMAP];
+        type = o[OBJ_TYPE];
+        iNum = Game.obj_props[type][OBJPROP_MAP];
         if (type > 30 || iNum == 0)
             return; // Not shown on the map.
 
-        int sx = o[ObjDef.XPOS] * 8 >> 12;
-        int sy = o[ObjDef.YPOS] * 8 >> 12;
+        int sx = o[OBJ_X] * 8 >> 12;
+        int sy = o[OBJ_Y] * 8 >> 12;
 
         // Not if below the displayed part of the map
-        if (o[ObjDef.YPOS] > map_y_dispsize << 12)
+        if (o[OBJ_Y] > map_y_dispsize << 12)
             return;
 
         if (a == active)
@@ -560,28 +560,28 @@ public partial class GamePlay
 
         // Flashing objects
         int fflag = 0;
-        if (type >= Game.TYPE_BALL && type <= 9 || type == Game.TYPE_WATCH)
+        if (type >= OBJTYPE_SWITCH_HOLD && type <= 9 || type == OBJTYPE_DOOR)
         {
-            if (o[ObjDef.ACTIVATION] == mini_frame && (mini_cycle & 2) != 0)
+            if (o[OBJ_GROUP] == mini_frame && (mini_cycle & 2) != 0)
                 return;
 
             if (type >= 7 && type <= 9
-                && (tileprops[o[ObjDef.XPOS] >> 12][o[ObjDef.YPOS] >> 12] & 1) == 0)
+                && (tileprops[o[OBJ_X] >> 12][o[OBJ_Y] >> 12] & 1) == 0)
             {
                 fflag = 1; // Alternate frame when not on a floor tile
             }
         }
 
-        if (type == 25 && o[ObjDef.STATE] != 0)
+        if (type == 25 && o[OBJ_STATE] != 0)
             return; // not in this state
 
-        if (type == Game.TYPE_MAPOPAQUE)
+        if (type == OBJTYPE_HAZARD_WATER)
         {
             g.setColor(0x099ede);
             g.fillRect(-x, sy - y, mini_scroll_w, mini_scroll_h - sy);
             return;
         }
-        if (type == Game.TYPE_MAPOPAQUE2)
+        if (type == OBJTYPE_HAZARD_FIRE)
         {
             g.setColor(0xf35630);
             g.fillRect(-x, -y, sx, mini_scroll_h);
@@ -698,7 +698,7 @@ public partial class GamePlay
         int w = 47; // width of one column of buttons.
         int h = 29; // height of a row
 
-        if ((level_flags & Game.LFLAG_ENDLESS) != 0)
+        if ((level_flags & LEVEL_INTRO) != 0)
         {
             // Single button at the bottom right
             GoGoRescue.showButton(6, canvas_width - w, canvas_height - h);
@@ -717,8 +717,8 @@ public partial class GamePlay
 
     static internal void RemoveThisTarget(int a)
     {
-        int x = obj[a][ObjDef.XPOS];
-        int y = obj[a][ObjDef.YPOS] - 4096;
+        int x = obj[a][OBJ_X];
+        int y = obj[a][OBJ_Y] - 4096;
         int dist = 1024;
         Effects.CreateSmokeRand(x + dist, y + dist);
         Effects.CreateSmokeRand(x + dist, y - dist);
@@ -728,39 +728,39 @@ public partial class GamePlay
         int i = actlist;
         while (i != -1)
         {
-            if (obj[i][ObjDef.KILL_TARGET] == a)
-                obj[i][ObjDef.KILL_TARGET] = -1;
-            i = obj[i][ObjDef.NEXT];
+            if (obj[i][OBJ_TARGET] == a)
+                obj[i][OBJ_TARGET] = -1;
+            i = obj[i][OBJ_NEXT];
         }
     }
 
     static internal void SendMessage(int _ref, int mess)
     {
-        int id = obj[_ref][ObjDef.ONMSG];
+        int id = obj[_ref][OBJ_GROUP];
         int i;
         bool send = true;
         if (id == 0)
             return;
         BoxALApplication.DebugOut(0, "Message: " + _ref + ", " + mess);
-        obj[_ref][ObjDef.WHATMSG] |= mess;
+        obj[_ref][OBJ_MSG_SENT] |= mess;
         messages[id][(int)Game.MQ_TURN_ONCE] |= (short)mess;
 
-        last_obj_x = obj[_ref][ObjDef.XPOS];
-        last_obj_y = obj[_ref][ObjDef.YPOS];
+        last_obj_x = obj[_ref][OBJ_X];
+        last_obj_y = obj[_ref][OBJ_Y];
 
         // Search the active objects for one with the same handler
         // that has not had this message yet.
         i = actlist;
         while (i != -1)
         {
-            if (obj[i][ObjDef.ONMSG] == id
-                && ((obj[i][ObjDef.WHATMSG] & mess) == 0))
+            if (obj[i][OBJ_GROUP] == id
+                && ((obj[i][OBJ_MSG_SENT] & mess) == 0))
             {
                 // This object has not had the message yet
                 send = false;
                 break; // Gotta wait for next time anyway
             }
-            i = obj[i][ObjDef.NEXT];
+            i = obj[i][OBJ_NEXT];
         }
         // No unprocessed objects found; lets search a little further.
         if (send)
@@ -768,14 +768,14 @@ public partial class GamePlay
             i = inactlist;
             while (i != -1)
             {
-                if (obj[i][ObjDef.ONMSG] == id
-                    && ((obj[i][ObjDef.WHATMSG] & mess) == 0))
+                if (obj[i][OBJ_GROUP] == id
+                    && ((obj[i][OBJ_MSG_SENT] & mess) == 0))
                 {
                     // This object has not had the message yet
                     send = false;
                     break; // Gotta wait for next time anyway
                 }
-                i = obj[i][ObjDef.NEXT];
+                i = obj[i][OBJ_NEXT];
             }
         }
         // No unprocessed objects found; lets search a little further.
@@ -784,14 +784,14 @@ public partial class GamePlay
             i = sleeperlist;
             while (i != -1)
             {
-                if (obj[i][ObjDef.ONMSG] == id
-                    && ((obj[i][ObjDef.WHATMSG] & mess) == 0))
+                if (obj[i][OBJ_GROUP] == id
+                    && ((obj[i][OBJ_MSG_SENT] & mess) == 0))
                 {
                     // This object has not had the message yet
                     send = false;
                     break; // Gotta wait for next time anyway
                 }
-                i = obj[i][ObjDef.NEXT];
+                i = obj[i][OBJ_NEXT];
             }
         }
         // Nothing? OK, lets add to the messages
@@ -822,7 +822,7 @@ public partial class GamePlay
         {
             if (spt_jumpqueue[jumpptr] != -1)
             {
-                if (spt_jumptype[jumpptr] == Game.TYPE_CALL)
+                if (spt_jumptype[jumpptr] == TASKDEF_CALL)
                 {
                     // We need to push the previous index onto the stack
 
@@ -1020,7 +1020,7 @@ public partial class GamePlay
     static internal void SaveProgress()
     {
         // No rollbacks when they are disabled, unless the rewind cheat is on.
-        if ((gameflags & Game.GFLAG_NOROLLBACK) != 0 && !GoGoRescue.bRewindCheat)
+        if ((gameflags & GFLAG_DISABLE_ROLLBACK) != 0 && !GoGoRescue.bRewindCheat)
             return;
 
         // Keep at most 5 rollbacks
@@ -1045,7 +1045,7 @@ public partial class GamePlay
         {
             // Back to the current state
             RestoreRollback(rollbackNow);
-            obj[trajectory_line][ObjDef.DIR] = 99999;
+            obj[trajectory_line][OBJ_DIR] = 99999;
             return;
         }
         int ix = stored_rollbacks - level;
@@ -1054,7 +1054,7 @@ public partial class GamePlay
         {
             RestoreRollback(block);
             rollbacks_used++;
-            obj[trajectory_line][ObjDef.DIR] = 99999;
+            obj[trajectory_line][OBJ_DIR] = 99999;
         }
     }
 
@@ -1090,7 +1090,7 @@ public partial class GamePlay
         {
             ByteArrayOutputStream boa =
                 new ByteArrayOutputStream(
-                    (64 * ObjDef.num_attribs + num_platforms * 2 + 9) * 4);
+                    (64 * NUM_OBJVARS + num_platforms * 2 + 9) * 4);
 
             DataOutputStream dos =
                 new DataOutputStream(boa);
@@ -1111,7 +1111,7 @@ public partial class GamePlay
             // Per object vars
             for (i = 0; i < 64; i++)
             {
-                for (int j = 0; j < ObjDef.num_attribs; j++)
+                for (int j = 0; j < NUM_OBJVARS; j++)
                 {
                     dos.writeInt(obj[i][j]);
                 }
@@ -1159,19 +1159,19 @@ public partial class GamePlay
             // Per object vars
             for (i = 0; i < 64; i++)
             {
-                for (j = 0; j < ObjDef.num_attribs; j++)
+                for (j = 0; j < NUM_OBJVARS; j++)
                 {
                     obj[i][j] = bos.readInt();
                 }
 
                 // if it was a locked door we had better lock it.
-                v = obj[i][ObjDef.TYPE];
-                if (v == Game.TYPE_DOORV || v == Game.TYPE_DOORH || v == Game.TYPE_DACTIVATE || v == Game.TYPE_DSTAY)
+                v = obj[i][OBJ_TYPE];
+                if (v == OBJTYPE_SECURITY_SHUTTER_VERT || v == OBJTYPE_SECURITY_SHUTTER_HORI || v == OBJTYPE_SECURITY_SHUTTER_HORI_R || v == OBJTYPE_DOOR)
                 {
-                    if (obj[i][ObjDef.STATE] == Game.STATE_CLOSED || obj[i][ObjDef.STATE] == Game.STATE_RESTRICTED)
+                    if (obj[i][OBJ_STATE] == STATE_ACTIVATED || obj[i][OBJ_STATE] == STATE_ACTIVE)
                         SetDoorCollision(i, 0);
                     else
-                        SetDoorCollision(i, Game.CFLAG_BLOCKED | Game.CFLAG_IMMEDIATE);
+                        SetDoorCollision(i, TILEPROP_SOLID | TILEPROP_NOTONMINIMAP);
                 }
             }
 
@@ -1229,10 +1229,10 @@ public partial class GamePlay
 
         // Now retrieve graphics
 
-        Game.RequestMapGFX(11, Game.MAP_BLOCKSTART + map_block);
-        Game.RequestMapGFX(12, Game.MAP_FLOORSTART + map_floor); // bit different
-        Game.RequestMapGFX(13, Game.MAP_LADDERSTART + map_ladder); // bit different	
-        Game.RequestMapGFX(9, Game.MAP_SCORESTART + map_district); // the neighbour blocks
+        Game.RequestMapGFX(11, IMG_BLOCKS_00 + map_block);
+        Game.RequestMapGFX(12, IMG_FLOORS_00 + map_floor); // bit different
+        Game.RequestMapGFX(13, IMG_LADDERS_00 + map_ladder); // bit different	
+        Game.RequestMapGFX(9, IMG_BACKGROUND_00 + map_district); // the neighbour blocks
 
         o = map_district;
 
@@ -1275,7 +1275,7 @@ public partial class GamePlay
         CloseRLEInputStream();
 
         // Special case for the door tile workaround
-        tiledata[31] = Game.TILE_SOLID;
+        tiledata[31] = TILEPROP_SOLID;
 
         // Calculate tileprops
         for (j = 0; j < map_y_size; j++)

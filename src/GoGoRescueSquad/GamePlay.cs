@@ -64,13 +64,13 @@ public partial class GamePlay
         level_flags = level & ~0xFF;
 
         //target for the reward medals!
-        if ((level_flags & LEVEL_TIMETRIAL) != 0)
+        if ((level_flags & LEVEL_HAS_TIMER) != 0)
         {
             target_gold = 120;
             target_silver = 300;
             target_bronze = 999999999;
         }
-        else if ((level_flags & LEVEL_SCORETARGET) != 0)
+        else if ((level_flags & LEVEL_HAS_SCORE) != 0)
         {
             target_gold = 1000;
             target_silver = 500;
@@ -84,10 +84,10 @@ public partial class GamePlay
         }
         //set the intro title
         string tmp;
-        if ((level_flags & LEVEL_SECRETINTRO) != 0)
+        if ((level_flags & LEVEL_INTRO) != 0)
         {
             tmp = BoxALApplication.dictionary(TXT_DISTRICT_INTRO);
-            introTitle = GoGoRescue.hfont[OPH_OPHEAD3].getFromString(BoxALApplication.dictionary(Island.districtNames[Island.district - 1]));
+            introTitle = GoGoRescue.hfont[MENUFONT].getFromString(BoxALApplication.dictionary(Island.districtNames[Island.district - 1]));
         }
         else
             tmp = BoxALApplication.dictionary(TXT_LOOK_AROUND);
@@ -108,7 +108,7 @@ public partial class GamePlay
     internal static void SetHUDTargets()
     {
         int nt;
-        if ((level_flags & LEVEL_SCORETARGET) != 0)
+        if ((level_flags & LEVEL_HAS_SCORE) != 0)
         {
             nt = 2;
             if (level_score >= target_gold)
@@ -139,10 +139,10 @@ public partial class GamePlay
                         return;
                 }
                 string ts = "00000" + target_value;
-                target_str = GoGoRescue.hfont[OPH_OPSCORE].getFromString(ts.Substring(ts.Length - 5));
+                target_str = GoGoRescue.hfont[LRGFONT].getFromString(ts.Substring(ts.Length - 5));
             }
         }
-        if ((level_flags & LEVEL_TIMETRIAL) != 0)
+        if ((level_flags & LEVEL_HAS_TIMER) != 0)
         {
             nt = 2;
             if (level_time <= target_gold)
@@ -176,7 +176,7 @@ public partial class GamePlay
     internal static sbyte[] setTimeStr(int time)
     {
         string ts = setTimeString(time);
-        return GoGoRescue.hfont[OPH_OPSCORE].getFromString(ts);
+        return GoGoRescue.hfont[LRGFONT].getFromString(ts);
     }
 
     internal static string setTimeString(int time)
@@ -191,17 +191,17 @@ public partial class GamePlay
     internal static void InitLevel()
     {
         GoGoRescue.debug("Init Level " + level_num);
-        gamemode = GMODE_PLAY;
+        gamemode = GMODE_RUNNING;
         GoGoRescue.game_running = true;
         completeState = 0;
-        quittype = QUITTYPE_NONE;
+        quittype = QUITYPE_NONE;
         quittimer = 0;
         gameflags = 0;
         cycle = 0;
         lastmapref = -1;
         duration = 0;
         shake_count = 0;
-        cameramode = CAMERAMODE_SCRIPTABLE;
+        cameramode = CAM_CONSTANT;
         overlay_fail = false;
         dont_climb = false;
         num_victims = 0;
@@ -221,7 +221,7 @@ public partial class GamePlay
         tempString_init();
         level_score = 0;
         level_time = 0;
-        if ((level_flags & LEVEL_TIMELEFT) != 0)
+        if ((level_flags & LEVEL_HAS_TIMELIMIT) != 0)
             level_time = 60;
         level_time_str = setTimeStr(level_time);
         target_current = 0;
@@ -230,17 +230,17 @@ public partial class GamePlay
         active = -1;
         camfocus2_x = aimend_x = -1;
         active_dir = 0;
-        BoxALApplication.DebugOut(BoxALApplication.DEBUG_VERBOSE, "SetupScript()");
+        BoxALApplication.DebugOut(0, "SetupScript()");
         SetupScript();
 
         scrollx_target = scrolly_target = -1;
 
-        BoxALApplication.DebugOut(BoxALApplication.DEBUG_VERBOSE, "InitObjectLists()");
+        BoxALApplication.DebugOut(0, "InitObjectLists()");
         InitObjectLists();
 
-        BoxALApplication.DebugOut(BoxALApplication.DEBUG_VERBOSE, "ProcessScript()");
+        BoxALApplication.DebugOut(0, "ProcessScript()");
         ProcessScript();
-        BoxALApplication.DebugOut(BoxALApplication.DEBUG_VERBOSE, "PreprocessObjects()");
+        BoxALApplication.DebugOut(0, "PreprocessObjects()");
         PreprocessObjects();
         SetHUDTargets();
     }
@@ -250,8 +250,8 @@ public partial class GamePlay
         SetScrollToPlayer();
         Scroll();
         p.ResetKeys();
-        gamemode = GMODE_PLAY;
-        BoxALApplication.DebugOut(BoxALApplication.DEBUG_VERBOSE, "Init Level OK");
+        gamemode = GMODE_RUNNING;
+        BoxALApplication.DebugOut(0, "Init Level OK");
     }
 
     internal static void InitLevelTune()
@@ -294,9 +294,9 @@ public partial class GamePlay
 
         Game.ClearRequestedGFX();
         Game.RequestListedGFX(Game.commonGFX, 0);
-        Game.RequestGFX(GFX_NOTHUMBS);
-        Game.RequestGFX(GFX_MEDALARROWS);
-        Game.RequestGFX(GFX_CUPMUGS);
+        Game.RequestGFX(GFX_LEVEL_END);
+        Game.RequestGFX(GFX_MEDAL_ICONS);
+        Game.RequestGFX(GFX_LEVEL_LIGHTS);
         Game.UnloadSurplusGFX();
         do
         {
@@ -309,12 +309,12 @@ public partial class GamePlay
         completeCount = 0;
         completeLights = 0;
         completeHiLite = -1;
-        lc_gap_y = (canvas_height - GoGoRescue.image[GFX_NOTHUMBS].getHeight()) >> 1;
-        lc_gap_x = (canvas_width - GoGoRescue.image[GFX_NOTHUMBS].getWidth()) >> 1;
+        lc_gap_y = (canvas_height - GoGoRescue.image[GFX_LEVEL_END].getHeight()) >> 1;
+        lc_gap_x = (canvas_width - GoGoRescue.image[GFX_LEVEL_END].getWidth()) >> 1;
 
         int earnedLevel = 0;
-        int titleStr = TXT_LEVEND_COMPLETED;
-        int str2 = TXT_SCORECHAR_TIME;
+        int titleStr = TXT_MISSION_COMPLETE;
+        int str2 = TXT_ROLLBACKSUSED;
         int str3 = 0;
         string str4 = "" + rollbacks_used;
         int fstr1 = 0;
@@ -322,85 +322,85 @@ public partial class GamePlay
         int fstr3 = 0;
 
         //medal decision
-        if ((level_flags & LEVEL_INSPECTOR) != 0)
+        if ((level_flags & LEVEL_TUTORIAL) != 0)
         {
             earnedLevel = 1;
             titleStr = 76;
             str2 = 0;
-            str3 = TXT_LEVEND_MEDAL;
+            str3 = TXT_WON_ROSETTE;
         }
         else
-        if (quittype == QUITTYPE_RETRY)
+        if (quittype == QUITYPE_DIED)
         {
-            titleStr = TXT_LEVEND_JANDONETIT;
+            titleStr = TXT_LEVEL_FAILED;
             str2 = 0;
         }
         else
         {
-            if ((level_flags & LEVEL_TIMELEFT) != 0)
-                titleStr = TXT_LEVEND_TIMEFINISHED;
+            if ((level_flags & LEVEL_HAS_TIMELIMIT) != 0)
+                titleStr = TXT_TIME_UP;
 
             if ((level_flags & LEVEL_PANIC) != 0)
                 titleStr = TXT_LEVEND_PANIC_COMPLETE;
 
-            if ((level_flags & LEVEL_SCORETARGET) != 0)
+            if ((level_flags & LEVEL_HAS_SCORE) != 0)
             {
-                str2 = TXT_LEVEND_SCORE;
+                str2 = TXT_POINTS_SCORED;
                 str4 = "" + level_score;
                 if (level_score >= target_gold)
                 {
                     earnedLevel = 4;
-                    str3 = TXT_LEVEND_GOLDMEDAL;
+                    str3 = TXT_WON_GOLD;
                 }
                 else if (level_score >= target_silver)
                 {
                     earnedLevel = 3;
-                    str3 = TXT_LEVEND_SILVERMEDAL;
+                    str3 = TXT_WON_SILVER;
                 }
                 else if (level_score >= target_bronze)
                 {
                     earnedLevel = 2;
-                    str3 = TXT_LEVEND_BRONZEMEDAL;
+                    str3 = TXT_WON_BRONZE;
                 }
                 else
                 {
-                    titleStr = TXT_LEVEND_JANDONETIT;
+                    titleStr = TXT_LEVEL_FAILED;
                 }
             }
-            else if ((level_flags & LEVEL_TIMETRIAL) != 0)
+            else if ((level_flags & LEVEL_HAS_TIMER) != 0)
             {
-                str2 = TXT_LEVEND_TIME;
+                str2 = TXT_TIME_TAKEN;
                 str4 = setTimeString(level_time);
                 if (level_time <= target_gold)
                 {
                     earnedLevel = 4;
-                    str3 = TXT_LEVEND_GOLDMEDAL;
+                    str3 = TXT_WON_GOLD;
                 }
                 else if (level_time <= target_silver)
                 {
                     earnedLevel = 3;
-                    str3 = TXT_LEVEND_SILVERMEDAL;
+                    str3 = TXT_WON_SILVER;
                 }
                 else
                 {
                     earnedLevel = 2;
-                    str3 = TXT_LEVEND_BRONZEMEDAL;
+                    str3 = TXT_WON_BRONZE;
                 }
             }
             else if (rollbacks_used <= target_gold)
             {
                 earnedLevel = 4;
-                str3 = TXT_LEVEND_GOLDMEDAL;
+                str3 = TXT_WON_GOLD;
             }
             else if (rollbacks_used <= target_silver)
             {
                 earnedLevel = 3;
-                str3 = TXT_LEVEND_SILVERMEDAL;
+                str3 = TXT_WON_SILVER;
             }
             else
             {
                 earnedLevel = 2;
-                str3 = TXT_LEVEND_BRONZEMEDAL;
+                str3 = TXT_WON_BRONZE;
             }
         }
 
@@ -456,12 +456,12 @@ public partial class GamePlay
                         fstr3 = TXT_LEVEND_BONUS_02;
                     else if (Island.district == 5)
                         fstr3 = TXT_LEVEND_BONUS_04;
-                    else if ((level_flags & LEVEL_TIMETRIAL) != 0)
+                    else if ((level_flags & LEVEL_HAS_TIMER) != 0)
                         fstr3 = TXT_LEVEND_BONUS_03;
                     else
                         fstr3 = TXT_LEVEND_BONUS_01;
                 }
-                else if ((level_flags & LEVEL_INSPECTOR) != 0)
+                else if ((level_flags & LEVEL_TUTORIAL) != 0)
                     fstr2 = TXT_LEVEND_LESSON;
                 else if ((level_flags & LEVEL_PANIC) != 0)
                 {
@@ -485,12 +485,12 @@ public partial class GamePlay
         titleDrop = new int[titleLen + 1];
         for (int i = 0; i <= titleLen; i++)
             titleDrop[i] = -9999;
-        completeStr1 = GoGoRescue.hfont[OPH_OPHEAD3].getFromString(str1);
-        titleWidth = GoGoRescue.hfont[OPH_OPHEAD3].getWidth(completeStr1);
+        completeStr1 = GoGoRescue.hfont[MENUFONT].getFromString(str1);
+        titleWidth = GoGoRescue.hfont[MENUFONT].getWidth(completeStr1);
 
         if (str2 > 0)
         {
-            completeStr2 = GoGoRescue.hfont[OPH_OPHEAD3].getFromString(BoxALApplication.dictionary(str2) + "  " + str4);
+            completeStr2 = GoGoRescue.hfont[MENUFONT].getFromString(BoxALApplication.dictionary(str2) + "  " + str4);
         }
         else
         {
@@ -498,7 +498,7 @@ public partial class GamePlay
         }
         if (str3 > 0)
         {
-            completeStr3 = GoGoRescue.hfont[OPH_OPHEAD3].getFromString(BoxALApplication.dictionary(str3));
+            completeStr3 = GoGoRescue.hfont[MENUFONT].getFromString(BoxALApplication.dictionary(str3));
         }
         else
         {
@@ -510,11 +510,11 @@ public partial class GamePlay
         completeFail3 = null;
         if (fstr1 > 0)
         {
-            completeFail1 = GoGoRescue.hfont[OPH_OPLABEL].getFromString(BoxALApplication.dictionary(fstr1));
+            completeFail1 = GoGoRescue.hfont[SMLFONT].getFromString(BoxALApplication.dictionary(fstr1));
         }
         if (fstr2 > 0)
         {
-            completeFail2 = GoGoRescue.hfont[OPH_OPLABEL].getFromString(BoxALApplication.dictionary(fstr2));
+            completeFail2 = GoGoRescue.hfont[SMLFONT].getFromString(BoxALApplication.dictionary(fstr2));
         }
         if (fstr3 > 0)
         {
@@ -592,7 +592,7 @@ public partial class GamePlay
                     if (tappedSoftkey)
                     {
                         release();
-                        p.setGameState(GoGoRescue.STATE_LEVEL);
+                        p.setGameState(GoGoRescue.GAMESTATE_ISLAND);
                     }
                     break;
                 }
@@ -638,12 +638,12 @@ public partial class GamePlay
         {
             GoGoRescue.image[bigMedal].draw(g, canvas_width >> 1, 31 * (canvas_height >> 5), 0, Graphics.HCENTER | Graphics.BOTTOM);
         }
-        GoGoRescue.hfont[OPH_OPHEAD3].drawTextLine(g, completeStr1, canvas_midx, canvas_height >> 4, Graphics.HCENTER | Graphics.TOP, titleDrop, 0, titleLen + 1);
+        GoGoRescue.hfont[MENUFONT].drawTextLine(g, completeStr1, canvas_midx, canvas_height >> 4, Graphics.HCENTER | Graphics.TOP, titleDrop, 0, titleLen + 1);
         if (completeState >= 5)
         {
             if (completeStr2 != null)
             {
-                GoGoRescue.hfont[OPH_OPHEAD3].drawTextLine(g, completeStr2, canvas_midx, 112 + lc_gap_y, Graphics.HCENTER | Graphics.TOP, null, 0, 0);
+                GoGoRescue.hfont[MENUFONT].drawTextLine(g, completeStr2, canvas_midx, 112 + lc_gap_y, Graphics.HCENTER | Graphics.TOP, null, 0, 0);
             }
 
             if (completeState >= 6)
@@ -656,25 +656,25 @@ public partial class GamePlay
                     }
                     if (completeFail1 != null)
                     {
-                        GoGoRescue.hfont[OPH_OPLABEL].drawTextLine(g, completeFail1, canvas_midx, 23 * (canvas_height >> 5), Graphics.HCENTER | Graphics.BOTTOM, null, 0, 0);
+                        GoGoRescue.hfont[SMLFONT].drawTextLine(g, completeFail1, canvas_midx, 23 * (canvas_height >> 5), Graphics.HCENTER | Graphics.BOTTOM, null, 0, 0);
                     }
                     if (completeFail2 != null)
                     {
-                        GoGoRescue.hfont[OPH_OPLABEL].drawTextLine(g, completeFail2, canvas_midx, 25 * (canvas_height >> 5), Graphics.HCENTER | Graphics.BOTTOM, null, 0, 0);
+                        GoGoRescue.hfont[SMLFONT].drawTextLine(g, completeFail2, canvas_midx, 25 * (canvas_height >> 5), Graphics.HCENTER | Graphics.BOTTOM, null, 0, 0);
                     }
                     if (completeFail3 != null)
                     {
                         int sz = completeFail3.Count;
                         for (int i = 0; i < sz; i++)
                         {
-                            GoGoRescue.hfont[OPH_OPLABEL].drawTextLine(g, (sbyte[])completeFail3[i], canvas_midx, (27 + i) * (canvas_height >> 5), Graphics.HCENTER | Graphics.BOTTOM, null, 0, 0);
+                            GoGoRescue.hfont[SMLFONT].drawTextLine(g, (sbyte[])completeFail3[i], canvas_midx, (27 + i) * (canvas_height >> 5), Graphics.HCENTER | Graphics.BOTTOM, null, 0, 0);
                         }
                     }
                 }
 
                 if ((completeCount & 3) != 0 && completeStr3 != null)
                 {
-                    GoGoRescue.hfont[OPH_OPHEAD3].drawTextLine(g, completeStr3, canvas_midx, 26 * (canvas_height >> 5), Graphics.HCENTER | Graphics.BOTTOM, null, 0, 0);
+                    GoGoRescue.hfont[MENUFONT].drawTextLine(g, completeStr3, canvas_midx, 26 * (canvas_height >> 5), Graphics.HCENTER | Graphics.BOTTOM, null, 0, 0);
                 }
             }
         }
@@ -693,10 +693,10 @@ public partial class GamePlay
         {
             if (--quittimer <= 0)
             {
-                if ((level_flags & LEVEL_SECRETINTRO) != 0)
+                if ((level_flags & LEVEL_INTRO) != 0)
                 {
                     release();
-                    p.setGameState(GoGoRescue.STATE_LEVEL);
+                    p.setGameState(GoGoRescue.GAMESTATE_ISLAND);
                     return;
                 }
                 else
@@ -706,9 +706,9 @@ public partial class GamePlay
                 }
             }
         }
-        if (gamemode != GMODE_FOCUS || minimap)
+        if (gamemode != GMODE_OVERLAY || minimap)
             cycle++;
-        bool bRewind = (stored_rollbacks > 0) && ((level_flags & LEVEL_SECRETINTRO) == 0) && (((gameflags & GF_NOREWIND) == 0) || (GoGoRescue.bRewindCheat == true));
+        bool bRewind = (stored_rollbacks > 0) && ((level_flags & LEVEL_INTRO) == 0) && (((gameflags & GFLAG_DISABLE_ROLLBACK) == 0) || (GoGoRescue.bRewindCheat == true));
 
         //minimap handler
         bool enterMinimap = false;
@@ -735,12 +735,12 @@ public partial class GamePlay
             if (rb_num > 0)
             {
                 rb_gap = 2;
-                rb_bw = GoGoRescue.image[GFX_REWINDARROWS].getElementWidth() + rb_gap;
-                rb_bh = GoGoRescue.image[GFX_REWINDARROWS].getElementHeight();
+                rb_bw = GoGoRescue.image[GFX_RB_BARS].getElementWidth() + rb_gap;
+                rb_bh = GoGoRescue.image[GFX_RB_BARS].getElementHeight();
                 rb_y = canvas_height - 20 - rb_bh;
                 rb_w = ((max_rollbacks + 1) * rb_bw - rb_gap) >> 1;
             }
-            if ((gameflags & GF_PLAYING) != 0)
+            if ((gameflags & GFLAG_REWIND_TUTORIAL) != 0)
             {
                 mini_tutor = 1;
                 Menus.initCaption(TXT_TUTOR_REWIND_1, 10);
@@ -761,8 +761,8 @@ public partial class GamePlay
 
             rollbackNow = SaveRollback();
             mini_duration = duration;
-            string ts = BoxALApplication.dictionary(TXT_COMPLETION_TIME);
-            mini_when = GoGoRescue.hfont[OPH_OPLABEL].getFromString(ts);
+            string ts = BoxALApplication.dictionary(TXT_REWIND_NOW);
+            mini_when = GoGoRescue.hfont[SMLFONT].getFromString(ts);
         }
 
         if (minimap)
@@ -802,14 +802,14 @@ public partial class GamePlay
                     if (mini_rollback > 0)
                     {
                         FixRollbackLevel(mini_rollback);
-                        SendMessage(active, MSG_REWOUND);
+                        SendMessage(active, MSG_ROLLBACK_OCCURS);
                         justRewound = 2;
                         GoGoRescue.RestartMusic();
                     }
-                    if (gamemode == GMODE_FOCUS)
+                    if (gamemode == GMODE_OVERLAY)
                     {
                         gamemode = oldgamemode;
-                        spt_event |= SPTE_CAPTION;
+                        spt_event |= EVENT_READOVERLAY;
                     }
                     SetTouchButtons();
                     return;
@@ -822,7 +822,7 @@ public partial class GamePlay
                 {
                     mini_tutor = 0;
                     Menus.resetCaption();
-                    gameflags &= ~GF_PLAYING;
+                    gameflags &= ~GFLAG_REWIND_TUTORIAL;
 
                     GoGoRescue.clearButton(0);
                     GoGoRescue.showButton(0, canvas_width - 43 - 4, canvas_height - 25 - 4);
@@ -862,46 +862,46 @@ public partial class GamePlay
                     string ts;
                     if (mini_rollback == 0)
                     {
-                        ts = BoxALApplication.dictionary(TXT_COMPLETION_TIME);
+                        ts = BoxALApplication.dictionary(TXT_REWIND_NOW);
                     }
                     else
                     {
-                        ts = "-" + (mini_duration - duration) + BoxALApplication.dictionary(TXT_BUTTON_SECS);
+                        ts = "-" + (mini_duration - duration) + BoxALApplication.dictionary(TXT_REWIND_SECONDS);
                     }
-                    mini_when = GoGoRescue.hfont[OPH_OPLABEL].getFromString(ts);
+                    mini_when = GoGoRescue.hfont[SMLFONT].getFromString(ts);
                 }
             }
             //enable scroll buttons as appropriate
             scrollDirs = 0;
             if (mini_scroll_y > -4)
             {
-                scrollDirs |= SCROLL_MINIMAP_U;
+                scrollDirs |= GKEY_UP;
                 if ((GoGoRescue.keys & GKEY_DIR_UP) != 0)
                     mini_scroll_y -= 2;
             }
             if (mini_scroll_y < mini_scroll_h - canvas_height + 4)
             {
-                scrollDirs |= SCROLL_MINIMAP_D;
+                scrollDirs |= GKEY_DOWN;
                 if ((GoGoRescue.keys & GKEY_DIR_DOWN) != 0)
                     mini_scroll_y += 2;
             }
             if (mini_scroll_x > -4)
             {
-                scrollDirs |= SCROLL_MINIMAP_L;
+                scrollDirs |= GKEY_LEFT;
                 if ((GoGoRescue.keys & GKEY_DIR_LEFT) != 0)
                     mini_scroll_x -= 2;
             }
             if (mini_scroll_x < mini_scroll_w - canvas_width + 4)
             {
-                scrollDirs |= SCROLL_MINIMAP_R;
+                scrollDirs |= GKEY_RIGHT;
                 if ((GoGoRescue.keys & GKEY_DIR_RIGHT) != 0)
                     mini_scroll_x += 2;
             }
             return;
         }
         gameLSK = -1;
-        gameRSK = TXT_BUTTON_MENUZ;
-        if (gamemode == GMODE_FOCUS)
+        gameRSK = TXT_PAUSE;
+        if (gamemode == GMODE_OVERLAY)
         {
             bool exitlooking = false;
             if (BoxALApplication.timeInMillis() - overlay_time >= 500)
@@ -918,15 +918,15 @@ public partial class GamePlay
                 Menus.resetCaption();
                 GoGoRescue.clearButton(0);
                 gamemode = oldgamemode;
-                spt_event |= SPTE_CAPTION;
+                spt_event |= EVENT_READOVERLAY;
                 return;
             }
-            gameLSK = TXT_BUTTON_MOVEON;
+            gameLSK = TXT_CONTINUE;
         }
         if (!bLookAround && GoGoRescue.buttonClicked(4))
         {
             bLookAround = true;
-            cameramode = CAMERAMODE_FREE;
+            cameramode = CAM_LOOKAROUND;
             GoGoRescue.dbkeys = 0;
         }
         if (bLookAround)
@@ -934,14 +934,14 @@ public partial class GamePlay
             if (GoGoRescue.buttonClicked(4))
             {
                 bLookAround = false;
-                cameramode = CAMERAMODE_SCRIPTABLE;
+                cameramode = CAM_CONSTANT;
                 GoGoRescue.dbkeys = 0;
             }
             else
             {
                 scrollDirs = 0;
                 int cursor_keys = GoGoRescue.keys;
-                int pointerMargin = GoGoRescue.image[GFX_CRESCENTARROW].getElementHeight();
+                int pointerMargin = GoGoRescue.image[GFX_POINTER].getElementHeight();
                 if (GoGoRescue.bPtrTouching && GoGoRescue.movedX == 0 && GoGoRescue.movedY == 0)
                 {
                     if ((BoxALApplication.pointerX <= pointerMargin))
@@ -955,7 +955,7 @@ public partial class GamePlay
                 }
                 if (scrolly > scroll_miny)
                 {
-                    scrollDirs |= SCROLL_VIEWER_U;
+                    scrollDirs |= GKEY_UP;
                     if ((cursor_keys & GKEY_DIR_UP) != 0)
                         scrolly -= 4;
                     if (GoGoRescue.movedY > 0)
@@ -966,7 +966,7 @@ public partial class GamePlay
                 }
                 if (scrolly < scroll_maxy)
                 {
-                    scrollDirs |= SCROLL_VIEWER_D;
+                    scrollDirs |= GKEY_DOWN;
                     if ((cursor_keys & GKEY_DIR_DOWN) != 0)
                         scrolly += 4;
                     if (GoGoRescue.movedY < 0)
@@ -977,7 +977,7 @@ public partial class GamePlay
                 }
                 if (scrollx > scroll_minx)
                 {
-                    scrollDirs |= SCROLL_VIEWER_L;
+                    scrollDirs |= GKEY_LEFT;
                     if ((cursor_keys & GKEY_DIR_LEFT) != 0)
                         scrollx -= 4;
                     if (GoGoRescue.movedX > 0)
@@ -988,7 +988,7 @@ public partial class GamePlay
                 }
                 if (scrollx < scroll_maxx)
                 {
-                    scrollDirs |= SCROLL_VIEWER_R;
+                    scrollDirs |= GKEY_RIGHT;
                     if ((cursor_keys & GKEY_DIR_RIGHT) != 0)
                         scrollx += 4;
                     if (GoGoRescue.movedX < 0)
@@ -1019,7 +1019,7 @@ public partial class GamePlay
                 shake_x = shake_count;
         }
 
-        if ((gameflags & GF_QUAKE) != 0)
+        if ((gameflags & GFLAG_SHAKE_SCREEN) != 0)
         {
             if ((cycle & 1) == 0)
                 shake_y = 2;
@@ -1028,15 +1028,15 @@ public partial class GamePlay
             GoGoRescue.vibrate(100);
         }
 
-        if (gamemode == GMODE_PLAY)
+        if (gamemode == GMODE_RUNNING)
         {
-            if ((gameflags & GF_COMPLETE) == 0 && quittimer == 0)
+            if ((gameflags & GFLAG_PAUSED) == 0 && quittimer == 0)
             {
                 if ((level_time_ticks = level_time_ticks + 1) >= 20)
                 {
                     level_time_ticks = 0;
                     duration++;
-                    if ((level_flags & LEVEL_TIMELEFT) != 0)
+                    if ((level_flags & LEVEL_HAS_TIMELIMIT) != 0)
                     {
                         level_time--;
                         if (level_time == 0)
@@ -1047,7 +1047,7 @@ public partial class GamePlay
                     else
                     {
                         level_time++;
-                        if ((level_flags & LEVEL_TIMETRIAL) != 0 && level_time >= target_value)
+                        if ((level_flags & LEVEL_HAS_TIMER) != 0 && level_time >= target_value)
                         {
                             SetHUDTargets();
                         }
@@ -1059,7 +1059,7 @@ public partial class GamePlay
                 disable_time--;
             else
             {
-                if ((GoGoRescue.dbkeys & GoGoRescue.GKEY_VOLTYPE) != 0)
+                if ((GoGoRescue.dbkeys & GoGoRescue.GKEY_GAMEACTION_C) != 0)
                     CycleFiremen();
 
                 if (justRewound > 0)
@@ -1077,19 +1077,19 @@ public partial class GamePlay
         Scroll();
         if (bLookAround)
         {
-            gameLSK = TXT_BUTTON_MOVEON;
+            gameLSK = TXT_CONTINUE;
             gameRSK = -1;
         }
         if (GoGoRescue.buttonClicked(3))
         {
-            p.setGameState(GoGoRescue.STATE_OBJECTVIEW);
+            p.setGameState(GoGoRescue.GAMESTATE_GAMEPAUSED);
         }
-        if ((level_flags & LEVEL_SECRETINTRO) != 0 && GoGoRescue.buttonClicked(6))
+        if ((level_flags & LEVEL_INTRO) != 0 && GoGoRescue.buttonClicked(6))
         {
             release();
-            p.setGameState(GoGoRescue.STATE_LEVEL);
+            p.setGameState(GoGoRescue.GAMESTATE_ISLAND);
         }
-        if (bRewind && max_rollbacks > 0 && GoGoRescue.game_state == PY3D_GAMESTATE)
+        if (bRewind && max_rollbacks > 0 && GoGoRescue.game_state == GAMESTATE_GAME)
         {
             GoGoRescue.showButton(5, canvas_width - 94, canvas_height - 25 - 4);
             return;
@@ -1121,58 +1121,58 @@ public partial class GamePlay
             DisplayTouchIcons();
         if (bLookAround)
         {
-            int corner = GoGoRescue.image[GFX_TOUCHARROWS].getElementHeight();
-            GoGoRescue.image[GFX_TOUCHARROWS].draw(g, canvas_midx, canvas_midy, 0, 0);
-            GoGoRescue.image[GFX_TOUCHARROWS].draw(g, corner, corner, 1, 0);
-            GoGoRescue.image[GFX_TOUCHARROWS].draw(g, canvas_width - corner, corner, 2, 0);
-            GoGoRescue.image[GFX_TOUCHARROWS].draw(g, corner, canvas_height - corner, 3, 0);
-            GoGoRescue.image[GFX_TOUCHARROWS].draw(g, canvas_width - corner, canvas_height - corner, 4, 0);
+            int corner = GoGoRescue.image[GFX_LOOK_AROUND].getElementHeight();
+            GoGoRescue.image[GFX_LOOK_AROUND].draw(g, canvas_midx, canvas_midy, 0, 0);
+            GoGoRescue.image[GFX_LOOK_AROUND].draw(g, corner, corner, 1, 0);
+            GoGoRescue.image[GFX_LOOK_AROUND].draw(g, canvas_width - corner, corner, 2, 0);
+            GoGoRescue.image[GFX_LOOK_AROUND].draw(g, corner, canvas_height - corner, 3, 0);
+            GoGoRescue.image[GFX_LOOK_AROUND].draw(g, canvas_width - corner, canvas_height - corner, 4, 0);
             DisplayScrollArrows();
         }
 
         DisplayHUD();
 
-        if ((gameflags & GF_FREEZE) == 0)
+        if ((gameflags & GFLAG_DISABLE_EVERYTHING) == 0)
         {
             if (arrow_time > 0)
             {
                 arrow_time--;
                 int hx = (obj[arrow_obj][OBJ_X] >> 8) - scrollx;
                 int hy = (obj[arrow_obj][OBJ_Y] >> 8) - scrolly + (arrow_time & 7);
-                GoGoRescue.image[GFX_CRESCENTARROW].drawimage(g, hx, hy, 0, 0);
+                GoGoRescue.image[GFX_POINTER].drawimage(g, hx, hy, 0, 0);
             }
-            if (gamemode != GMODE_FOCUS && spt_caption != -1)
+            if (gamemode != GMODE_OVERLAY && spt_caption != -1)
                 Menus.displayCaption();
-            if (gamemode == GMODE_FOCUS)
+            if (gamemode == GMODE_OVERLAY)
                 Menus.displayCaption();
         }
-        if ((level_flags & LEVEL_SECRETINTRO) != 0)
+        if ((level_flags & LEVEL_INTRO) != 0)
         {
             int height = 64;
             g.setColor(ALPHA);
             g.fillRect(0, 0, canvas_width, height);
             g.fillRect(0, canvas_height - height, canvas_width, height);
-            if (GoGoRescue.image[GFX_RIPPLE] == null)
+            if (GoGoRescue.image[GFX_INTRO_BORDER] == null)
             {
-                GoGoRescue.image[GFX_RIPPLE] = BoxImage.createBoxImage(180, 0x4000);
-                GoGoRescue.image[GFX_RIPPLE].finalise();
+                GoGoRescue.image[GFX_INTRO_BORDER] = BoxImage.createBoxImage(180, 0x4000);
+                GoGoRescue.image[GFX_INTRO_BORDER].finalise();
             }
-            int width = GoGoRescue.image[GFX_RIPPLE].getWidth();
+            int width = GoGoRescue.image[GFX_INTRO_BORDER].getWidth();
             for (int x = 0; x <= canvas_width; x += width)
             {
-                GoGoRescue.image[GFX_RIPPLE].drawimage(g, x, height, 0, Graphics.BOTTOM);
-                GoGoRescue.image[GFX_RIPPLE].drawimage(g, x, canvas_height - height, 0, 1024);
+                GoGoRescue.image[GFX_INTRO_BORDER].drawimage(g, x, height, 0, Graphics.BOTTOM);
+                GoGoRescue.image[GFX_INTRO_BORDER].drawimage(g, x, canvas_height - height, 0, 1024);
             }
             if (--ripplePos < 0)
                 ripplePos = 11;
-            GoGoRescue.hfont[OPH_OPLABEL].drawTextLine(g, (sbyte[])introStr[0], canvas_midx, 0, Graphics.HCENTER | Graphics.TOP, null, 0, 0);
-            GoGoRescue.hfont[OPH_OPHEAD3].drawTextLine(g, introTitle, canvas_midx, height >> 1, Graphics.HCENTER, introRipple, ripplePos, 12);
+            GoGoRescue.hfont[SMLFONT].drawTextLine(g, (sbyte[])introStr[0], canvas_midx, 0, Graphics.HCENTER | Graphics.TOP, null, 0, 0);
+            GoGoRescue.hfont[MENUFONT].drawTextLine(g, introTitle, canvas_midx, height >> 1, Graphics.HCENTER, introRipple, ripplePos, 12);
         }
     }
 
     internal static void DisplaySmallCaption(string str, int x, int y)
     {
         SetGameWindow();
-        GoGoRescue.hfont[OPH_OPLABEL].drawString(g, str, x, y, 0);
+        GoGoRescue.hfont[SMLFONT].drawString(g, str, x, y, 0);
     }
 } /* END CLASS DECL GamePlay*/

@@ -36,12 +36,12 @@ internal class Image {
 
 	internal Graphics getGraphics() {
 		switch (BoxALForm.render_type) {
-			case BoxALForm.GDI:
-			case BoxALForm.GDI_ARGB:
+			case BoxALForm.RENDER_TYPE_GDI:
+			case BoxALForm.RENDER_TYPE_GDI_FROM_BUFFER:
 				return new Graphics( System.Drawing.Graphics.FromImage(jsharp_bitmap)  );
-			case BoxALForm.BYTE_ENCODED:
-			case BoxALForm.USHORT_UNENCODED:
-			case BoxALForm.USHORT_ENCODED:
+			case BoxALForm.RENDER_TYPE_DIRECT_TO_VIDEO_RAM:
+			case BoxALForm.RENDER_TYPE_DIRECT_TO_GDI_BUFFER_IMAGE:
+			case BoxALForm.RENDER_TYPE_DIRECT_TO_MEMORY_BUFFER:
 			default:
 				return new Graphics( pixelbuffer, width, height, width );
 		}
@@ -60,19 +60,19 @@ internal class Image {
 		newimage.width = xsize;
 		newimage.height = ysize;
 		switch (BoxALForm.render_type) {
-			case BoxALForm.GDI:
-			case BoxALForm.GDI_ARGB: {
+			case BoxALForm.RENDER_TYPE_GDI:
+			case BoxALForm.RENDER_TYPE_GDI_FROM_BUFFER: {
 				newimage.imageUnderlyingType = IMAGE_UNDERLYING_TYPE_GDI;
 				newimage.jsharp_bitmap = new System.Drawing.Bitmap( newimage.width, newimage.height);
 				break;
 			}
-			case BoxALForm.USHORT_UNENCODED: {
+			case BoxALForm.RENDER_TYPE_DIRECT_TO_GDI_BUFFER_IMAGE: {
 				newimage.imageUnderlyingType = IMAGE_UNDERLYING_TYPE_UNCODED_PIXARRAY;
 				newimage.pixelbuffer = new ushort [xsize * ysize];
 				break;
 			}
-			case BoxALForm.BYTE_ENCODED:
-			case BoxALForm.USHORT_ENCODED:
+			case BoxALForm.RENDER_TYPE_DIRECT_TO_VIDEO_RAM:
+			case BoxALForm.RENDER_TYPE_DIRECT_TO_MEMORY_BUFFER:
 			default: {
 				newimage.imageUnderlyingType = IMAGE_UNDERLYING_TYPE_UNCODED_PIXARRAY;
 				newimage.pixelbuffer = new ushort [xsize * ysize];
@@ -193,9 +193,9 @@ internal class Image {
 		}
 		Image geno2 = null;
 		switch (BoxALForm.render_type) {
-			case BoxALForm.BYTE_ENCODED:
-			case BoxALForm.USHORT_UNENCODED:
-			case BoxALForm.USHORT_ENCODED:
+			case BoxALForm.RENDER_TYPE_DIRECT_TO_VIDEO_RAM:
+			case BoxALForm.RENDER_TYPE_DIRECT_TO_GDI_BUFFER_IMAGE:
+			case BoxALForm.RENDER_TYPE_DIRECT_TO_MEMORY_BUFFER:
 				geno2 = makeAsEncodedPixArray(pixdata, tryimagewidth, tryimageheight, ((flipflags & 512)>0), ((flipflags & 1024)>0) );
 				geno2.imageUnderlyingType = IMAGE_UNDERLYING_TYPE_ENCODED_PIXARRAY;
 				break;
@@ -445,11 +445,11 @@ internal class Image {
 		bmp_pixdata[0x2C] = 0;
 		bmp_pixdata[0x2D] = 0;
 		bmp_pixdata[0x2E] = 0;
-		bmp_pixdata[0x2F] = 16;
+		bmp_pixdata[0x2F] = 0;
 		bmp_pixdata[0x30] = 0;
 		bmp_pixdata[0x31] = 0;
 		bmp_pixdata[0x32] = 0;
-		bmp_pixdata[0x33] = 16;
+		bmp_pixdata[0x33] = 0;
 		bmp_pixdata[0x34] = 0;
 		bmp_pixdata[0x35] = 0;
 		
@@ -465,7 +465,7 @@ internal class Image {
 			for(x=0;x<use_width;x++)
 			{
 				t = (int) pixdata[posx];
-				if(BoxALForm.render_type == BoxALForm.GDI || BoxALForm.render_type == BoxALForm.GDI_ARGB) {
+				if(BoxALForm.render_type == BoxALForm.RENDER_TYPE_GDI || BoxALForm.render_type == BoxALForm.RENDER_TYPE_GDI_FROM_BUFFER) {
 					if( (t & 0xFFF) == 0xF0F) {
 						t = 0x0F1F;
 					}

@@ -602,7 +602,7 @@ public partial class BoxFont
 					ins.close();
 				}
 			}
-			catch (IOException)
+			catch (System.IO.IOException)
 			{
 			}
 		}
@@ -645,20 +645,8 @@ public partial class BoxFont
 	internal sbyte[] getFromRes(int str_num)
 	{
 		sbyte[] res;
-		int[] lmao = { str_num };
-		res = getFromRes(lmao, (sbyte[][])null);
+		res = getFromString(BoxALApplication.bab(str_num));
 		return res;
-	}
-
-	//-------------------
-	internal sbyte[] getFromRes(int[] str_num, string[] glue)
-	{
-		sbyte[][] sglues = new sbyte[glue.Length][];
-		for (int i = 0; i < glue.Length; i++)
-		{
-			sglues[i] = getFromString(glue[i]);
-		}
-		return getFromRes(str_num, sglues);
 	}
 
 

@@ -12,7 +12,7 @@ public partial class Canvas
 	{
 	    if (made_canvas == null) made_canvas = this;
 	    if (local_graphics == null)
-	        local_graphics = WelnoNexForm.getTheformMainGraphicsObject();
+	        local_graphics = BoxALForm.getTheformMainGraphicsObject();
 	}
 	
 	internal const int DOWN = 6;
@@ -123,7 +123,7 @@ public partial class Canvas
 	{
 	    get
 		{
-		    return WelnoNexForm.SCREENHEIGHT;
+		    return BoxALForm.SCREENHEIGHT;
 		}
 	}
 	
@@ -157,7 +157,7 @@ public partial class Canvas
 	{
 	    get
 		{
-		    return WelnoNexForm.SCREENWIDTH;
+		    return BoxALForm.SCREENWIDTH;
 		}
 	}
 
@@ -249,9 +249,9 @@ public partial class Canvas
     internal void repaint()
 	{
 	    
-	    if (!WelnoNexCanvas.keepLooping)
+	    if (!BoxALCanvas.keepLooping)
 	        return ;
-	    local_graphics = WelnoNexForm.getTheformMainGraphicsObject();
+	    local_graphics = BoxALForm.getTheformMainGraphicsObject();
 	    Canvas.paintedthisframe = true;
 
 	    Canvas.repaint_co++;
@@ -259,17 +259,17 @@ public partial class Canvas
 	    this.paint(this.local_graphics);
 	                
                 
-	    switch (WelnoNexForm.render_type)
+	    switch (BoxALForm.render_type)
 	    {
 	        case 0:
 	            {
-		            WelnoNexForm.screeng.DrawImage(WelnoNexForm.buffer_image, 0, 0);
+		            BoxALForm.screeng.DrawImage(BoxALForm.buffer_image, 0, 0);
 		            break;
 	            }
 
 	        case 1:
 	            {
-		            WelnoNexForm.screeng.DrawImage(WelnoNexForm.buffer_image, 0, 0);
+		            BoxALForm.screeng.DrawImage(BoxALForm.buffer_image, 0, 0);
 		            break;
 	            }
 	        case 2:
@@ -289,7 +289,7 @@ public partial class Canvas
 	            }
 	    }
 		                        
-	    this.processkeyreleasestack();
+	    this.processkeyreleasestack_resettest();
 	}
 	
     internal virtual void  repaint(int x, int y, int width, int height)
@@ -311,11 +311,11 @@ public partial class Canvas
 	
 	public int getWidth()
 	{
-	    return WelnoNexForm.SCREENWIDTH;
+	    return BoxALForm.SCREENWIDTH;
 	}
 	public int getHeight()
 	{
-	    return WelnoNexForm.SCREENHEIGHT;
+	    return BoxALForm.SCREENHEIGHT;
 	}
     public static Canvas made_canvas = null;
 

@@ -2193,6 +2193,20 @@ internal virtual int  newBoatY(int line)
 	// //////////////////////////////////
 	// NEW STUFF
 	// //////////////////////////////////
+// Boats sail across the bay (the buoys stay moored), re-entering on a new line
+internal virtual void animUpdate()
+{
+	for (int i = 0; i < 4; i ++)
+	{
+		boatX[i] += (i + 1) << 6;
+		if ((boatX[i] >> 8) > canvas_midx)
+		{
+			boatX[i] = -(canvas_midx + GoGoRescue.image[GFX_SHIPS].getMaxElementWidth()) << 8;
+			boatY[i] = newBoatY(i);
+		}
+	}
+}
+
 internal virtual void heliUpdate()
 {
 	int y = bShowIcon?titleY + iconH: titleY+menuLineSpace;

@@ -105,11 +105,12 @@ public class BoxALForm : System.Windows.Forms.Form
         this.MouseUp += new MouseEventHandler(BoxALFormMouseUp);    // Up to mouse up input
 
 
-        init_vars();
-
-
         //START Canvas
+        the_form = this;
         setgfx();
+
+
+        init_vars();
 
 
     }

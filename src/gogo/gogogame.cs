@@ -2170,7 +2170,7 @@ public partial class GoGoRescue : BoxALApplication
 
         /////////////////////////
         // MAIN GAME FRAME MANAGER
-        public virtual void threadFrame()
+        public override void threadFrame()
         {
             UpdateKeys();
             checkButtons();
@@ -2410,7 +2410,7 @@ public partial class GoGoRescue : BoxALApplication
 
         ///////////////////////
         // PAINT HANDLER
-        internal virtual void paint( Graphics g )
+        internal override void paint( Graphics g )
         {
             if( game_state > GAMESTATE_INIT )
             {
@@ -2788,11 +2788,11 @@ public partial class GoGoRescue : BoxALApplication
 
 		/////////////////////////
 		// KEY HANDLING
-		public virtual void keyPressed(int keyCode)
+		protected internal override void keyPressed(int keyCode)
 		{
-   		    if (keyCode >= Canvas_KEY_NUM0 && keyCode <= Canvas_KEY_NUM9)
+   		    if (keyCode >= KEY_NUM0 && keyCode <= KEY_NUM9)
             {
-                keyspressed |= (GKEY_0 << (keyCode-Canvas_KEY_NUM0));
+                keyspressed |= (GKEY_0 << (keyCode-KEY_NUM0));
                 return;
             }
 
@@ -2814,7 +2814,7 @@ public partial class GoGoRescue : BoxALApplication
 				keyspressed &= ~(GKEY_LEFT);
 				keyspressed |= GKEY_RIGHT;
 		        break;
-            case Canvas_FIRE:
+            case FIRE:
                 keyspressed |= GKEY_FIRE;
                 break;
 			case 11: // game action C
@@ -2827,11 +2827,11 @@ public partial class GoGoRescue : BoxALApplication
 		}
 
 		// KeyReleased
-		protected internal virtual void keyReleased( int keyCode )
+		protected internal override void keyReleased( int keyCode )
 		{
-   		    if (keyCode >= Canvas_KEY_NUM0 && keyCode <= Canvas_KEY_NUM9)
+   		    if (keyCode >= KEY_NUM0 && keyCode <= KEY_NUM9)
             {
-                keyspressed &= ~(GKEY_0 << (keyCode-Canvas_KEY_NUM0));
+                keyspressed &= ~(GKEY_0 << (keyCode-KEY_NUM0));
                 return;
             }
 
@@ -2849,7 +2849,7 @@ public partial class GoGoRescue : BoxALApplication
 				case RIGHT:
 					keyspressed &= ~(GKEY_RIGHT);
 					break;
-	            case Canvas_FIRE:
+	            case FIRE:
 					keyspressed &= ~GKEY_FIRE;
 					break;
 				case 11: // game action C
@@ -2869,7 +2869,7 @@ public partial class GoGoRescue : BoxALApplication
 		
 		/////////////////////////////////////////
 		// SOFTKEY HANDLING
-		internal virtual void softKeyPressed( bool is_softkey2 )
+		internal override void softKeyPressed( bool is_softkey2 )
 		{
 				if (is_softkey2)
 					SoftKey2_pressed = true;
@@ -2877,7 +2877,7 @@ public partial class GoGoRescue : BoxALApplication
 					SoftKey1_pressed = true;
 		}
 
-		internal virtual void softKeyReleased( bool is_softkey2 )
+		internal override void softKeyReleased( bool is_softkey2 )
 		{
 		}
 
@@ -2909,7 +2909,7 @@ public partial class GoGoRescue : BoxALApplication
 			}
 		}
 
-        protected internal virtual void pointerPressed(int button)
+        protected internal virtual new void pointerPressed(int button)
         {
             bPtrTouching = true;
             dragX = tapX = BoxALApplication.pointerX;
@@ -2925,7 +2925,7 @@ public partial class GoGoRescue : BoxALApplication
         }
 
         // PointerReleased
-        protected internal virtual void pointerReleased(int button)
+        protected internal virtual new void pointerReleased(int button)
         {
             bPtrTouching = false;
             movedX = 0;
@@ -3025,6 +3025,37 @@ public partial class GoGoRescue : BoxALApplication
 			}
 		}
 
+		// a held touch depresses a showing button, a tap on it clicks it (once)
+		static internal void checkButtons()
+		{
+			int x, y, flags;
+			buttonHeld = false;
+			for( int a=0; a<NUM_ICON_BUTTONS; a++ )
+			{
+				flags = buttonState[a] & ~(BUTTON_DEPRESSED | BUTTON_CLICKED);
+				if( (flags & BUTTON_SHOWING) != 0 )
+				{
+					x = buttonX[a];
+					y = buttonY[a];
+					if( pointTouched(x, y, x + ICON_BUTTON_W, y + ICON_BUTTON_H) )
+					{
+						flags |= BUTTON_DEPRESSED;
+						buttonHeld = true;
+					}
+					if( pointTapped(x, y, x + ICON_BUTTON_W, y + ICON_BUTTON_H) )
+						flags |= BUTTON_CLICKED;
+				}
+				buttonState[a] = flags;
+			}
+		}
+
+		static internal bool buttonClicked(int id)
+		{
+			if( (buttonState[id] & BUTTON_CLICKED) == 0 ) return false;
+			buttonState[id] &= ~BUTTON_CLICKED;
+			return true;
+		}
+
 		static internal void drawButtons(Graphics g)
 		{
 			int id, x, y, flags;
@@ -3047,7 +3078,7 @@ public partial class GoGoRescue : BoxALApplication
 			}
 		}
 		
-        internal virtual void applicationSuspend()
+        protected internal override void applicationSuspend()
         {
             if( suspended == 0 && game_state >= GAMESTATE_MENUS )
             {
@@ -3064,7 +3095,7 @@ public partial class GoGoRescue : BoxALApplication
             }
         }
 
-        internal virtual void applicationResume(bool appHadBeenSuspended)
+        protected internal override void applicationResume(bool appHadBeenSuspended)
         {
             RestartMusic();
         }

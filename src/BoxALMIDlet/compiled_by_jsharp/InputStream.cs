@@ -170,7 +170,7 @@ internal class InputStream
     internal static FileStream OpenRead(System.String fname)
     {
         Assembly asm = Assembly.GetExecutingAssembly();
-        System.String path = System.IO.Path.GetDirectoryName(asm.GetName().CodeBase);
+        System.String path = System.IO.Path.GetDirectoryName(asm.Location);
         FileStream retval = OpenRead(fname, path);
         return retval;
     }

@@ -1618,6 +1618,7 @@ public partial class GamePlay
 	internal const int MAX_NUM_ROLLBACKS			= 5;
 	internal const int SIZE_ROLLBACK_BUFFERS		= (8 << MANTISSA);
 	internal const int DONT_CATCH_TIME				= 40;       // 2 seconds
+	internal const int MENU_HILITE_CYCLE			= 16;       // completion screen highlight cycle
 
 
 	internal const int MINI_SCROLL_SPEED			= 2;
@@ -2801,8 +2802,8 @@ public partial class GamePlay
     internal static int lastmapref;
     internal static int see_range;
 
-    internal static short overlay_text				= (short)BABBLE.TXT_HELP_6;
-    internal static long overlay_time				= GoGoRescue.timeInMillis;
+    internal static short overlay_text				= (short)TXT_HELP_6;
+    internal static long overlay_time				= GoGoRescue.timeInMillis();
     internal static bool overlay_fail				= false;
     internal static bool overlay_high				= false;
     

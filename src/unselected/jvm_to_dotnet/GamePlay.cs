@@ -8,26 +8,26 @@ public partial class GamePlay
 	{
 		int bucket_min, i, j;
 
-		for (i = 0; i < Game.RENDER_PRIO_MAX; i++)
+		for (i = 0; i < MAX_NUM_BUCKETS; i++)
 		{
 			bucket_sort[i] = -1;
 		}
 
-		for (i = actlist; i != -1; i = obj[i][Game.ol_next])
+		for (i = actlist; i != -1; i = obj[i][OBJ_NEXT])
 		{
-			if ((obj[i][Game.ol_flags] & Game.FLAG_DEAD) != 0)
+			if ((obj[i][OBJ_ANIM1_FLAGS] & ANIMFLAG_DEATH_REMOVAL) != 0)
 			{
 				// correct render priority, to show deadman below others
-				bucket_min = Game.RENDER_PRIO_MAX - 2;
+				bucket_min = MAX_NUM_BUCKETS - 2;
 			}
-			else if (obj[i][Game.ol_state] == 8)
+			else if (obj[i][OBJ_STATE] == 8)
 			{
 				// this could be done also by determining the actual object number,
 				// but this seem to work OK as well
-				j = obj[i][Game.ol_attach];
-				bucket_min = Game.obj_props[obj[j][Game.ol_type]][2];
+				j = obj[i][OBJ_CARRY_LINK];
+				bucket_min = Game.obj_props[obj[j][OBJ_TYPE]][2];
 
-				if ((obj[i][Game.ol_flags] & Game.FLAG_MIRROR) != 0)
+				if ((obj[i][OBJ_ANIM1_FLAGS] & ANIMFLAG_BEHIND) != 0)
 				{
 					bucket_min--;
 				}
@@ -38,10 +38,10 @@ public partial class GamePlay
 			}
 			else
 			{
-				bucket_min = Game.obj_props[obj[i][Game.ol_type]][2];
+				bucket_min = Game.obj_props[obj[i][OBJ_TYPE]][2];
 			}
 
-			obj[i][Game.ol_mark] = bucket_sort[bucket_min];
+			obj[i][OBJ_BUCKETLIST] = bucket_sort[bucket_min];
 			bucket_sort[bucket_min] = (sbyte) i;
 		}
 	}
@@ -88,25 +88,25 @@ public partial class GamePlay
 					tile1 = maptiles2[tileindex_x][index_y];
 
 					short tileprop = tileprops[tileindex_x][index_y];
-					eis0 = (tileprop & Game.PROP_EISF1) != 0;
-					eis1 = (tileprop & Game.PROP_EISF2) != 0;
+					eis0 = (tileprop & TILEPROP_OBSCURE1) != 0;
+					eis1 = (tileprop & TILEPROP_OBSCURE2) != 0;
 				}
 
 				if (!eis0 && !eis1)
 				{
-                    GoGoRescue.image[GoGoRescue.ICON_IDX_BACKGROUNDS].drawimage(g, offset_x, y, (int)bgdtiles[tileindex_x_aside][index_y_aside], Game.TR_NONE);
+                    GoGoRescue.image[GoGoRescue.GFX_BACKGROUND].drawimage(g, offset_x, y, (int)bgdtiles[tileindex_x_aside][index_y_aside], HTOPLEFT);
 				}
 
 				// main tileset
 				if (tile0 != 0 && !eis1)
 				{
-					DrawTile(g, tile0, offset_x, y, Game.TR_NONE);
+					DrawTile(g, tile0, offset_x, y, HTOPLEFT);
 				}
 
 				// deco tileset
 				if (tile1 != 0)
 				{
-					DrawTile(g, tile1, offset_x, y, Game.TR_NONE);
+					DrawTile(g, tile1, offset_x, y, HTOPLEFT);
 				}
 
 				tileindex_x++;
@@ -126,22 +126,22 @@ public partial class GamePlay
 
 		if (num <= 20)
 		{
-			icon_tileset = GoGoRescue.ICON_IDX_TILESET_A;
+			icon_tileset = GoGoRescue.GFX_BLOCKS;
 			num -= 1;
 		}
 		else if (num <= 25)
 		{
-			icon_tileset = GoGoRescue.ICON_IDX_TILESET_B;
+			icon_tileset = GoGoRescue.GFX_FLOORS;
 			num -= 22;
 		}
 		else if (num <= 28)
 		{
-			icon_tileset = GoGoRescue.ICON_IDX_TILESET_C;
+			icon_tileset = GoGoRescue.GFX_LADDERS;
 			num -= 26;
 		}
 		else if (num <= 127) // base ascii + conversion
 		{
-			icon_tileset = GoGoRescue.ICON_IDX_FONT_TILESET;
+			icon_tileset = GoGoRescue.GFX_GENERIC;
 			num -= 32;
 		}
 		else
@@ -164,10 +164,10 @@ public partial class GamePlay
 		const int TEXTPOS_X = 2; // left
 		const int TEXTPOS_Y = 2; // top
 
-		int ifont = GoGoRescue.IDX_HUDFONT;
+		int ifont = GoGoRescue.LRGFONT;
 
 		// draw score
-		if ((level_flags & Game.LEVEL_SHOW_SCORE) != 0)
+		if ((level_flags & LEVEL_HAS_SCORE) != 0)
 		{
 			string tmp = "00000";
 			tmp += level_score;
@@ -183,7 +183,7 @@ public partial class GamePlay
 		}
 
 		// draw time
-		if ((level_flags & Game.LEVEL_SHOW_TIME2) != 0)
+		if ((level_flags & LEVEL_HAS_TIMELIMIT) != 0)
 		{
 			if (level_time < 10 && level_time_ticks >= 10)
 			{
@@ -194,7 +194,7 @@ public partial class GamePlay
                 GoGoRescue.hfont[ifont].drawTextLine(g, level_time_str, canvas_midx, canvas_height, 33, null, 0, 0);
 			}
 		}
-		else if ((level_flags & Game.LEVEL_SHOW_TIME) != 0)
+		else if ((level_flags & LEVEL_HAS_TIMER) != 0)
 		{
             GoGoRescue.hfont[ifont].drawTextLine(g, level_time_str, TEXTPOS_X, TEXTPOS_Y, 20, null, 0, 0);
 
@@ -211,7 +211,7 @@ public partial class GamePlay
 	{
 		int xx = 7;
 		int yy = 7;
-		int iicon = GoGoRescue.ICON_GUI;
+		int iicon = GoGoRescue.GFX_MEDAL_ICONS;
 		int imedal;
 
 		imedal = 1;
@@ -225,11 +225,11 @@ public partial class GamePlay
 			imedal = 3;
 		}
 
-		GoGoRescue.image[iicon].draw(g, canvas_width - xx, yy, imedal, Game.TR_NONE);
+		GoGoRescue.image[iicon].draw(g, canvas_width - xx, yy, imedal, HTOPLEFT);
 
 		if (target_str != null)
 		{
-            GoGoRescue.hfont[GoGoRescue.IDX_TINYFONT].drawTextLine(g, target_str, canvas_width - xx * 2, 2, 24, null, 0, 0);
+            GoGoRescue.hfont[GoGoRescue.SMLFONT].drawTextLine(g, target_str, canvas_width - xx * 2, 2, 24, null, 0, 0);
 		}
 	}
 
@@ -238,7 +238,7 @@ public partial class GamePlay
 		// extra scroll animation
 		int[] off = {0, 1, 2, 1, 0, -1, -2, -1};
 
-		int pad = GoGoRescue.image[GoGoRescue.ICON_IDX_ARROWS].getElementHeight() / 2;
+		int pad = GoGoRescue.image[GoGoRescue.GFX_ARROWS].getElementHeight() / 2;
 		int xx = canvas_width / 3;
 		int yy = canvas_height / 3;
 
@@ -246,34 +246,34 @@ public partial class GamePlay
 
         // top
 
-		if ((scrollDirs & Game.UIFLAG_SCROLL_TOP) != 0)
+		if ((scrollDirs & GKEY_UP) != 0)
 		{
-            GoGoRescue.image[GoGoRescue.ICON_IDX_ARROWS].draw(g, xx, pad + add, 0, Game.TR_NONE);
-            GoGoRescue.image[GoGoRescue.ICON_IDX_ARROWS].draw(g, xx * 2, pad + add, 0, Game.TR_NONE);
+            GoGoRescue.image[GoGoRescue.GFX_ARROWS].draw(g, xx, pad + add, 0, HTOPLEFT);
+            GoGoRescue.image[GoGoRescue.GFX_ARROWS].draw(g, xx * 2, pad + add, 0, HTOPLEFT);
 		}
 
         // bottom
 
-		if ((scrollDirs & Game.UIFLAG_SCROLL_BOTTOM) != 0)
+		if ((scrollDirs & GKEY_DOWN) != 0)
 		{
-            GoGoRescue.image[GoGoRescue.ICON_IDX_ARROWS].draw(g, xx, canvas_height - pad - add, 1, Game.TR_NONE);
-            GoGoRescue.image[GoGoRescue.ICON_IDX_ARROWS].draw(g, xx * 2, canvas_height - pad - add, 1, Game.TR_NONE);
+            GoGoRescue.image[GoGoRescue.GFX_ARROWS].draw(g, xx, canvas_height - pad - add, 1, HTOPLEFT);
+            GoGoRescue.image[GoGoRescue.GFX_ARROWS].draw(g, xx * 2, canvas_height - pad - add, 1, HTOPLEFT);
 		}
 
         // left
 
-        if ((scrollDirs & Game.UIFLAG_SCROLL_LEFT) != 0)
+        if ((scrollDirs & GKEY_LEFT) != 0)
 		{
-            GoGoRescue.image[GoGoRescue.ICON_IDX_ARROWS].draw(g, pad + add, yy, 2, Game.TR_NONE);
-            GoGoRescue.image[GoGoRescue.ICON_IDX_ARROWS].draw(g, pad + add, yy * 2, 2, Game.TR_NONE);
+            GoGoRescue.image[GoGoRescue.GFX_ARROWS].draw(g, pad + add, yy, 2, HTOPLEFT);
+            GoGoRescue.image[GoGoRescue.GFX_ARROWS].draw(g, pad + add, yy * 2, 2, HTOPLEFT);
 		}
 
         // right
 
-        if ((scrollDirs & Game.UIFLAG_SCROLL_RIGHT) != 0)
+        if ((scrollDirs & GKEY_RIGHT) != 0)
 		{
-            GoGoRescue.image[GoGoRescue.ICON_IDX_ARROWS].draw(g, canvas_width - pad - add, yy, 3, Game.TR_NONE);
-            GoGoRescue.image[GoGoRescue.ICON_IDX_ARROWS].draw(g, canvas_width - pad - add, yy * 2, 3, Game.TR_NONE);
+            GoGoRescue.image[GoGoRescue.GFX_ARROWS].draw(g, canvas_width - pad - add, yy, 3, HTOPLEFT);
+            GoGoRescue.image[GoGoRescue.GFX_ARROWS].draw(g, canvas_width - pad - add, yy * 2, 3, HTOPLEFT);
         }
 	}
 
@@ -286,12 +286,12 @@ public partial class GamePlay
 		int xx = map_x_maxpix >> 1;
 		int yy = map_y_maxpix >> 1;
 
-		if (padMode == Game.PADDEFMODE_PAD)
+		if (padMode == PADMODE_NONE)
 		{
 			if (active != -1)
 			{
-				xx = (obj[active][Game.ol_pos_x] >> 8) + active_dir * (canvas_width >> 3);
-				yy = (obj[active][Game.ol_pos_y] >> 8) - 16;
+				xx = (obj[active][OBJ_X] >> 8) + active_dir * (canvas_width >> 3);
+				yy = (obj[active][OBJ_Y] >> 8) - 16;
 
 				int xdiff = 0;
 				int ydiff = 0;
@@ -445,11 +445,11 @@ public partial class GamePlay
 
 		if (preposx != scrollx || preposy != scrolly)
 		{
-			spt_event &= ~Game.EVT_SCREENCHANGED;
+			spt_event &= ~EVENT_CAMERAHALT;
 		}
 		else
 		{
-			spt_event |= Game.EVT_SCREENCHANGED;
+			spt_event |= EVENT_CAMERAHALT;
 		}
 	}
 
@@ -457,10 +457,10 @@ public partial class GamePlay
 	{
 		if (active != -1)
 		{
-			active_dir = ((obj[active][Game.ol_qtype] & 32) != 0) ? -1 : 1;
+			active_dir = ((obj[active][OBJ_FLAGS] & 32) != 0) ? -1 : 1;
 
-			int xx = (obj[active][Game.ol_pos_x] >> 8) + active_dir * (canvas_width >> 3);
-			int yy = (obj[active][Game.ol_pos_y] >> 8) - 16;
+			int xx = (obj[active][OBJ_X] >> 8) + active_dir * (canvas_width >> 3);
+			int yy = (obj[active][OBJ_Y] >> 8) - 16;
 
 			scrollx = xx - canvas_midx;
 			scrolly = yy - canvas_midy;
@@ -478,15 +478,15 @@ public partial class GamePlay
 
 		int i;
 
-		for (i = 0; i < Game.OBJECT_MAX; i++)
+		for (i = 0; i < MAX_NUM_OBJS; i++)
 		{
-			obj[i][Game.ol_next] = i + 1;
-			obj[i][Game.ol_type] = 0;
+			obj[i][OBJ_NEXT] = i + 1;
+			obj[i][OBJ_TYPE] = 0;
 		}
-		obj[Game.OBJECT_MAX - 1][Game.ol_next] = -1;
+		obj[MAX_NUM_OBJS - 1][OBJ_NEXT] = -1;
 
-		trajectory_line = AddObject(Game.TYPE_TRAJANGLE, 0, 0);
-		obj[trajectory_line][Game.ol_component] = Game.trget_line;
+		trajectory_line = AddObject(OBJTYPE_TRAJ_LINE, 0, 0);
+		obj[trajectory_line][OBJ_DIR] = Game.trget_line;
 	}
 	internal static void AddGrunt(int a, int txt)
 	{
@@ -496,14 +496,14 @@ public partial class GamePlay
 		if (str >= 0)
 		{
 			tempString[str] = GoGoRescue.hfont[0].getFromString(BoxALApplication.dictionary(txt));
-			i = AddObject(32, obj[a][Game.ol_pos_x] - 0x400, obj[a][Game.ol_pos_y] - CARRY_HEIGHT_DARWIN);
-			obj[i][Game.ol_refvalue] = str;
+			i = AddObject(32, obj[a][OBJ_X] - 0x400, obj[a][OBJ_Y] - CARRY_HEIGHT_DARWIN);
+			obj[i][OBJ_FRAME] = str;
 		}
 	}
 	internal static void AddScreamLetter(int a, int letter)
 	{
-		int i = AddObject(Game.TYPE_TEXTBOX, obj[a][Game.ol_pos_x], obj[a][Game.ol_pos_y] - 0xA00);
-		obj[i][Game.ol_refvalue] = letter;
+		int i = AddObject(OBJTYPE_EFFECT_LETTER, obj[a][OBJ_X], obj[a][OBJ_Y] - 0xA00);
+		obj[i][OBJ_FRAME] = letter;
 	}
 	internal static short AddObject(int type, int x, int y)
 	{
@@ -516,18 +516,18 @@ public partial class GamePlay
 		if (notusedlist != -1)
 		{
 			i = notusedlist;
-			notusedlist = obj[i][Game.ol_next];
+			notusedlist = obj[i][OBJ_NEXT];
 
-			obj[i][Game.ol_next] = actlist;
+			obj[i][OBJ_NEXT] = actlist;
 			actlist = i;
 		}
 		else
 		{
 			int j;
 
-			for (j = actlist; j != -1; j = obj[j][Game.ol_next])
+			for (j = actlist; j != -1; j = obj[j][OBJ_NEXT])
 			{
-				if ((obj[j][Game.ol_qtype] & Game.QTYPE_AUTO) != 0)
+				if ((obj[j][OBJ_FLAGS] & OBJFLAG_ONLYLOCAL) != 0)
 				{
 					i = j;
 					break;
@@ -536,7 +536,7 @@ public partial class GamePlay
 
 			if (i == -1)
 			{
-				BoxALApplication.DebugOut(BoxALApplication.DEBUG_INFO, "Run out of objects");
+				BoxALApplication.DebugOut(0, "Run out of objects");
 
                 // this should never happen, and it may cause crash
                 // but we need valid object
@@ -546,25 +546,25 @@ public partial class GamePlay
 
 		int angle;
 
-		angle = obj[i][Game.ol_next];
-		for (int j = 0; j < Game.ol_SIZE; j++)
+		angle = obj[i][OBJ_NEXT];
+		for (int j = 0; j < NUM_OBJVARS; j++)
 		{
 			obj[i][j] = 0;
 		}
-		obj[i][Game.ol_next] = angle;
-		obj[i][Game.ol_type] = type;
-		obj[i][Game.ol_pos_x] = x;
-		obj[i][Game.ol_pos_y] = y;
-		obj[i][Game.ol_refpos_y] = y;
-		obj[i][Game.ol_qtype] = Game.obj_props[type][Game.prop_qtype];
-		obj[i][Game.ol_proptype] = -1;
+		obj[i][OBJ_NEXT] = angle;
+		obj[i][OBJ_TYPE] = type;
+		obj[i][OBJ_X] = x;
+		obj[i][OBJ_Y] = y;
+		obj[i][OBJ_MAX_Y] = y;
+		obj[i][OBJ_FLAGS] = Game.obj_props[type][OBJPROP_FLAGS];
+		obj[i][OBJ_TARGET] = -1;
 
-		if ((Game.obj_props[type][Game.prop_qtype] & Game.QTYPE_ANIMATED) != 0)
+		if ((Game.obj_props[type][OBJPROP_FLAGS] & OBJFLAG_USE_ANIMS) != 0)
 		{
-			Anim_Start(i, Game.obj_props[type][Game.prop_animindex]);
+			Anim_Start(i, Game.obj_props[type][OBJPROP_ANIM]);
 		}
 
-		if (type == Game.TYPE_DARWIN && active == -1)
+		if (type == OBJTYPE_FIREMAN && active == -1)
 		{
 			active = i;
 		}
@@ -576,22 +576,22 @@ public partial class GamePlay
 	{
 		int i;
 
-		obj[_ref][Game.ol_state] = Game.STATE_NOTUSED;
+		obj[_ref][OBJ_STATE] = STATE_INACTIVE;
 
 
 		// remove from actlist
 
 		if (_ref == actlist)
 		{
-			actlist = obj[_ref][Game.ol_next];
+			actlist = obj[_ref][OBJ_NEXT];
 		}
 		else
 		{
-			for (i = actlist; i != -1; i = obj[i][Game.ol_next])
+			for (i = actlist; i != -1; i = obj[i][OBJ_NEXT])
 			{
-				if (obj[i][Game.ol_next] == _ref)
+				if (obj[i][OBJ_NEXT] == _ref)
 				{
-					obj[i][Game.ol_next] = obj[_ref][Game.ol_next];
+					obj[i][OBJ_NEXT] = obj[_ref][OBJ_NEXT];
 					break;
 				}
 			}
@@ -599,9 +599,9 @@ public partial class GamePlay
 
 		// add to notusedlist or sleeperlist
 
-		if (obj[_ref][Game.ol_propgroup] == 0)
+		if (obj[_ref][OBJ_GROUP] == 0)
 		{
-			obj[_ref][Game.ol_next] = notusedlist;
+			obj[_ref][OBJ_NEXT] = notusedlist;
 			notusedlist = _ref;
 		}
 		else
@@ -612,28 +612,28 @@ public partial class GamePlay
 
 	internal static void PutToSleep(int _ref)
 	{
-		int pgroup = obj[_ref][Game.ol_propgroup];
+		int pgroup = obj[_ref][OBJ_GROUP];
 
-		obj[_ref][Game.ol_next] = sleeperlist;
+		obj[_ref][OBJ_NEXT] = sleeperlist;
 		sleeperlist = _ref;
 
 		// send message, as sleeper is now asleeper
-		SendMessage(_ref, Game.MSG_COMPONENT_FINISHED);
+		SendMessage(_ref, MSG_DEATH);
 
 		int i;
 
 		// check if there is more in the group
-		for (i = actlist; i != -1; i = obj[i][Game.ol_next])
+		for (i = actlist; i != -1; i = obj[i][OBJ_NEXT])
 		{
-			if (obj[i][Game.ol_propgroup] == pgroup)
+			if (obj[i][OBJ_GROUP] == pgroup)
 			{
 				return;
 			}
 		}
 
-		for (i = inactlist; i != -1; i = obj[i][Game.ol_next])
+		for (i = inactlist; i != -1; i = obj[i][OBJ_NEXT])
 		{
-			if (obj[i][Game.ol_propgroup] == pgroup)
+			if (obj[i][OBJ_GROUP] == pgroup)
 			{
 				return;
 			}
@@ -650,30 +650,30 @@ public partial class GamePlay
 
 		for (i = sleeperlist; i != -1; i = next)
 		{
-			next = obj[i][Game.ol_next];
+			next = obj[i][OBJ_NEXT];
 
-			if (obj[i][Game.ol_propgroup] == grp)
+			if (obj[i][OBJ_GROUP] == grp)
 			{
 				if (i == sleeperlist)
 				{
-					sleeperlist = obj[i][Game.ol_next];
+					sleeperlist = obj[i][OBJ_NEXT];
 				}
 				else
 				{
 					int j;
 
-					for (j = sleeperlist; j != -1; j = obj[j][Game.ol_next])
+					for (j = sleeperlist; j != -1; j = obj[j][OBJ_NEXT])
 					{
-						if (obj[j][Game.ol_next] == i)
+						if (obj[j][OBJ_NEXT] == i)
 						{
-							obj[j][Game.ol_next] = obj[i][Game.ol_next];
+							obj[j][OBJ_NEXT] = obj[i][OBJ_NEXT];
 							break;
 						}
 					}
 				}
 
 				// add to notused objectlist
-				obj[i][Game.ol_next] = notusedlist;
+				obj[i][OBJ_NEXT] = notusedlist;
 				notusedlist = i;
 			}
 		}
@@ -690,21 +690,21 @@ public partial class GamePlay
 
 		for (i = inactlist, prev = inactlist; i != -1; i = next)
 		{
-			next = obj[i][Game.ol_next];
-			dx = obj[i][Game.ol_pos_x] - (center_x << 8);
-			int dy = obj[i][Game.ol_pos_y] - (center_y << 8);
+			next = obj[i][OBJ_NEXT];
+			dx = obj[i][OBJ_X] - (center_x << 8);
+			int dy = obj[i][OBJ_Y] - (center_y << 8);
 			if (dx > -INACTIVE_BORDER && dx < INACTIVE_BORDER && dy > -INACTIVE_BORDER && dy < INACTIVE_BORDER)
 			{
 				if (i == inactlist)
 				{
-					inactlist = obj[i][Game.ol_next];
+					inactlist = obj[i][OBJ_NEXT];
 					prev = inactlist;
 				}
 				else
 				{
-					obj[prev][Game.ol_next] = obj[i][Game.ol_next];
+					obj[prev][OBJ_NEXT] = obj[i][OBJ_NEXT];
 				}
-				obj[i][Game.ol_next] = actlist;
+				obj[i][OBJ_NEXT] = actlist;
 				actlist = i;
 			}
 			else
@@ -715,30 +715,30 @@ public partial class GamePlay
 
 		for (i = actlist, prev = actlist; i != -1; i = next)
 		{
-			next = obj[i][Game.ol_next];
-			dx = obj[i][Game.ol_pos_x] - (center_x << 8);
-			int dy = obj[i][Game.ol_pos_y] - (center_y << 8);
-			if ((obj[i][Game.ol_qtype] & Game.QTYPE_FORCEACTIVE) == 0
+			next = obj[i][OBJ_NEXT];
+			dx = obj[i][OBJ_X] - (center_x << 8);
+			int dy = obj[i][OBJ_Y] - (center_y << 8);
+			if ((obj[i][OBJ_FLAGS] & OBJFLAG_DONTDEACT) == 0
 				 && (dx <= -INACTIVE_BORDER || dx >= INACTIVE_BORDER || dy <= -INACTIVE_BORDER || dy >= INACTIVE_BORDER))
 			{
 				if (i == actlist)
 				{
-					actlist = obj[i][Game.ol_next];
+					actlist = obj[i][OBJ_NEXT];
 					prev = actlist;
 				}
 				else
 				{
-					obj[prev][Game.ol_next] = obj[i][Game.ol_next];
+					obj[prev][OBJ_NEXT] = obj[i][OBJ_NEXT];
 				}
 
-				if ((obj[i][Game.ol_qtype] & Game.QTYPE_AUTO) != 0)
+				if ((obj[i][OBJ_FLAGS] & OBJFLAG_ONLYLOCAL) != 0)
 				{
-					obj[i][Game.ol_next] = notusedlist;
+					obj[i][OBJ_NEXT] = notusedlist;
 					notusedlist = i;
 				}
 				else
 				{
-					obj[i][Game.ol_next] = inactlist;
+					obj[i][OBJ_NEXT] = inactlist;
 					inactlist = i;
 				}
 			}
@@ -757,30 +757,30 @@ public partial class GamePlay
 
 		for (i = inactlist; i != -1; i = next)
 		{
-			next = obj[i][Game.ol_next];
-			if ((obj[i][Game.ol_qtype] & Game.QTYPE_KILLED) != 0)
+			next = obj[i][OBJ_NEXT];
+			if ((obj[i][OBJ_FLAGS] & OBJFLAG_KILL) != 0)
 			{
 				if (i == inactlist)
 				{
-					inactlist = obj[i][Game.ol_next];
+					inactlist = obj[i][OBJ_NEXT];
 				}
 				else
 				{
-					for (j = inactlist; j != -1; j = obj[j][Game.ol_next])
+					for (j = inactlist; j != -1; j = obj[j][OBJ_NEXT])
 					{
-						if (obj[j][Game.ol_next] == i)
+						if (obj[j][OBJ_NEXT] == i)
 						{
-							obj[j][Game.ol_next] = obj[i][Game.ol_next];
+							obj[j][OBJ_NEXT] = obj[i][OBJ_NEXT];
 							break;
 						}
 					}
 
 				}
 
-				if (obj[i][Game.ol_propgroup] == 0)
+				if (obj[i][OBJ_GROUP] == 0)
 				{
 					// remove to notusedlist
-					obj[i][Game.ol_next] = notusedlist;
+					obj[i][OBJ_NEXT] = notusedlist;
 					notusedlist = i;
 				}
 				else
