@@ -49,6 +49,7 @@ public class Island
 		sel = (district > 0) ? district - 1 : 0;
 		msgTimer = 0;
 		rewardTimer = 0;
+		clearAllButtons();
 
 		if (from == 1 && district > 0)
 		{
@@ -69,8 +70,6 @@ public class Island
 		numtoload = Game.CountRequestedGFX();
 		loaded = 0;
 		bar = 0;
-
-		PlayMusic(bWin ? TUNE_GAME_COMPLETE : TUNE_ISLAND_SELECT, !bWin);
 	}
 
 	internal static void release ()
@@ -96,6 +95,7 @@ public class Island
 			BoxALApplication.keep_file_open = false;
 			BoxALApplication.diskill();
 			p.SetSoftkeyTags(TXT_SELECT, TXT_BACK, 0);
+			PlayMusic(bWin ? TUNE_GAME_COMPLETE : TUNE_ISLAND_SELECT, !bWin);
 			display_state = DISPLAY_ISLAND;
 			return;
 		}

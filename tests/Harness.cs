@@ -25,8 +25,23 @@ internal static class Harness
 		app = BoxALCanvas.iBoxALAppToPaint;
 		while (BoxALCanvas.firstframe) System.Threading.Thread.Sleep(5);
 		g = new Graphics(System.Drawing.Graphics.FromImage(screen));
+		// the start, up to the first menu: logo (skipped with Select), splash with the loading bar
+		Frames(2);
+		seen[GoGoRescue.display_state] = true;
+		Key(FIRE);
+		for (int i = 0; i < 20000 && GoGoRescue.game_state == GoGoRescue.GAMESTATE_INIT; i++)
+		{
+			Frames(1);
+			seen[GoGoRescue.display_state] = true;
+			maxBar = Math.Max(maxBar, GoGoRescue.bar);
+		}
+		Frames(2);
+		firstMenu = GoGoRescue.menus.menuCurrent;
 		return app;
 	}
+
+	internal static bool[] seen = new bool[32];
+	internal static int maxBar, firstMenu = -1;
 
 	internal static void Frames(int n)
 	{
@@ -68,18 +83,66 @@ internal static class Harness
 		Frames(2);
 	}
 
-	// boots to the main menu: logo, splash, loader, language list (first language), sound prompt (answer)
-	internal static void ToMainMenu(bool sound = false)
+	internal static void Hold(int code) { Canvas.made_canvas.launch_keyPressed(code); }
+	internal static void Release(int code) { Canvas.made_canvas.launch_keyReleased(code); }
+
+	// the main menu, from wherever the last test left the game
+	internal static void AtMainMenu()
 	{
 		Boot();
-		if (GoGoRescue.game_state == GoGoRescue.GAMESTATE_INIT)
+		if (GoGoRescue.game_state != GoGoRescue.GAMESTATE_MENUS || GoGoRescue.menus.bInGame)
+			app.setGameState(GoGoRescue.GAMESTATE_MENUS);
+		if (GoGoRescue.menus.menuCurrent == Menus.MNU_LANGUAGE)
+			Key(FIRE);
+		if (GoGoRescue.menus.menuCurrent == Menus.MNU_SOUND_SELECT)
+			Key(SOFT2);
+		Array.Clear(GoGoRescue.menus.remember, 0, Menus.REMEMBER_THESE);
+		GoGoRescue.menus.menuSetState(Menus.MNU_MAIN);
+		Frames(Menus.SELECT_STEPS);
+	}
+
+	// Play, the first district, its first level, loaded and running
+	internal static void InLevel()
+	{
+		AtMainMenu();
+		Key(FIRE);
+		Until(() => GoGoRescue.display_state == GoGoRescue.DISPLAY_ISLAND);
+		while (Island.sel != 0)
+			Key(UP);
+		Key(FIRE);
+		Key(FIRE);
+		Until(() => GoGoRescue.game_state == GoGoRescue.GAMESTATE_GAME);
+	}
+
+	// walks the fireman to the victim, picks it up (Up), carries it past the wall,
+	// then aims and throws it with taps on the touch bubbles; returns when the victim is thrown
+	internal static void CarryAndThrow()
+	{
+		int f = Find(GoGoRescue.OBJTYPE_FIREMAN), v = Find(GoGoRescue.OBJTYPE_TWONK);
+		int[] man = GamePlay.obj[f];
+		for (int i = 0; i < 600 && man[GamePlay.OBJ_STATE] != GoGoRescue.STATE_CARRYING; i++)
 		{
-			Until(() => GoGoRescue.game_state == GoGoRescue.GAMESTATE_MENUS, 20000);
-			Frames(5);
-			Key(FIRE);		// language
-			Frames(5);
-			Key(sound ? SOFT1 : SOFT2);
-			Frames(30);
+			int dx = (GamePlay.obj[v][GamePlay.OBJ_X] - man[GamePlay.OBJ_X]) >> 8;
+			int key = System.Math.Abs(dx) < 6 ? UP : dx > 0 ? RIGHT : LEFT;
+			Key(key, key == UP ? 1 : 2);
 		}
+		Hold(RIGHT);
+		Until(() => (man[GamePlay.OBJ_X] >> 8) >= 440);
+		Release(RIGHT);
+		Frames(2);
+		int[] bubble = { GamePlay.BUBBLE_AIM, GamePlay.BUBBLE_THROW };
+		foreach (int b in bubble)
+		{
+			Frames(10);
+			Tap(GamePlay.bubbleX[b], GamePlay.bubbleY[b]);
+		}
+		Until(() => man[GamePlay.OBJ_STATE] != GoGoRescue.STATE_AIMING);
+	}
+
+	internal static int Find(int type)
+	{
+		for (int i = GamePlay.actlist; i != -1; i = GamePlay.obj[i][GamePlay.OBJ_NEXT])
+			if (GamePlay.obj[i][GamePlay.OBJ_TYPE] == type) return i;
+		return -1;
 	}
 }
