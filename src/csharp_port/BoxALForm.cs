@@ -348,10 +348,10 @@ static void  Main()
         if (mouseFactorX == -1)
         {
             mouseFactorX = SCREENWIDTH << 16;
-            mouseFactorX /= this.Width;
+            mouseFactorX /= this.ClientSize.Width;
 
             mouseFactorY = SCREENHEIGHT << 16;
-            mouseFactorY /= this.Height;
+            mouseFactorY /= this.ClientSize.Height;
         }
         BoxALApplication.bEnableTouch = true;
 

@@ -2566,6 +2566,7 @@ public partial class GoGoRescue : BoxALApplication
                 BoxImage logo = BoxImage.createBoxImage(IMG_COMPANYLOGO);
                 logo.finalise();
 								gImage = logo.midpimage[0];
+								System.GC.SuppressFinalize(logo);	// gImage outlives logo: its finaliser would dispose the bitmap
 
                 logoW = gImage.getWidth();
                 logoH = gImage.getHeight();
