@@ -88,13 +88,14 @@ FEET = 27 * 16 + 15
 script = [
 	SPT_NUM_VICTIMS, 1,
 	FIREMAN, 6 * 16 + 8, FEET, 1,
+	FIREMAN, 4 * 16 + 8, 21 * 16 + 15, 1,	# a second one on the platform
 	TWONK, 16 * 16 + 8, FEET, 2,
 	EXIT, 42 * 16 + 8, FEET, 0,
-	SPT_TASK, 0, 28, TASKDEF_JUMP, 1, 2, MSG_DARWIN_KILLED, MSGTYPE_ANY,	# victim killed: fail
-	SPT_PAUSE, 1,	# 22: every frame, fail when the fireman is gone
+	SPT_TASK, 0, 32, TASKDEF_JUMP, 1, 2, MSG_DARWIN_KILLED, MSGTYPE_ANY,	# victim killed: fail
+	SPT_PAUSE, 1,	# 26: every frame, fail when the firemen are gone
 	SPT_GRP_FAILIFKILLED, 1,
-	SPT_JUMP, 22,
-	SPT_MISSION_FAILED,	# 28
+	SPT_JUMP, 26,
+	SPT_MISSION_FAILED,	# 32
 	SPT_END,
 ]
 level_script = struct.pack('<3H', 3 + len(script), len(script), 0) + struct.pack('<%dh' % len(script), *script)

@@ -114,11 +114,11 @@ internal static class Harness
 		Until(() => GoGoRescue.game_state == GoGoRescue.GAMESTATE_GAME);
 	}
 
-	// walks the fireman to the victim, picks it up (Up), carries it past the wall,
+	// walks the active fireman to the victim, picks it up (Up), carries it past the wall,
 	// then aims and throws it with taps on the touch bubbles; returns when the victim is thrown
 	internal static void CarryAndThrow()
 	{
-		int f = Find(GoGoRescue.OBJTYPE_FIREMAN), v = Find(GoGoRescue.OBJTYPE_TWONK);
+		int f = GamePlay.active, v = Find(GoGoRescue.OBJTYPE_TWONK);
 		int[] man = GamePlay.obj[f];
 		for (int i = 0; i < 600 && man[GamePlay.OBJ_STATE] != GoGoRescue.STATE_CARRYING; i++)
 		{

@@ -141,6 +141,12 @@ public class JobTests
 	public void Level_FiremanCarriesAndThrowsVictimToTheExit()
 	{
 		Harness.InLevel();
+		int first = GamePlay.active;
+		Harness.Key(Harness.STAR);						// the next fireman
+		Assert.Equal(GoGoRescue.OBJTYPE_FIREMAN, GamePlay.obj[GamePlay.active][GamePlay.OBJ_TYPE]);
+		Assert.NotEqual(first, GamePlay.active);
+		Harness.Key(Harness.STAR);
+		Assert.Equal(first, GamePlay.active);
 		int v = Harness.Find(GoGoRescue.OBJTYPE_TWONK);
 		Harness.CarryAndThrow();
 		Assert.Equal(GoGoRescue.STATE_FLYING, GamePlay.obj[v][GamePlay.OBJ_STATE]);
@@ -175,8 +181,7 @@ public class JobTests
 	public void PauseMenu_ContinueRestartQuitToIslandQuitToMenu()
 	{
 		Harness.InLevel();
-		int f = Harness.Find(GoGoRescue.OBJTYPE_FIREMAN);
-		int x0 = GamePlay.obj[f][GamePlay.OBJ_X];
+		int x0 = GamePlay.obj[GamePlay.active][GamePlay.OBJ_X];
 		Harness.Key(Harness.RIGHT, 20);
 		Pause();
 		Assert.Equal(GoGoRescue.GAMESTATE_GAMEPAUSED, GoGoRescue.game_state);
@@ -187,7 +192,7 @@ public class JobTests
 		Harness.Key(Harness.DOWN);
 		Harness.Key(Harness.FIRE);						// Restart
 		Assert.Equal(GoGoRescue.GAMESTATE_GAME, GoGoRescue.game_state);
-		Assert.Equal(x0, GamePlay.obj[Harness.Find(GoGoRescue.OBJTYPE_FIREMAN)][GamePlay.OBJ_X]);
+		Assert.Equal(x0, GamePlay.obj[GamePlay.active][GamePlay.OBJ_X]);
 		Pause();
 		Harness.Key(Harness.DOWN, 1);
 		Harness.Key(Harness.DOWN);

@@ -1,7 +1,8 @@
 public partial class GamePlay
 {
     // The animation table, read by Anim_Update: one frame record
-    // {gfx, frame, xoff, yoff, duration} showing frame 0 of the owner's graphic,
+    // {gfx, frame, xoff, yoff, duration} showing frame 0 of the owner's graphic
+    // standing on its feet (16 pixels tall),
     // then an ANIMCMD_*. Most sequences hold; the ones the code waits on end,
     // raise a flag or pass on (ANIMCMD_JUMP) to the move that follows them.
     static GamePlay()
@@ -28,7 +29,7 @@ public partial class GamePlay
         for (int k = 0; k < gfx.Length; k++)
         {
             for (int s = first[k]; s < first[k + 1]; s++)
-                animseq[s] = new short[] { (short)gfx[k], 0, 0, 0, 8, ANIMCMD_HOLD };
+                animseq[s] = new short[] { (short)gfx[k], 0, 0, -16, 8, ANIMCMD_HOLD };
         }
 
         int[] ends = { ANIMSEQ_TWONK_SAVED_EXIT, ANIMSEQ_SCREEB_SAVED_EXIT, ANIMSEQ_FUNZEE_SAVED_EXIT,
@@ -78,6 +79,7 @@ public partial class GamePlay
     {
         short[] a = new short[5 + tail.Length];
         a[0] = animseq[seq][0];
+        a[3] = -16;
         a[4] = 8;
         for (int i = 0; i < tail.Length; i++)
             a[5 + i] = (short)tail[i];
