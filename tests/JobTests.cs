@@ -1,4 +1,5 @@
 using System.IO;
+using System.Reflection;
 using Xunit;
 
 // One test a job, each driving the game from its own start through keys, taps and frames.
@@ -25,7 +26,7 @@ public class JobTests
 		Harness.Key(Harness.FIRE);
 		Assert.Equal(1, GoGoRescue.langSelect);
 		Assert.Equal(Menus.MNU_SOUND_SELECT, M.menuCurrent);
-		Assert.Equal("Play", BoxALApplication.dictionary(GoGoRescue.TXT_PLAY));
+		Assert.Equal("Play [fr]", BoxALApplication.dictionary(GoGoRescue.TXT_PLAY));	// only language.fr-FR holds it
 	}
 
 	[Fact]
@@ -37,9 +38,12 @@ public class JobTests
 		Assert.False(BoxALApplication._isSoundOn);
 		Assert.Equal((int)Menus.ACTION_START_GAME, (int)M.vTarget[0]);	// the main menu's items
 		M.menuSetState(Menus.MNU_SOUND_SELECT);
+		var loaded = (byte[][])typeof(BoxALApplication).GetField("fxPlayer", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+		loaded[GoGoRescue.TUNE_INTRO_THEME] = null;
 		Harness.Key(Harness.SOFT1);
 		Assert.True(BoxALApplication._isSoundOn);
 		Assert.Equal(GoGoRescue.TUNE_INTRO_THEME, GoGoRescue.tuneCurrent);
+		Assert.Equal(File.ReadAllBytes("tune" + GoGoRescue.TUNE_INTRO_THEME + ".wav"), loaded[GoGoRescue.TUNE_INTRO_THEME]);	// its WAV, handed to PlaySound
 	}
 
 	[Fact]

@@ -67,7 +67,7 @@ public class RuleTests
 			A.bab_init("/language", "de-DE", -1);
 			Assert.Equal(2, A.babdialect);
 			Assert.Equal("Lädt", A.dictionary(TXT_LOADING));
-			Assert.Equal("Main Menu", A.dictionary(TXT_MAIN_MENU));
+			Assert.Equal("Main Menu [de]", A.dictionary(TXT_MAIN_MENU));
 		}
 		finally { A.bab_init("/language", null, dia); }
 	}

@@ -48,7 +48,7 @@ public class Game
 		for (int i=0;i<soundFiles.Length;++i)
 		{
 			soundIsMusic[i] = (i < SFX_APPEAR);
-			soundFiles[i] = (soundIsMusic[i] ? "/tune" : "/sfx") + i + (soundIsMusic[i] ? ".mid" : ".wav");
+			soundFiles[i] = (soundIsMusic[i] ? "/tune" : "/sfx") + i + ".wav";
 		}
 	}
 
