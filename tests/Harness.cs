@@ -17,11 +17,9 @@ internal static class Harness
 		if (app != null) return app;
 		Environment.CurrentDirectory = Path.GetDirectoryName(typeof(Harness).Assembly.Location);
 		File.Delete("GoGoSave_0.sd");
-		BoxALForm.SCREENWIDTH = 640;
-		BoxALForm.SCREENHEIGHT = 480;
-		BoxALForm.render_type = BoxALForm.RENDER_TYPE_GDI;
 		BoxALForm.isActivated = false;	// the canvas thread idles: the tests run the frames
-		new BoxALMidlet();
+		form = new TouchForm();			// the program's own start
+		form.ClientSize = new System.Drawing.Size(1280, 960);	// a window twice the picture's size: taps are scaled by half
 		app = BoxALCanvas.iBoxALAppToPaint;
 		while (BoxALCanvas.firstframe) System.Threading.Thread.Sleep(5);
 		g = new Graphics(System.Drawing.Graphics.FromImage(screen));
@@ -73,14 +71,24 @@ internal static class Harness
 		Frames(2);
 	}
 
+	// a tap at (x, y) of the picture, through the form's mouse handling
 	internal static void Tap(int x, int y)
 	{
-		BoxALApplication.pointerX = x;
-		BoxALApplication.pointerY = y;
-		app.pointerPressed(0);
+		form.Mouse(true, x * 2, y * 2);
 		Frames(1);
-		app.pointerReleased(0);
+		form.Mouse(false, x * 2, y * 2);
 		Frames(2);
+	}
+
+	internal static TouchForm form;
+
+	internal class TouchForm : BoxALForm
+	{
+		internal void Mouse(bool down, int x, int y)
+		{
+			var e = new System.Windows.Forms.MouseEventArgs(System.Windows.Forms.MouseButtons.Left, 1, x, y, 0);
+			if (down) OnMouseDown(e); else OnMouseUp(e);
+		}
 	}
 
 	internal static void Hold(int code) { Canvas.made_canvas.launch_keyPressed(code); }

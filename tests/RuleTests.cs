@@ -355,4 +355,26 @@ public class RuleTests
 			Put(bs, buttonState); Put(bx, buttonX); Put(by, buttonY);
 		}
 	}
+
+	[Fact]
+	public void Taps_ScaleByTheWindowSize_AlsoAfterAResize()
+	{
+		Harness.AtMainMenu();
+		try
+		{
+			foreach (int w in new[] { 1280, 320 })			// the second size comes after a tap at the first
+			{
+				Harness.form.ClientSize = new System.Drawing.Size(w, w * 3 / 4);
+				Harness.form.Mouse(true, w / 4, w / 8);
+				Assert.Equal(160, A.pointerX);
+				Assert.Equal(80, A.pointerY);
+				Harness.form.Mouse(false, w / 4, w / 8);
+			}
+		}
+		finally
+		{
+			Harness.form.ClientSize = new System.Drawing.Size(1280, 960);
+			tapX = tapY = -1;
+		}
+	}
 }

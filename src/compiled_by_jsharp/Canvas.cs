@@ -263,13 +263,13 @@ public partial class Canvas
 	    {
 	        case 0:
 	            {
-		            BoxALForm.screeng.DrawImage(BoxALForm.buffer_image, 0, 0);
+		            BoxALForm.screeng.DrawImage(BoxALForm.buffer_image, 0, 0, BoxALForm.the_form.ClientSize.Width, BoxALForm.the_form.ClientSize.Height);
 		            break;
 	            }
 
 	        case 1:
 	            {
-		            BoxALForm.screeng.DrawImage(BoxALForm.buffer_image, 0, 0);
+		            BoxALForm.screeng.DrawImage(BoxALForm.buffer_image, 0, 0, BoxALForm.the_form.ClientSize.Width, BoxALForm.the_form.ClientSize.Height);
 		            break;
 	            }
 	        case 2:

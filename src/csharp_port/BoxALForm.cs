@@ -103,6 +103,7 @@ public class BoxALForm : System.Windows.Forms.Form
         this.MouseDown += new MouseEventHandler(BoxALFormMouseDown);    // MouseDown to mouse down input
         this.MouseMove += new MouseEventHandler(BoxALFormMouseMove);    // Move to mouse move input
         this.MouseUp += new MouseEventHandler(BoxALFormMouseUp);    // Up to mouse up input
+        this.Resize += new EventHandler(BoxALFormResize);    // the picture is stretched to the new size
 
 
         //START Canvas
@@ -360,6 +361,12 @@ static void  Main()
         BoxALApplication.pointerY = (evargs.Y * mouseFactorY) >> 16;
             BoxALCanvas.iBoxALAppToPaint.pointerPressed(0);
 
+    }
+    private void BoxALFormResize(object iObject, EventArgs evargs)
+    {
+        screeng = this.CreateGraphics();    // Mono clips a Graphics to the size it was made at
+        screeng.InterpolationMode = System.Drawing.Drawing2D.InterpolationMode.NearestNeighbor;    // keeps the text sharp
+        mouseFactorX = -1;    // taps are scaled by the new size
     }
     private void BoxALFormMouseUp(object iObject, MouseEventArgs evargs)
     {
