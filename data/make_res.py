@@ -25,7 +25,8 @@ ids = {n: int(v) for n, v in re.findall(r'const short ((?:IMG|HF)_\w+) = (\d+);'
 totals = {n[:-len('_total_elements')]: int(v) for n, v in re.findall(r'const short (\w+_total_elements) = (\d+);', labels)}
 NUM_ASSETS, NUM_PALETTES = 182, 33
 FONTS = {1: ('DejaVu-Sans', 12, 'SML', 'SML'), 3: ('DejaVu-Sans-Bold', 14, 'LRG', 'LRG'), 5: ('DejaVu-Sans-Bold', 15, 'GAME', 'GAME')}  # hf id: face, pixel size, FONT_*_CHARSPACE, FONT_*_LINESPACE
-SPACES = {k: int(v) for k, v in re.findall(r'const int FONT_(\w+SPACE) = (-?\d+);', open(os.path.join(src, 'gogo', 'gogogame.cs')).read())}
+game = open(os.path.join(src, 'gogo', 'gogogame.cs')).read()
+SPACES = {k: int(v) for k, v in re.findall(r'const int FONT_(\w+SPACE) = (-?\d+);', game)}
 SIZES = {0: (8, 10), 2: (8, 14), 4: (8, 16), 6: (256, 96), 11: (640, 48), 126: (160, 80), 178: (640, 48), 180: (32, 16)}
 for i in (7, 8, 10, 96, 127, 165, 181):  # splash, level end, menu, map, island, win and reorientate screens
 	SIZES[i] = (640, 480)
@@ -84,7 +85,6 @@ res = (len(res) + 3).to_bytes(3, 'little') + res
 open(os.path.join(here, 'res.dat'), 'wb').write(res)
 
 # ---- language files ----
-game = open(os.path.join(src, 'gogo', 'gogogame.cs')).read()
 texts = {int(v): ' '.join(w.capitalize() for w in n.split('_')) for n, v in re.findall(r'const int TXT_(\w+) *= *(\d+);', game)}
 for locale in ('en-GB', 'fr-FR', 'de-DE', 'it-IT', 'es-ES'):
 	mark = '' if locale == 'en-GB' else ' [' + locale[:2] + ']'  # shows which file was chosen
