@@ -24,7 +24,7 @@ labels = open(os.path.join(src, 'GG_CODE', 'images', 'imagelabels.cs')).read()
 ids = {n: int(v) for n, v in re.findall(r'const short ((?:IMG|HF)_\w+) = (\d+);', labels) if not n.endswith('_total_elements')}
 totals = {n[:-len('_total_elements')]: int(v) for n, v in re.findall(r'const short (\w+_total_elements) = (\d+);', labels)}
 NUM_ASSETS, NUM_PALETTES = 182, 33
-FONTS = {1: ('DejaVu-Sans', 12, 'SML', 'SML'), 3: ('DejaVu-Sans-Bold', 14, 'LRG', 'LRG'), 5: ('DejaVu-Sans-Bold', 15, 'GAME', 'GAME')}  # hf id: face, pixel size, FONT_*_CHARSPACE, FONT_*_LINESPACE
+FONTS = {1: ('DejaVu-Sans', 12, 'SML'), 3: ('DejaVu-Sans-Bold', 14, 'LRG'), 5: ('DejaVu-Sans-Bold', 15, 'GAME')}  # hf id: face, pixel size, FONT_* name
 game = open(os.path.join(src, 'gogo', 'gogogame.cs')).read()
 SPACES = {k: int(v) for k, v in re.findall(r'const int FONT_(\w+SPACE) = (-?\d+);', game)}
 SIZES = {0: (8, 10), 2: (8, 14), 4: (8, 16), 6: (256, 96), 11: (640, 48), 126: (160, 80), 178: (640, 48), 180: (32, 16)}
@@ -44,12 +44,12 @@ def glyph(face, px, c):  # the lit pixels (x, y) of c drawn by ImageMagick witho
 		'-annotate', '+4+20', text, '-threshold', '50%', '-depth', '8', 'gray:-'], capture_output=True, check=True).stdout
 	return [(i % 32, i // 32) for i, v in enumerate(gray) if v > 127]
 
-def font(face, px, charspace, linespace):  # Game.InitFonts narrows each font by its FONT_*SPACE values: add them back, for a 1 pixel gap
+def font(face, px, name):  # Game.InitFonts narrows each font by its FONT_*SPACE values: add them back, for a 1 pixel gap
 	glyphs = range(32, 128)
 	pixels = {c: glyph(face, px, chr(c)) for c in glyphs if 32 < c < 127}
 	top = min(y for p in pixels.values() for x, y in p)
-	line = max(y for p in pixels.values() for x, y in p) - top + 2 - SPACES.get(linespace + '_LINESPACE', 0)
-	spacing = 1 - SPACES[charspace + '_CHARSPACE']
+	line = max(y for p in pixels.values() for x, y in p) - top + 2 - SPACES.get(name + '_LINESPACE', 0)
+	spacing = 1 - SPACES[name + '_CHARSPACE']
 	data = bytes([0, 0, 4 << 5, spacing, line, len(glyphs), 0, len(ACCENTED)])
 	data += b''.join(c.encode('utf-8') + bytes([ord(base), 0]) for c, base in ACCENTED)
 	left = {c: min(x for x, y in p) for c, p in pixels.items()}
