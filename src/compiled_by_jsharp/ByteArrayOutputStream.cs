@@ -30,7 +30,7 @@ internal class ByteArrayOutputStream : OutputStream
     
     internal override void  close()
     {
-        the_byte_array = null;
+        // as in Java, closing has no effect: the bytes stay readable
     }
     
     internal virtual void  reset()

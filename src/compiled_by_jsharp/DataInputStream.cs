@@ -65,12 +65,19 @@ internal class DataInputStream : InputStream
     
     internal void readFully(sbyte[] b)
     {
-        read(b);
+        readFully(b, 0, b.Length);
     }
     
     internal void readFully(sbyte[] b, int off, int len)
     {
-        read(b, off, len);
+        while (len > 0)
+        {
+            int n = read(b, off, len);
+            if (n < 0)
+                throw new System.IO.EndOfStreamException();
+            off += n;
+            len -= n;
+        }
     }
 
     internal int readInt()
@@ -90,7 +97,7 @@ internal class DataInputStream : InputStream
     internal long readLong()
     {
         long val = readInt();
-        long val2 = readInt();
+        long val2 = readInt() & 0xffffffffL;
         val <<= 32;
         return val | val2;
     }

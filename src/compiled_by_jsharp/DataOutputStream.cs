@@ -81,8 +81,9 @@ internal class DataOutputStream : OutputStream
 
     internal void  writeUTF(System.String s)
     {
-        char[] cs = s.ToCharArray();
-        for (int i = 0; i < cs.Length; i++)
-            the_output_stream.write((sbyte) cs[i]);
+        byte[] utf = System.Text.Encoding.UTF8.GetBytes(s);    // length first, as readUTF reads it
+        writeShort(utf.Length);
+        for (int i = 0; i < utf.Length; i++)
+            the_output_stream.write(utf[i]);
     }
 }

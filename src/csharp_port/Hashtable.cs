@@ -38,8 +38,9 @@ internal class Hashtable
 
     internal virtual System.Object put(System.Object key, System.Object value_Renamed)
     {
-        js_hashtable.Add(key, value_Renamed);
-        return js_hashtable;
+        System.Object previous = js_hashtable[key];
+        js_hashtable[key] = value_Renamed;
+        return previous;
     }
 
     protected internal virtual void rehash()
@@ -48,8 +49,9 @@ internal class Hashtable
 
     internal virtual System.Object remove(System.Object key)
     {
+        System.Object previous = js_hashtable[key];
         js_hashtable.Remove(key);
-        return js_hashtable;
+        return previous;
     }
 
     internal virtual int size()

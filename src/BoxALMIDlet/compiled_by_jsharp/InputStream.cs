@@ -15,7 +15,8 @@ internal class InputStream
 
     internal virtual void  close()
     {
-        jsharpfilestream.Close();
+        if (jsharpfilestream != null)
+            jsharpfilestream.Close();
     }
 
     internal static short usbyte(sbyte signedbyte)
@@ -108,7 +109,10 @@ internal class InputStream
         {
             for (retval = 0; retval < len; retval++)
             {
-                b[retval + off] = sbyte_Renamed(read());
+                int c = read();
+                if (c < 0)
+                    return retval == 0 ? - 1 : retval;    // end of data: what was read, or -1 if none
+                b[retval + off] = sbyte_Renamed(c);
             }
             return len;
         }
@@ -152,10 +156,12 @@ internal class InputStream
     {
         if (stream_byte_array != null)
         {
+            n = Math.Min(n, available());
             bytearrayreadposn += (int) n;
             return n;
         }
-        return jsharpfilestream.Seek(n, System.IO.SeekOrigin.Current);
+        long from = jsharpfilestream.Position;
+        return jsharpfilestream.Seek(n, System.IO.SeekOrigin.Current) - from;
     }
 
 
