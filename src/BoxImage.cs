@@ -77,5 +77,10 @@ public partial class BoxImage : imagelabels
 	 */
 	internal short[][] modification_stack = null;
 
+	/** The boximage whose frame buffer and midp images this one shares (see shareframebuffer),
+	 or null. Holding it keeps those images alive while this boximage uses them.
+	 */
+	private BoxImage shared_from = null;
+
 	internal object myObject = null;
 }

@@ -204,7 +204,7 @@ public partial class BoxImage : imagelabels {
 	internal static bool overwrite_buffer = false;
 	internal static int newPalCacheHint;
 	internal static sbyte palleteCacheCounter;
-	internal static int[] cordicAngles;
+	internal static int[] cordicAngles = { 368640, 217621, 114985, 58368, 29297, 14663, 7333, 3667, 1833, 917, 458, 229 };	// atan(2^-n) in 1/8192 degrees, the steps cordic turns by
 	internal static int[] fp_sintab;
 	internal static int[] fp_sqrttab;
 
@@ -692,6 +692,7 @@ public partial class BoxImage : imagelabels {
 		boximage_info[BOXIMAGE_INFO_BUFFER_SIZE] = share_with_this_BoxImage.boximage_info[BOXIMAGE_INFO_BUFFER_SIZE];
 		framebuffer = share_with_this_BoxImage.framebuffer;
 		midpimage = share_with_this_BoxImage.midpimage;
+		shared_from = share_with_this_BoxImage;
 	}
 
 	internal static void set_grab_col_spots(short [] grab_col_spots)
@@ -716,7 +717,7 @@ public partial class BoxImage : imagelabels {
 			pixelData[boximage_info[BOXIMAGE_INFO_START_OF_YFLIPABLE_FRAMES] + elementNo] = makeYFlippedFrame(pixelData[elementNo], width, height);
 		}
 
-		if ((flags & XYFLIPABLE) > 0) {
+		if ((flags & XYFLIPABLE) == XYFLIPABLE) {
 			short [] tmpData = makeXFlippedFrame(pixelData[elementNo], width, height);
 			pixelData[boximage_info[BOXIMAGE_INFO_START_OF_XYFLIPABLE_FRAMES] + elementNo] = makeYFlippedFrame(tmpData, width, height);
 		}
@@ -902,6 +903,7 @@ public partial class BoxImage : imagelabels {
             if (xf_alpha > 15) {
                 xf_alpha = 15;
             }
+            xf_alpha <<= 8;    // as the scaled alpha below, which is shifted back
         }
         else
 		{
@@ -1162,12 +1164,12 @@ public partial class BoxImage : imagelabels {
 
 			for(int count = startelement; count <= endelement; count++)
 			{
-				transform_do(imageFlags, count, pixelData[count]);
+				pixelData[count] = transform_do(imageFlags, count, pixelData[count]);
 			}
 		}
 	}
 
-	internal virtual void transform_do(int imageFlags, int elementNumber, short[] pixelData)
+	internal virtual short [] transform_do(int imageFlags, int elementNumber, short[] pixelData)
 	{
 		int height = getRealElementHeight(elementNumber);
 		int width = getRealElementWidth(elementNumber);
@@ -1264,10 +1266,10 @@ public partial class BoxImage : imagelabels {
 				short [] temp_data = new short[width * height];
 				int adr1 = 0;
 
-				for (int y = 0; y < (width >> 1); y++) {
+				for (int y = 0; y < width; y++) {
 					int adr2 = 0;
 
-					for (int Lx = 0; Lx < height >> 1; Lx++) {
+					for (int Lx = 0; Lx < height; Lx++) {
 						temp_data[adr1 + height - 1 - Lx] = pixelData[adr2 + y];
 						adr2 += width;
 					}
@@ -1303,6 +1305,8 @@ public partial class BoxImage : imagelabels {
 				}
 			}
 		}
+
+		return pixelData;
 	}
 
 	internal virtual void freeRotate(int angle, int xcentre, int ycentre)
@@ -1816,7 +1820,7 @@ public partial class BoxImage : imagelabels {
 			boximage_info[BOXIMAGE_INFO_START_OF_YFLIPABLE_FRAMES] = FLAG_EXTEND_ARRAY_TO_FLIPABLE_VERSIONS;
 		}
 
-		if ((imageFlags & XYFLIPABLE) > 0) {
+		if ((imageFlags & XYFLIPABLE) == XYFLIPABLE) {
 			boximage_info[BOXIMAGE_INFO_START_OF_XYFLIPABLE_FRAMES] = FLAG_EXTEND_ARRAY_TO_FLIPABLE_VERSIONS;
 		}
 	}
@@ -2164,7 +2168,7 @@ public partial class BoxImage : imagelabels {
 								if((applyToElement == ELEMENT_FLAG_ALL) || (applyToElement == elementNumber))
 								{
 									short mod_transform_to_apply = temp_stack_element[2];
-									transform_do(mod_transform_to_apply, elementNumber, pixelData);
+									pixelData = transform_do(mod_transform_to_apply, elementNumber, pixelData);
 								}
 							}
 							else if(temp_stack_element[0] == MOD_STACK_FREE_ROTATE)
@@ -2207,7 +2211,7 @@ public partial class BoxImage : imagelabels {
 				}
 
 
-				transform_do(my_mod_flags, elementNumber, pixelData);
+				pixelData = transform_do(my_mod_flags, elementNumber, pixelData);
 
 				if (draw_midp_image == true) { //do the midp image..
 					midpimage[the_framebuff_num] = Image.createImage(getRealElementWidth(elementNumber), getRealElementHeight(elementNumber));
@@ -2374,7 +2378,7 @@ public partial class BoxImage : imagelabels {
 			{
 				for(int framebufferplace = 0; framebufferplace < framebuffer.Length; framebufferplace++)
 				{
-					framebuffer[ match_in_buffer ][ framebuffer_sizeofframe ] = (short)((framebuffer[ match_in_buffer ][ framebuffer_sizeofframe ] >> 2) & 0x3fff);
+					framebuffer[ framebufferplace ][ framebuffer_sizeofframe ] = (short)((framebuffer[ framebufferplace ][ framebuffer_sizeofframe ] >> 2) & 0x3fff);
 				}
 			}
 		}
@@ -2641,7 +2645,7 @@ public partial class BoxImage : imagelabels {
 			}
 		}
 		int palcache2bUpdate = 0;
-		int lastcount = 0;
+		int lastcount = 2147483647;
 
 		for (int counter = 0; counter < PALLETE_CACHE_SIZE; counter++) {
 			bool oldest_cache_counter_found = false;
@@ -2687,7 +2691,7 @@ public partial class BoxImage : imagelabels {
 	internal static sbyte[] get_plain_pallete_data(int pal_num)
 	{
 		BoxALApplication.disopen( pointerToThisPallete[pal_num] );
-		sbyte[] palur=new sbyte[ ( BoxALApplication.makeUnsignedByte(lastColourForThisPallete[pal_num]) + 1 ) * 3 ];
+		sbyte[] palur=new sbyte[ BoxALApplication.makeUnsignedByte(lastColourForThisPallete[pal_num]) << 1 ];
 		BoxALApplication.disread( palur );
 		BoxALApplication.disclose();
 		return palur;
@@ -3098,12 +3102,12 @@ public partial class BoxImage : imagelabels {
 					out_array[ output_handle++ ]=in_array[ input_handle++ ];
 					loop_counter++;
 
-					if ( ( loop_counter < singlemaxcplvl ) && ( input_handle < in_size_copy ) && ( in_array[input_handle] != in_array[input_handle + 1]))
+					if ( ( loop_counter < singlemaxcplvl ) && ( input_handle + 1 < in_size_copy ) && ( in_array[input_handle] != in_array[input_handle + 1]))
 					{
 						continue;
 					}
 
-					if ( ( loop_counter + 1 < singlemaxcplvl ) && ( input_handle + 1 < in_size_copy ) && ( in_array[input_handle + 1] != in_array[input_handle + 2]))
+					if ( ( loop_counter + 1 < singlemaxcplvl ) && ( input_handle + 2 < in_size_copy ) && ( in_array[input_handle + 1] != in_array[input_handle + 2]))
 					{
 						continue;
 					}
@@ -3365,6 +3369,11 @@ public partial class BoxImage : imagelabels {
 			generateSinTable();
 		}
 
+		if(angle < 0)
+		{
+			return -sin(-angle);
+		}
+
 		if(angle >= 368640)
 		{
 			angle%=368640;
@@ -3387,7 +3396,7 @@ public partial class BoxImage : imagelabels {
 
 	~BoxImage()
 	{
-		if (midpimage != null) {
+		if (midpimage != null && (shared_from == null || midpimage != shared_from.midpimage)) {	// shared images are the other boximage's to dispose
 			for (int count = 0; count < midpimage.Length; count++) {
 				if (midpimage[count] != null) {
 					midpimage[count].Dispose();

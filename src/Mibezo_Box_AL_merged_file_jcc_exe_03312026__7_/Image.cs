@@ -152,7 +152,7 @@ internal class Image {
 					int translucency = x & 0xF;
 					pixdata[i] = (short) ((translucency << 12) | (red << 8) | (green << 4) | (blue << 0));
 				}
-				return createRGBImage_withflip( pixdata, width, height, 0);
+				return createRGBImage_withflip( pixdata, width, height, flipflags);
 			}   catch ( System.Exception e ) {
 				BoxALApplication.DebugOut(256,  "exception trying to make png " + e);
 				if(pixdata_int == null) BoxALApplication.DebugOut(256,  "pixdata_int==null");
@@ -167,7 +167,6 @@ internal class Image {
 		int tryimagewidth = width;
 		int tryimageheight = height;
 		int z = 0;
-		int posinnewarray = 0;
 		if( (flipflags & 4096)>0 )
 		{
 			short [] tempflipbuffer = new short [pixdata.Length];
@@ -179,12 +178,9 @@ internal class Image {
 				for(int j=0;j<width;j++)
 				{
 					int tryx=j;
-					int tt;
-					tt = tryy; 
-					tryx = tt; 
-					z = i * tryimagewidth + tryx;
+					z = tryy * width + tryx;
 
-					tempflipbuffer[posinnewarray++] = pixdata[z];
+					tempflipbuffer[tryx * tryimagewidth + tryimagewidth - 1 - tryy] = pixdata[z];	// a quarter turn clockwise
 				}
 			}
 			pixdata = null;
@@ -237,6 +233,14 @@ internal class Image {
 		int posinsourcepixdata = 0;
 
 		Image geno2 = new Image();
+
+		if(fx || fy) {
+			short [] flipped = new short [width*height];
+			for(i=0;i<height;i++)
+				for(j=0;j<width;j++)
+					flipped[i*width+j] = pixdata[(fy ? height-1-i : i)*width + (fx ? width-1-j : j)];
+			pixdata = flipped;
+		}
 		
 		for(i=0;i<height;i++) {
 			startrow = posinencodedarray;
@@ -306,10 +310,6 @@ internal class Image {
 				g = (c&0xF)*17;	c = c >> 4;
 				r = (c&0xF)*17;	c = c >> 4;
 				a = (c&0xF)*17;	
-				c = a<<8;
-				c += r; c = c << 8;
-				c += g; c = c << 8;
-				c += b;
 
 				if(b==255 && r == 255 && g==0) {
 					g=1;
@@ -318,6 +318,10 @@ internal class Image {
 				if(a<7) {
 					b=255; r=255; g=0;
 				}
+				c = a<<8;
+				c += r; c = c << 8;
+				c += g; c = c << 8;
+				c += b;
 				System.Drawing.Color colorget = System.Drawing.Color.FromArgb(c);
 				bm_a_1.SetPixel(x,y,colorget);
 				if(fx) posx--; else posx++;
