@@ -452,6 +452,8 @@ public class BoxALApplication : imagelabels
             int i2 = 0;
             do {
                 int i3 = dis.read(babdata, i2, i1 - i2);
+                if (i3 < 0)
+                    throw new System.IO.EndOfStreamException();
                 i2 += i3;
             } while (i2 < i1);
         } catch (System.IO.IOException localIOException) {
@@ -743,8 +745,13 @@ public class BoxALApplication : imagelabels
             loadASound(soundFileNames[(int) soundIndex], (int) soundIndex);
         }
 
+        if (isTune) {
+            lastTune = soundIndex;
+        }
+
         CoreDLLSoundFlags flags = (CoreDLLSoundFlags)
             (0
+            + (iLoop != SOUND_DO_NOT_LOOP ? (int)CoreDLLSoundFlags.SND_LOOP : 0)
             + (int)CoreDLLSoundFlags.SND_ASYNC
             + (int)CoreDLLSoundFlags.SND_MEMORY           // SND_MEMORY - the sound is passed as bytes in memory.
             + (int)CoreDLLSoundFlags.SND_NOSTOP           // SND_NOSTOP - If the driver is already busy with a sound, the function fails (do not interrupt the currently playing sound).
@@ -788,7 +795,7 @@ public class BoxALApplication : imagelabels
 
     static internal void playTune(int soundIndex, bool bLoop)
     {
-        playSound(soundIndex,0x4000,true);
+        playSound(soundIndex, bLoop ? SOUND_KEEP_LOOPING : SOUND_DO_NOT_LOOP, true);
     }
 
     virtual public void playTune(int soundIndex, bool bLoop, sbyte[] data)

@@ -189,7 +189,7 @@ public class Effects
 				speedX >>= 1;
 				speedY >>= 1;
 			}
-			for (;maxSpeed < maxLen / 2;maxSpeed <<= 1)
+			for (;maxSpeed > 0 && maxSpeed < maxLen / 2;maxSpeed <<= 1)	// no speed stays no speed
 			{
 				speedX <<= 1;
 				speedY <<= 1;

@@ -1023,8 +1023,8 @@ public partial class GamePlay
         if ((gameflags & GFLAG_DISABLE_ROLLBACK) != 0 && !GoGoRescue.bRewindCheat)
             return;
 
-        // Keep at most 5 rollbacks
-        while (rollbacklist.Count >= 5)
+        // Keep at most max_rollbacks rollbacks
+        while (rollbacklist.Count > 0 && rollbacklist.Count >= max_rollbacks)
         {
             // Remove a rollback
             rollbacklist.RemoveAt(0);

@@ -3025,15 +3025,15 @@ internal virtual void  menuUpdate()
 	{
 		bRight = (dbkeymask & GKEY_DIR_RIGHT) != 0;
 		bLeft = (dbkeymask & GKEY_DIR_LEFT) != 0;
-		bHoldRight = (GoGoRescue.keys & GKEY_DIR_RIGHT) != 0;
-		bHoldLeft = (GoGoRescue.keys & GKEY_DIR_LEFT) != 0;
+		bHoldRight = (heldkeymask & GKEY_DIR_RIGHT) != 0;
+		bHoldLeft = (heldkeymask & GKEY_DIR_LEFT) != 0;
 	}
 	else
 	{
 		bRight = (dbkeymask & GKEY_DIR_DOWN) != 0;
 		bLeft = (dbkeymask & GKEY_DIR_UP) != 0;
-		bHoldRight = (GoGoRescue.keys & GKEY_DIR_DOWN) != 0;
-		bHoldLeft = (GoGoRescue.keys & GKEY_DIR_UP) != 0;
+		bHoldRight = (heldkeymask & GKEY_DIR_DOWN) != 0;
+		bHoldLeft = (heldkeymask & GKEY_DIR_UP) != 0;
 	}
 
 	int oldMenuSelect;

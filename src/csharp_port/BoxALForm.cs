@@ -375,6 +375,8 @@ static void  Main()
 
     private void BoxALFormMouseMove(object iObject, MouseEventArgs evargs)
     {
+        if (mouseFactorX == -1)
+            return;    // no scale yet: the next press works it out
         BoxALApplication.pointerX = (evargs.X * mouseFactorX) >> 16;
         BoxALApplication.pointerY = (evargs.Y * mouseFactorY) >> 16;
 

@@ -2233,7 +2233,6 @@ public partial class GoGoRescue : BoxALApplication
             ///////////////
             // app-specific inits 
             case 3:
-				iSplash = null;
                 loadAppProperties();
                 SD_Init();
                 SD_Load();
@@ -2443,7 +2442,7 @@ public partial class GoGoRescue : BoxALApplication
                     {
                         ClearScr(g, SCROLL_BAR_COL);
                         hfont[getSoftkeyFont()].drawStringWrapped(g, dictionary(TXT_DEMO_MESSAGE2),
-                                                                  canvas_midx, canvas_midx, canvas_width-10,
+                                                                  canvas_midx, canvas_midy, canvas_width-10,
                                                                   3);
                     }
                     else
