@@ -190,6 +190,12 @@ public class Graphics
     }
     internal void setColor(int red, int green, int blue, bool setlast)
     {
+        if (setlast)
+        {
+            lred = red;
+            lgreen = green;
+            lblue = blue;
+        }
         if (DRAW_TO_RAM)
         {
             int col = blue >> 3;
@@ -213,12 +219,6 @@ public class Graphics
         {
             local_brush.Color = System.Drawing.Color.FromArgb(red, green, blue);
             local_pen.Color = System.Drawing.Color.FromArgb(red, green, blue);
-            if (setlast)
-            {
-                lred = red;
-                lgreen = green;
-                lblue = blue;
-            }
         }
         catch (InvalidOperationException ioe)
         {
@@ -239,12 +239,12 @@ public class Graphics
 
     internal void setClip(int x, int y, int width, int height)
     {
+        clipx = x;
+        clipsx = width;
+        clipy = y;
+        clipsy = height;
         if (DRAW_TO_RAM)
         {
-            clipx = x;
-            clipsx = width;
-            clipy = y;
-            clipsy = height;
             return;
         }
 
@@ -276,6 +276,7 @@ public class Graphics
         
         if (x1 == x2) { this.fillRect(x1, y1, 1, y2 - y1 + 1); }
         if (y1 == y2) { this.fillRect(x1, y1, x2 - x1 + 1, 1); }
+        if (x1 == x2 && y1 == y2) { return; }    // a point: filled above
 
         if (DRAW_TO_RAM)
         {
@@ -291,7 +292,7 @@ public class Graphics
 
             if (Math.Abs(x1 - x2) > Math.Abs(y1 - y2))
             {
-                step = (y1 - y2) << 16;
+                step = (y1 - y2) << 12;
                 step /= x1 - x2;
                 int fy = (y1 << 12) + 2048;
 
@@ -299,11 +300,11 @@ public class Graphics
                 {
                     for (int px = x1; px <= x2; px++)
                     {
-                        if (px >= xmin && px < xmax && fy >= ymin && fy < ymax)
+                        if (px >= xmin && px < xmax && (fy >> 12) >= ymin && (fy >> 12) < ymax)
                         {
                             *(ushort*)ptr = currentShortColour;
                         }
-                        ptr++;
+                        ptr += 2;    // a pixel is two bytes
                         int oldy = fy >> 12;
                         fy += step;
                         if (fy >> 12 != oldy)
@@ -316,7 +317,7 @@ public class Graphics
 
                 for (int px = x1; px <= x2; px++)
                 {
-                    if (px >= xmin && px < xmax && fy >= ymin && fy < ymax)
+                    if (px >= xmin && px < xmax && (fy >> 12) >= ymin && (fy >> 12) < ymax)
                     {
                         gfxRAMArray[ptr] = currentShortColour;
                     }
@@ -331,7 +332,7 @@ public class Graphics
                 return;
             }
 
-            step = (x1 - x2) << 16;
+            step = (x1 - x2) << 12;
             step /= y1 - y2;
             int fx = (x1 << 12) + 2048;
 
@@ -339,7 +340,7 @@ public class Graphics
             {
                 for (int py = y1; py <= y2; py++)
                 {
-                    if (py >= ymin && py < ymax && fx >= xmin && fx < xmax)
+                    if (py >= ymin && py < ymax && (fx >> 12) >= xmin && (fx >> 12) < xmax)
                     {
                         *(ushort*)ptr = currentShortColour;
                     }
@@ -348,7 +349,7 @@ public class Graphics
                     fx += step;
                     if (fx >> 12 != oldx)
                     {
-                        ptr++;
+                        ptr += 2;
                     }
                 }
                 return;
@@ -356,7 +357,7 @@ public class Graphics
 
             for (int py = y1; py <= y2; py++)
             {
-                if (py >= ymin && py < ymax && fx >= xmin && fx < xmax)
+                if (py >= ymin && py < ymax && (fx >> 12) >= xmin && (fx >> 12) < xmax)
                 {
                     gfxRAMArray[ptr] = currentShortColour;
                 }
@@ -774,6 +775,30 @@ public class Graphics
                               int x2, int y2,
                               int x3, int y3)
     {
+        if (DRAW_TO_RAM)
+        {
+            // a row at a time, between the edges that cross it
+            int[] xs = { x1, x2, x3 };
+            int[] ys = { y1, y2, y3 };
+            for (int y = Math.Min(y1, Math.Min(y2, y3)); y <= Math.Max(y1, Math.Max(y2, y3)); y++)
+            {
+                int left = int.MaxValue;
+                int right = int.MinValue;
+                for (int e = 0; e < 3; e++)
+                {
+                    int xa = xs[e], ya = ys[e], xb = xs[(e + 1) % 3], yb = ys[(e + 1) % 3];
+                    if (y < Math.Min(ya, yb) || y > Math.Max(ya, yb))
+                        continue;
+                    int xl = (ya == yb) ? Math.Min(xa, xb) : xa + (xb - xa) * (y - ya) / (yb - ya);
+                    int xr = (ya == yb) ? Math.Max(xa, xb) : xl;
+                    left = Math.Min(left, xl);
+                    right = Math.Max(right, xr);
+                }
+                this.fillRect(left, y, right - left + 1, 1);
+            }
+            return;
+        }
+
         if (!made_tri_points)
         {
             tri_points[0] = new Point();
@@ -851,7 +876,7 @@ public class Graphics
     internal void drawSubstring(string str, int offset, int len, int x, int y,
                               int anchor)
     {
-        this.drawString(str, x, y, anchor);
+        this.drawString(str.Substring(offset, len), x, y, anchor);
     }
 
     internal void drawChar(char character, int x, int y, int anchor)

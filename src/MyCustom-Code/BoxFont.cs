@@ -260,11 +260,11 @@ public partial class BoxFont
 				inBlue = 32; break;
 			case COLOUR_MAGENTA:
 				inRed = 0xff;
-				inGreen = 240;
-				inBlue = 32; break;
-			case COLOUR_CYAN:
-				inRed = 0xff;
 				inGreen = 32;
+				inBlue = 0xff; break;
+			case COLOUR_CYAN:
+				inRed = 32;
+				inGreen = 0xff;
 				inBlue = 0xff; break;
 			case COLOUR_LIGHT_GREY:
 				inRed = 176;
@@ -389,7 +389,7 @@ public partial class BoxFont
 
 	public BoxFont(string file, int imageNum, int colour, BoxFont sharedBuffer)
 	{
-		setupBoxFont(file, imageNum, 0, colour, sharedBuffer);
+		setupBoxFont(file, imageNum, colour, 0, sharedBuffer);
 	}
 
 	public BoxFont(string file, int imageNum, int colour, int bufferSize)
@@ -455,7 +455,7 @@ public partial class BoxFont
 
 	public BoxFont(int hfNum, int imageNum, int colour, BoxFont sharedBuffer)
 	{
-		setupBoxFont(hfNum, imageNum, 0, colour, sharedBuffer);
+		setupBoxFont(hfNum, imageNum, colour, 0, sharedBuffer);
 	}
 
 	public BoxFont(int hfNum, int imageNum, int colour, int bufferSize)
@@ -813,14 +813,14 @@ public partial class BoxFont
 			if (width >= clipw)
 			{
 				--i;
-				if (i < 0) i = 0;
-				debugout("getWidthClip is too long: '" + toString(string_Renamed, 0, i) + Append + "' from " + toString(string_Renamed, 0, length) + " , w: " + width + " , c : " + clipw);
-				return toString(string_Renamed, 0, i) + Append;
+				if (i < 4) i = 4;
+				debugout("getWidthClip is too long: '" + toString(string_Renamed, 4, i - 4) + Append + "' from " + toString(string_Renamed) + " , w: " + width + " , c : " + clipw);
+				return toString(string_Renamed, 4, i - 4) + Append;
 			}
 			width += cwidth[string_Renamed[i] & 0xff] + extra_horiz;
 			++i;
 		}
-		return toString(string_Renamed, 0, length);
+		return toString(string_Renamed);
 	}
 
 	//-------------------
@@ -1031,11 +1031,11 @@ public partial class BoxFont
 				mergeClip(g, x, y_orig, clipW, h);
 			}
 		}
-		saveClip(g);
 		if (h > 0)
 		{
 			if (y >= y_orig + h - (dy - extra_vert))
 			{
+				restoreClip(g);
 				return BOXFONT_CANSCROLLUP;
 			}
 			// skip the lines scrolled out above the box
@@ -1049,6 +1049,7 @@ public partial class BoxFont
 				while (i < length && width != 13 && width != 10);
 				if (i >= length)
 				{
+					restoreClip(g);
 					return BOXFONT_CANSCROLLUP;
 				}
 				y += dy;
@@ -1126,7 +1127,8 @@ public partial class BoxFont
 					y += dy;
 					if (h > 0 && (y >= y_orig + h))
 					{
-						return retval | BOXFONT_CANSCROLLDOWN | h | w << 10;
+						restoreClip(g);
+						return retval | BOXFONT_CANSCROLLDOWN | h | (max_width << 10);
 					}
 				}
 			}
@@ -1190,10 +1192,12 @@ public partial class BoxFont
 		}
 		if (h > 0 && y + dy > y_orig + h)
 		{
+			restoreClip(g);
 			return retval | BOXFONT_CANSCROLLDOWN | h | (max_width << 10);
 		}
 
 		// y + dy - y_orig = height of the string
+		restoreClip(g);
 		return retval | (y + dy - y_orig) | (max_width << 10);
 	}
 
