@@ -44,6 +44,10 @@ public class JobTests
 		Assert.True(BoxALApplication._isSoundOn);
 		Assert.Equal(GoGoRescue.TUNE_INTRO_THEME, GoGoRescue.tuneCurrent);
 		Assert.Equal(File.ReadAllBytes("tune" + GoGoRescue.TUNE_INTRO_THEME + ".wav"), loaded[GoGoRescue.TUNE_INTRO_THEME]);	// its WAV, handed to PlaySound
+		BoxALApplication.pauseTune();
+		loaded[GoGoRescue.TUNE_INTRO_THEME] = null;
+		BoxALApplication.restartTune();
+		Assert.NotNull(loaded[GoGoRescue.TUNE_INTRO_THEME]);	// the paused tune plays again
 	}
 
 	[Fact]
@@ -151,6 +155,11 @@ public class JobTests
 		Assert.NotEqual(first, GamePlay.active);
 		Harness.Key(Harness.STAR);
 		Assert.Equal(first, GamePlay.active);
+		int[] man = GamePlay.obj[GamePlay.active];
+		Game.RequestGFX(Effects.gfx[Effects.FX_GLASS_SHARD]);		// a window's glass, which this level has none of
+		while (Game.LoadNextGFX()) { }
+		var glass = System.Threading.Tasks.Task.Run(() => Effects.CreateEffect(Effects.FX_GLASS_SHARD, man[GamePlay.OBJ_X], man[GamePlay.OBJ_Y], man[GamePlay.OBJ_X], man[GamePlay.OBJ_Y]));
+		Assert.True(glass.Wait(5000), "glass breaking at its own source point hangs");
 		int v = Harness.Find(GoGoRescue.OBJTYPE_TWONK);
 		Harness.CarryAndThrow();
 		Assert.Equal(GoGoRescue.STATE_FLYING, GamePlay.obj[v][GamePlay.OBJ_STATE]);

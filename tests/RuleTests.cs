@@ -377,4 +377,130 @@ public class RuleTests
 			tapX = tapY = -1;
 		}
 	}
+
+	[Fact]
+	public void DataStreams_EndOfDataLongsUtfAfterCloseAndTableReplace()
+	{
+		var din = new DataInputStream(new ByteArrayInputStream(new sbyte[] { 1, 2 }));
+		var b = new sbyte[4];
+		Assert.Equal(2, din.read(b, 0, 4));						// what was there, then the end
+		Assert.Equal(-1, din.read(b, 0, 4));
+		din.close();											// a byte array has no file to close
+		Assert.Throws<EndOfStreamException>(() => new DataInputStream(new ByteArrayInputStream(new sbyte[] { 1, 2 })).readFully(new sbyte[4]));
+
+		var bout = new ByteArrayOutputStream();
+		var dout = new DataOutputStream(bout);
+		dout.writeLong(0x1234567880000001L);
+		dout.writeUTF("Lädt");
+		dout.close();
+		var back = new DataInputStream(new ByteArrayInputStream(bout.toByteArray()));	// closed, its bytes stay
+		Assert.Equal(0x1234567880000001L, back.readLong());
+		Assert.Equal("Lädt", back.readUTF());
+
+		var t = new Hashtable();
+		Assert.Null(t.put("k", 1));
+		Assert.Equal(1, t.put("k", 2));							// a second put replaces
+		Assert.Equal(2, t.get("k"));
+	}
+
+	[Fact]
+	public void Images_RotateFlipCompressPaletteAndSharedImages()
+	{
+		Harness.AtMainMenu();
+		BoxImage b = BoxImage.createBoxImage(IMG_INTRO_BORDER);	// one frame, 32 x 16
+		Assert.Equal(32, b.getElementWidth(0));
+		short[] px = Enumerable.Range(0, 32 * 16).Select(i => (short)(0x8000 | i)).ToArray();
+		short[] turned = b.transform_do(BoxImage.ROTATE90, 0, px);
+		Assert.Equal(16, b.getElementWidth(0));
+		Assert.Equal(32, b.getElementHeight(0));
+		for (int y = 0; y < 32; y++)
+			for (int x = 0; x < 16; x++)
+				Assert.Equal(px[(15 - x) * 32 + y], turned[y * 16 + x]);	// a quarter turn clockwise, every pixel
+		Assert.NotNull(b.freeRotate_do(92160 * 2, 8, 16, 0, turned));		// half a turn
+
+		// a midp image from pixels, turned: (A B C / D E F) -> (D A / E B / F C)
+		int[] rgb = new[] { 0xff0000, 0x00ff00, 0x0000ff, 0xffff00, 0x00ffff, 0xffffff }.Select(c => c | unchecked((int)0xff000000)).ToArray();
+		var bmp = Image.createRGBImage_withflip(rgb, 3, 2, BoxImage.ROTATE90).jsharp_bitmap;
+		Assert.Equal(2, bmp.Width);
+		Assert.Equal(new[] { rgb[3], rgb[0], rgb[4], rgb[1], rgb[5], rgb[2] }, new[] { bmp.GetPixel(0, 0), bmp.GetPixel(1, 0), bmp.GetPixel(0, 1), bmp.GetPixel(1, 1), bmp.GetPixel(0, 2), bmp.GetPixel(1, 2) }.Select(c => c.ToArgb() | unchecked((int)0xff000000)));
+		byte rt = BoxALForm.render_type; int wf = BoxALForm.wFormat;
+		try
+		{
+			BoxALForm.render_type = BoxALForm.RENDER_TYPE_DIRECT_TO_MEMORY_BUFFER; BoxALForm.wFormat = Graphics.TYPE_USHORT_4444_ARGB;
+			ushort[] enc = Image.createRGBImage_withflip(new short[] { unchecked((short)0xF00F), unchecked((short)0xF0F0) }, 2, 1, BoxImage.XFLIP).pixelbuffer;
+			Assert.Equal(Graphics.convertRGB_444toUSHORT(0xF0F0, BoxALForm.wFormat), enc[2]);	// the right pixel first
+		}
+		finally { BoxALForm.render_type = rt; BoxALForm.wFormat = wf; }
+
+		// flat colour: the alpha given is kept
+		b = BoxImage.createBoxImage(IMG_INTRO_BORDER, BoxImage.FORCE_FLAT_COLOUR);
+		b.modColours(0xff, 0, 0, 0xff);
+		b.finalise();
+		Assert.Equal(System.Drawing.Color.Red.ToArgb(), b.midpimage[0].jsharp_bitmap.GetPixel(0, 0).ToArgb() | unchecked((int)0xff000000));
+
+		// RLE: bytes that differ up to the end, or up to a last pair, pack and unpack
+		foreach (sbyte[] raw in new[] { new sbyte[] { 1, 2, 3, 4, 5 }, new sbyte[] { 1, 2, 3, 3 } })
+		{
+			sbyte[] packed = new sbyte[16], unpacked = new sbyte[raw.Length];
+			BoxImage.compressDataRLE(raw, packed, 0, 0, raw.Length, 0, BoxImage.COMPRESSION_TYPE_RLE);
+			BoxImage.unCompressData(packed, raw.Length, unpacked, 0, 0, null, null, 0, BoxImage.COMPRESSION_TYPE_RLE);
+			Assert.Equal(raw, unpacked);
+		}
+
+		// a palette's plain data is its two-byte colours
+		int mark = 6 + (A.numberOfAssets << 2), last = A.fileBuffer[mark] & 0xff;
+		Assert.Equal(A.fileBuffer.Skip(mark + 1).Take(last * 2), BoxImage.get_plain_pallete_data(0));
+
+		// an image sharing another's midp images leaves them to it when collected
+		BoxImage owner = BoxImage.createBoxImage(IMG_INTRO_BORDER);
+		owner.finalise();
+		ShareAndDrop(owner);
+		GC.Collect(); GC.WaitForPendingFinalizers();
+		Assert.Equal(32, owner.midpimage[0].jsharp_bitmap.Width);
+	}
+
+	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+	static void ShareAndDrop(BoxImage owner) { BoxImage.createBoxImage(IMG_INTRO_BORDER).shareframebuffer(owner); }
+
+	[Fact]
+	public void RamGraphics_LinesPointsTrianglesAndColour()
+	{
+		var ram = new ushort[16 * 16];
+		var g = new Graphics(ram, 16, 16, 16);
+		g.setColor(0xffffff);
+		Assert.Equal(0xffffff, g.getColor());
+		ushort c = g.currentShortColour;
+		g.drawLine(3, 3, 3, 3);									// a point
+		Assert.Equal(c, ram[3 * 16 + 3]);
+		g.drawLine(0, 8, 8, 12);								// half a pixel down for each across
+		Assert.Equal(c, ram[9 * 16 + 2]);
+		Assert.Equal(c, ram[10 * 16 + 4]);
+		Assert.Equal(0, ram[8 * 16 + 4]);
+		g.fillTriangle(0, 0, 8, 0, 0, 8);
+		Assert.Equal(c, ram[2 * 16 + 2]);
+		Assert.Equal(0, ram[7 * 16 + 7]);
+	}
+
+	[Fact]
+	public void Fonts_SharedBufferColourClipRestoredAndWidthClip()
+	{
+		Harness.AtMainMenu();
+		var bmp = new System.Drawing.Bitmap(640, 480);
+		var g = new Graphics(System.Drawing.Graphics.FromImage(bmp));
+		var f = new BoxFont(HF_FONT_SMALL, IMG_FONT_SMALL, 0x00ff00, hfont[LRGFONT_RED]);
+		f.drawStringWrapped(g, "HHHH", 320, 240, 600, MIDCENTRE);
+		Assert.Contains(Enumerable.Range(0, 640 * 480).Select(i => bmp.GetPixel(i % 640, i / 640).ToArgb()), v => v == System.Drawing.Color.Lime.ToArgb());	// its own colour
+		g.setColor(0xff0000);
+		g.fillRect(0, 0, 4, 4);									// outside the text's box
+		Assert.Equal(System.Drawing.Color.Red.ToArgb(), bmp.GetPixel(1, 1).ToArgb());
+
+		Assert.Equal("Hello", f.stringWidthClip("Hello", 1000, ".."));
+		int r = f.drawText(g, f.getFromString("A\nB\nC"), 0, 0, -1, f.getHeight() + 1, 0, 0);	// taller than the box
+		Assert.NotEqual(0, r & BoxFont.BOXFONT_CANSCROLLDOWN);
+		Assert.InRange(r >> 10 & 1023, 1, f.stringWidth("A") + 8);	// the text's width
+
+		var decode = typeof(BoxFont).GetMethod("decodeColour", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+		Assert.Equal(0xff20ff, decode.Invoke(f, new object[] { -6 }));	// magenta
+		Assert.Equal(0x20ffff, decode.Invoke(f, new object[] { -7 }));	// cyan
+	}
 }
