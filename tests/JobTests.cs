@@ -158,8 +158,9 @@ public class JobTests
 		int[] man = GamePlay.obj[GamePlay.active];
 		Game.RequestGFX(Effects.gfx[Effects.FX_GLASS_SHARD]);		// a window's glass, which this level has none of
 		while (Game.LoadNextGFX()) { }
-		var glass = System.Threading.Tasks.Task.Run(() => Effects.CreateEffect(Effects.FX_GLASS_SHARD, man[GamePlay.OBJ_X], man[GamePlay.OBJ_Y], man[GamePlay.OBJ_X], man[GamePlay.OBJ_Y]));
-		Assert.True(glass.Wait(5000), "glass breaking at its own source point hangs");
+		var glass = new System.Threading.Thread(() => Effects.CreateEffect(Effects.FX_GLASS_SHARD, man[GamePlay.OBJ_X], man[GamePlay.OBJ_Y], man[GamePlay.OBJ_X], man[GamePlay.OBJ_Y])) { IsBackground = true };
+		glass.Start();
+		Assert.True(glass.Join(5000), "glass breaking at its own source point hangs");
 		int v = Harness.Find(GoGoRescue.OBJTYPE_TWONK);
 		Harness.CarryAndThrow();
 		Assert.Equal(GoGoRescue.STATE_FLYING, GamePlay.obj[v][GamePlay.OBJ_STATE]);
