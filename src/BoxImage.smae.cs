@@ -1164,12 +1164,12 @@ public partial class BoxImage : imagelabels {
 
 			for(int count = startelement; count <= endelement; count++)
 			{
-				pixelData[count] = transform_do(imageFlags, count, pixelData[count]);
+				transform_do(imageFlags, count, pixelData[count]);
 			}
 		}
 	}
 
-	internal virtual short [] transform_do(int imageFlags, int elementNumber, short[] pixelData)
+	internal virtual void transform_do(int imageFlags, int elementNumber, short[] pixelData)
 	{
 		int height = getRealElementHeight(elementNumber);
 		int width = getRealElementWidth(elementNumber);
@@ -1279,7 +1279,7 @@ public partial class BoxImage : imagelabels {
 
 
 
-				pixelData = temp_data;
+				System.Array.Copy(temp_data, pixelData, temp_data.Length);	// the turned frame, in the caller's array
 
 				setElementHeight(elementNumber, width);
 				setElementWidth(elementNumber, height);
@@ -1305,8 +1305,6 @@ public partial class BoxImage : imagelabels {
 				}
 			}
 		}
-
-		return pixelData;
 	}
 
 	internal virtual void freeRotate(int angle, int xcentre, int ycentre)
@@ -2168,7 +2166,7 @@ public partial class BoxImage : imagelabels {
 								if((applyToElement == ELEMENT_FLAG_ALL) || (applyToElement == elementNumber))
 								{
 									short mod_transform_to_apply = temp_stack_element[2];
-									pixelData = transform_do(mod_transform_to_apply, elementNumber, pixelData);
+									transform_do(mod_transform_to_apply, elementNumber, pixelData);
 								}
 							}
 							else if(temp_stack_element[0] == MOD_STACK_FREE_ROTATE)
@@ -2211,7 +2209,7 @@ public partial class BoxImage : imagelabels {
 				}
 
 
-				pixelData = transform_do(my_mod_flags, elementNumber, pixelData);
+				transform_do(my_mod_flags, elementNumber, pixelData);
 
 				if (draw_midp_image == true) { //do the midp image..
 					midpimage[the_framebuff_num] = Image.createImage(getRealElementWidth(elementNumber), getRealElementHeight(elementNumber));

@@ -280,12 +280,16 @@ public class Graphics
 
         if (DRAW_TO_RAM)
         {
-            int xmin = setXmin(x1 + trans_x);
-            int ymin = setYmin(y1 + trans_y);
-            int xmax = setXmax(x2 + trans_x);
-            int ymax = setYmax(y2 + trans_y);
+            if (Math.Abs(x1 - x2) > Math.Abs(y1 - y2) ? x1 > x2 : y1 > y2)
+            {
+                (x1, y1, x2, y2) = (x2, y2, x1, y1);    // drawn from the low end of its long side
+            }
+            int xmin = setXmin(Math.Min(x1, x2) + trans_x);
+            int ymin = setYmin(Math.Min(y1, y2) + trans_y);
+            int xmax = setXmax(Math.Max(x1, x2) + 1 + trans_x);
+            int ymax = setYmax(Math.Max(y1, y2) + 1 + trans_y);
             int step = 0;
-            int target = gfxRAMScanLineLength * ymin + xmin;
+            int target = gfxRAMScanLineLength * (y1 + trans_y) + x1 + trans_x;    // the line's first pixel
             target <<= DRAW_USING_POINTER;
             target += gfxRAMPointer;
             int ptr = target;
@@ -309,7 +313,7 @@ public class Graphics
                         fy += step;
                         if (fy >> 12 != oldy)
                         {
-                            ptr += gfxRAMScanLineLength << 1;
+                            ptr += ((fy >> 12) - oldy) * gfxRAMScanLineLength << 1;    // a row down or up
                         }
                     }
                     return;
@@ -326,7 +330,7 @@ public class Graphics
                     fy += step;
                     if (fy >> 12 != oldy)
                     {
-                        ptr += gfxRAMScanLineLength;
+                        ptr += ((fy >> 12) - oldy) * gfxRAMScanLineLength;
                     }
                 }
                 return;
@@ -349,7 +353,7 @@ public class Graphics
                     fx += step;
                     if (fx >> 12 != oldx)
                     {
-                        ptr += 2;
+                        ptr += ((fx >> 12) - oldx) << 1;    // a pixel right or left
                     }
                 }
                 return;
@@ -366,7 +370,7 @@ public class Graphics
                 fx += step;
                 if (fx >> 12 != oldx)
                 {
-                    ptr++;
+                    ptr += (fx >> 12) - oldx;
                 }
             }
             return;

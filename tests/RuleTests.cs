@@ -410,7 +410,8 @@ public class RuleTests
 		BoxImage b = BoxImage.createBoxImage(IMG_INTRO_BORDER);	// one frame, 32 x 16
 		Assert.Equal(32, b.getElementWidth(0));
 		short[] px = Enumerable.Range(0, 32 * 16).Select(i => (short)(0x8000 | i)).ToArray();
-		short[] turned = b.transform_do(BoxImage.ROTATE90, 0, px);
+		short[] turned = (short[])px.Clone();
+		b.transform_do(BoxImage.ROTATE90, 0, turned);				// turned in the caller's own array
 		Assert.Equal(16, b.getElementWidth(0));
 		Assert.Equal(32, b.getElementHeight(0));
 		for (int y = 0; y < 32; y++)
@@ -476,6 +477,9 @@ public class RuleTests
 		Assert.Equal(c, ram[9 * 16 + 2]);
 		Assert.Equal(c, ram[10 * 16 + 4]);
 		Assert.Equal(0, ram[8 * 16 + 4]);
+		g.drawLine(8, 11, 0, 15);								// right to left and upwards, to its end
+		Assert.Equal(c, ram[14 * 16 + 2]);
+		Assert.Equal(c, ram[11 * 16 + 8]);
 		g.fillTriangle(0, 0, 8, 0, 0, 8);
 		Assert.Equal(c, ram[2 * 16 + 2]);
 		Assert.Equal(0, ram[7 * 16 + 7]);
