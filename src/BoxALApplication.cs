@@ -745,10 +745,6 @@ public class BoxALApplication : imagelabels
             loadASound(soundFileNames[(int) soundIndex], (int) soundIndex);
         }
 
-        if (isTune) {
-            lastTune = soundIndex;
-        }
-
         CoreDLLSoundFlags flags = (CoreDLLSoundFlags)
             (0
             + (iLoop != SOUND_DO_NOT_LOOP ? (int)CoreDLLSoundFlags.SND_LOOP : 0)
@@ -795,6 +791,7 @@ public class BoxALApplication : imagelabels
 
     static internal void playTune(int soundIndex, bool bLoop)
     {
+        lastTune = soundIndex;
         playSound(soundIndex, bLoop ? SOUND_KEEP_LOOPING : SOUND_DO_NOT_LOOP, true);
     }
 
