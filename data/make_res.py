@@ -1,7 +1,7 @@
 #!/usr/bin/env python3
 """Writes res.dat, language.{en-GB,fr-FR,de-DE,it-IT,es-ES} and sounds/ beside this script.
 
-res.dat (layout in the comment above BoxImage.initialise, BoxImage.smae.cs): 182 assets, 33 palettes of one
+res.dat (layout in the comment above BoxImage.initialise, BoxImage.Methods.cs): 182 assets, 33 palettes of one
 plain colour each; every image a blank one-colour placeholder with at least its IMG_*_total_elements frames
 (imagelabels.cs), all frames sharing one RLE block; the three HF font assets are RECTS fonts (BoxFont.readBin)
 with one rectangle per horizontal run of each letter's pixels, as ImageMagick's convert draws it from the DejaVu
@@ -9,7 +9,7 @@ Sans fonts (Debian's imagemagick and fonts-dejavu-core); accented Latin-1 letter
 names, map to their plain letter. Text is drawn in the font's colour (white unless the game sets one), so the
 palette colours are dark.
 
-language.*: the text of every id 15..381 is the one its TXT_* name (src/gogo/gogogame.cs) spells, in English;
+language.*: the text of every id 15..381 is the one its TXT_* name (src/GoGoRescue.cs) spells, in English;
 the files other than en-GB mark each text with their language, as in "Play [fr]".
 
 sounds/: a silent WAV for every name in Game.soundFiles. Run: python3 data/make_res.py
@@ -20,12 +20,12 @@ here = os.path.dirname(os.path.abspath(__file__))
 src = os.path.join(here, '..', 'src')
 
 # ---- res.dat ----
-labels = open(os.path.join(src, 'GG_CODE', 'images', 'imagelabels.cs')).read()
+labels = open(os.path.join(src, 'imagelabels.cs')).read()
 ids = {n: int(v) for n, v in re.findall(r'const short ((?:IMG|HF)_\w+) = (\d+);', labels) if not n.endswith('_total_elements')}
 totals = {n[:-len('_total_elements')]: int(v) for n, v in re.findall(r'const short (\w+_total_elements) = (\d+);', labels)}
 NUM_ASSETS, NUM_PALETTES = 182, 33
 FONTS = {1: ('DejaVu-Sans', 12, 'SML'), 3: ('DejaVu-Sans-Bold', 14, 'LRG'), 5: ('DejaVu-Sans-Bold', 15, 'GAME')}  # hf id: face, pixel size, FONT_* name
-game = open(os.path.join(src, 'gogo', 'gogogame.cs')).read()
+game = open(os.path.join(src, 'GoGoRescue.cs')).read()
 SPACES = {k: int(v) for k, v in re.findall(r'const int FONT_(\w+SPACE) = (-?\d+);', game)}
 SIZES = {0: (8, 10), 2: (8, 14), 4: (8, 16), 6: (256, 96), 11: (640, 48), 126: (160, 80), 178: (640, 48), 180: (32, 16)}
 for i in (7, 8, 10, 96, 127, 165, 181):  # splash, level end, menu, map, island, win and reorientate screens
