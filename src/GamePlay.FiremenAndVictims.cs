@@ -4,10 +4,10 @@ public partial class GamePlay
 {
 	internal static void UpdateFireman(int a)
 	{
-		if ((obj[a][9] & 64) == 0)
+		if ((obj[a][OBJ_FLAGS] & 64) == 0)
 		{
-			obj[a][9] |= 64;
-			obj[a][6] = 32;
+			obj[a][OBJ_FLAGS] |= 64;
+			obj[a][OBJ_DIR] = 32;
 			if (a == active)
 			{
 				Anim_Start(a, 5);
@@ -29,8 +29,8 @@ public partial class GamePlay
 			if (GoGoRescue.bPtrTouching && !bPassive) {
 				if (BoxALApplication.pointerX == GoGoRescue.tapX && BoxALApplication.pointerY == GoGoRescue.tapY)
 					bRotPressed = true;
-				relx = BoxALApplication.pointerX - (obj[a][4] >> 8) + GamePlay.scrollx;
-				rely = BoxALApplication.pointerY - (obj[a][5] >> 8) + GamePlay.scrolly + 16;
+				relx = BoxALApplication.pointerX - (obj[a][OBJ_X] >> 8) + GamePlay.scrollx;
+				rely = BoxALApplication.pointerY - (obj[a][OBJ_Y] >> 8) + GamePlay.scrolly + 16;
 
 				int band = 4;
 				if (relx > band) bRight = true;
@@ -48,7 +48,7 @@ public partial class GamePlay
 				if (y < 0) y = -y;
 				angle_keys = x > y? x + (y >> 1): y + (x >> 1);
 
-				if (obj[a][2] == 5) {
+				if (obj[a][OBJ_STATE] == 5) {
 					if (padMode == 0) {
 						if (angle_keys > 24)
 							padMode = 2;
@@ -62,7 +62,7 @@ public partial class GamePlay
 					padMode = 0;
 				}
 
-				if (obj[a][2] == 3) {
+				if (obj[a][OBJ_STATE] == 3) {
 					if (y > x<<1)
 						bLeft = bRight = false;
 				}
@@ -83,49 +83,49 @@ public partial class GamePlay
 			}
 		}
 
-		switch (obj[a][2]) {
+		switch (obj[a][OBJ_STATE]) {
 			case 0:
 				if (a == active) {
-					int oldx = obj[a][4];
-					int oldflip = obj[a][9] & 32;
+					int oldx = obj[a][OBJ_X];
+					int oldflip = obj[a][OBJ_FLAGS] & 32;
 
 					if (MoveFireman(a, keys, true)) {
 
-						int x = obj[a][4];
-						int xoffset = obj[a][18];
-						obj[a][4] = oldx;
-						obj[a][18] = 0;
+						int x = obj[a][OBJ_X];
+						int xoffset = obj[a][OBJ_SPEED_X];
+						obj[a][OBJ_X] = oldx;
+						obj[a][OBJ_SPEED_X] = 0;
 
 						SaveProgress();
 
-						obj[a][4] = x;
-						obj[a][18] = xoffset;
+						obj[a][OBJ_X] = x;
+						obj[a][OBJ_SPEED_X] = xoffset;
 
-						obj[a][19] = JUMP_SPEED;
+						obj[a][OBJ_SPEED_Y] = JUMP_SPEED;
 						SetObjectState(a, 6, 11);
 
 						coin_value = 50;
 					}
 					else {
 						if ((keys & GKEY_DIR_UP) != 0 && !dont_climb) {
-							if ((GetTileProp(obj[a][4], obj[a][5] - 256) & 16) != 0) {
+							if ((GetTileProp(obj[a][OBJ_X], obj[a][OBJ_Y] - 256) & 16) != 0) {
 								SetObjectState(a, 3, 19);
-								obj[a][5] -= 256;
-								obj[a][4] = (obj[a][4] & GamePlay.MASK_FFF) + 2048;
-								obj[a][18] = 0;
+								obj[a][OBJ_Y] -= 256;
+								obj[a][OBJ_X] = (obj[a][OBJ_X] & GamePlay.MASK_FFF) + 2048;
+								obj[a][OBJ_SPEED_X] = 0;
 							}
 						}
 						if ((keys & GKEY_DIR_DOWN) != 0) {
-							if ((GetTileProp(obj[a][4], obj[a][5] + 256) & 16) != 0) {
+							if ((GetTileProp(obj[a][OBJ_X], obj[a][OBJ_Y] + 256) & 16) != 0) {
 								SetObjectState(a, 3, 19);
-								obj[a][5] += 256;
-								obj[a][4] = (obj[a][4] & GamePlay.MASK_FFF) + 2048;
-								obj[a][18] = 0;
+								obj[a][OBJ_Y] += 256;
+								obj[a][OBJ_X] = (obj[a][OBJ_X] & GamePlay.MASK_FFF) + 2048;
+								obj[a][OBJ_SPEED_X] = 0;
 							}
 						}
 
-						if (obj[a][2] == 0) {
-							int flip = obj[a][9] & 32;
+						if (obj[a][OBJ_STATE] == 0) {
+							int flip = obj[a][OBJ_FLAGS] & 32;
 							if (flip != oldflip)
 								SetAnimation(a, 13);
 						}
@@ -134,7 +134,7 @@ public partial class GamePlay
 				break;
 			case 4:
 				if (a == active) {
-					int carryid = obj[a][16];
+					int carryid = obj[a][OBJ_CARRY_LINK];
 					MoveFireman(a, keys, true);
 
 					if ((gameflags & 128) == 0) {
@@ -157,24 +157,24 @@ public partial class GamePlay
 
 					if (bDownPressed) {
 						DropObject(a);
-						obj[a][2] = 17;
+						obj[a][OBJ_STATE] = 17;
 					}
 				}
 				break;
 			case 17:
 				if ((keys & GKEY_DIR_DOWN) == 0)
-					obj[a][2] = 0;
+					obj[a][OBJ_STATE] = 0;
 				break;
 			case 5:
 				if (a == active) {
-					int carryid = obj[a][16];
+					int carryid = obj[a][OBJ_CARRY_LINK];
 					tcAiming = true;
 
 					showBubble(3, active, 1);
 					showBubble(4, active, 2);
 					if (padMode == 2 && angle_keys > 24) {
 						keys = 0;
-						bool bFlipH = (obj[a][9] & 32) != 0;
+						bool bFlipH = (obj[a][OBJ_FLAGS] & 32) != 0;
 						bool bFlip2 = relx < 0;
 
 						int ax = relx, ay = rely;
@@ -199,38 +199,38 @@ public partial class GamePlay
 						if (newangle <= 96) {
 							if (bRotPressed && bFlip2 != bFlipH && ax > 32) {
 								if (bFlip2)
-									obj[a][9] |= 32;
+									obj[a][OBJ_FLAGS] |= 32;
 								else
-									obj[a][9] &= ~32;
+									obj[a][OBJ_FLAGS] &= ~32;
 								bFlipH = bFlip2;
 								if ((gameflags & 512) != 0)
 									SendMessage(a, 128);
 							}
-							if (bFlipH == bFlip2 && obj[a][6] != newangle) {
+							if (bFlipH == bFlip2 && obj[a][OBJ_DIR] != newangle) {
 								if ((gameflags & 512) == 0)
 									SendMessage(a, 128);
-								obj[a][6] = newangle;
+								obj[a][OBJ_DIR] = newangle;
 							}
 						}
 					}
 
 					if ((GoGoRescue.dbkeys & 16777216) != 0) {
-						int oldflipstate = obj[a][9];
+						int oldflipstate = obj[a][OBJ_FLAGS];
 
-						if ((keys & GKEY_DIR_LEFT) != 0) obj[a][9] |= 32;
-						if ((keys & GKEY_DIR_RIGHT) != 0) obj[a][9] &= ~32;
+						if ((keys & GKEY_DIR_LEFT) != 0) obj[a][OBJ_FLAGS] |= 32;
+						if ((keys & GKEY_DIR_RIGHT) != 0) obj[a][OBJ_FLAGS] &= ~32;
 
-						if (oldflipstate != obj[a][9] && (gameflags & 512) != 0) {
+						if (oldflipstate != obj[a][OBJ_FLAGS] && (gameflags & 512) != 0) {
 							SendMessage(a, 128);
 						}
 					}
 
 					//Store, move, restore
-					int olddir = obj[a][9] & 32;
+					int olddir = obj[a][OBJ_FLAGS] & 32;
 					MoveFireman(a, keys, true);
 					if ((keys & (GKEY_DIR_LEFT | GKEY_DIR_RIGHT)) != 0) bNoTargetScroll = true;
 
-					obj[a][9] = (obj[a][9] & ~32) + olddir;
+					obj[a][OBJ_FLAGS] = (obj[a][OBJ_FLAGS] & ~32) + olddir;
 
 					if ((gameflags & 256) == 0) {
 						gameRSK = 11;
@@ -253,9 +253,9 @@ public partial class GamePlay
 						}
 						else
 							aim_speed = 0;
-						if ((keys & GKEY_DIR_UP) != 0)		obj[a][6] -= aim_speed >> 4;
-						if ((keys & GKEY_DIR_DOWN) != 0)		obj[a][6] += aim_speed >> 4;
-						obj[a][6] = Clamp(obj[a][6], 0, 96);
+						if ((keys & GKEY_DIR_UP) != 0)		obj[a][OBJ_DIR] -= aim_speed >> 4;
+						if ((keys & GKEY_DIR_DOWN) != 0)		obj[a][OBJ_DIR] += aim_speed >> 4;
+						obj[a][OBJ_DIR] = Clamp(obj[a][OBJ_DIR], 0, 96);
 					}
 
 					if ((gameflags & 64) == 0) {
@@ -268,20 +268,20 @@ public partial class GamePlay
 							coin_value = 50;
 
 							AddGrunt(a, 164 + (rnd[rndi++ & 255] & 1));
-							obj[a][10] = 0;
-							obj[a][16] = -1;
-							obj[a][17] = 0;
-							obj[carryid][16] = -1;
+							obj[a][OBJ_COUNT] = 0;
+							obj[a][OBJ_CARRY_LINK] = -1;
+							obj[a][OBJ_CARRY_TYPE] = 0;
+							obj[carryid][OBJ_CARRY_LINK] = -1;
 							SetObjectState(a, 0, 6);
 							SetObjectState(carryid, 6, 11);
 							SetThrowSpeeds(a, carryid);
-							obj[carryid][14] = a;
-							obj[carryid][20] = obj[a][20];
-							obj[carryid][9] |= 8388608;
+							obj[carryid][OBJ_TARGET] = a;
+							obj[carryid][_OBJ_REGION] = obj[a][_OBJ_REGION];
+							obj[carryid][OBJ_FLAGS] |= 8388608;
 
 							SendMessage(carryid, 16384);
 
-							if ((obj[carryid][9] & 512) != 0)
+							if ((obj[carryid][OBJ_FLAGS] & 512) != 0)
 								SendMessage(a, 4096);
 						}
 					}
@@ -299,41 +299,41 @@ public partial class GamePlay
 				break;
 			case 3:
 				if (a == active) {
-					obj[a][9] &= ~1048576;
+					obj[a][OBJ_FLAGS] &= ~1048576;
 					if ((keys & GKEY_DIR_UP) != 0) {
-						obj[a][9] |= 1048576;
-						obj[a][5] -= 768;
-						if ((GetTileProp(obj[a][4], obj[a][5]) & 16) == 0) {
+						obj[a][OBJ_FLAGS] |= 1048576;
+						obj[a][OBJ_Y] -= 768;
+						if ((GetTileProp(obj[a][OBJ_X], obj[a][OBJ_Y]) & 16) == 0) {
 							SettleObj(a);
 							SetObjectState(a, 0, 0);
 						}
 					}
 					if ((keys & GKEY_DIR_DOWN) != 0) {
-						obj[a][9] |= 1048576;
-						obj[a][5] += 768;
-						if ((GetTileProp(obj[a][4], obj[a][5]) & 16) == 0) {
+						obj[a][OBJ_FLAGS] |= 1048576;
+						obj[a][OBJ_Y] += 768;
+						if ((GetTileProp(obj[a][OBJ_X], obj[a][OBJ_Y]) & 16) == 0) {
 							SettleObj(a);
 							SetObjectState(a, 0, 0);
 						}
 					}
-					if ((obj[a][9] & 1048576) == 0)
-						obj[a][28] = 1;
+					if ((obj[a][OBJ_FLAGS] & 1048576) == 0)
+						obj[a][OBJ_ANIM1_DUR] = 1;
 				}
 				break;
 			case 30:
-				if ((obj[a][29] & 16) != 0) {
-					obj[a][18] = 0;
-					obj[a][19] = -2048;
-					obj[a][2] = 31;
+				if ((obj[a][OBJ_ANIM1_FLAGS] & 16) != 0) {
+					obj[a][OBJ_SPEED_X] = 0;
+					obj[a][OBJ_SPEED_Y] = -2048;
+					obj[a][OBJ_STATE] = 31;
 					if (a == active && ((level_flags & 524288) != 0)) CycleFiremen();
 				}
 				break;
 			case 31:
-				obj[a][5] += obj[a][19];
-				obj[a][19] += 256;
-				if ((obj[a][5] >> 8) - scrolly > (canvas_height * 3 / 2)) {
+				obj[a][OBJ_Y] += obj[a][OBJ_SPEED_Y];
+				obj[a][OBJ_SPEED_Y] += 256;
+				if ((obj[a][OBJ_Y] >> 8) - scrolly > (canvas_height * 3 / 2)) {
 					BoxALApplication.DebugOut(0, "Dropped off screen");
-					obj[a][9] |= 1;
+					obj[a][OBJ_FLAGS] |= 1;
 					if (a == active) CycleFiremen();
 				}
 				break;
@@ -342,7 +342,7 @@ public partial class GamePlay
 				break;
 
 			case 16:
-				obj[a][2] = 2;
+				obj[a][OBJ_STATE] = 2;
 				break;
 
 			case 18:
@@ -352,35 +352,35 @@ public partial class GamePlay
 				break;
 		}
 
-		obj[a][10]++;
-		obj[a][20] = GetRegion(a);
+		obj[a][OBJ_COUNT]++;
+		obj[a][_OBJ_REGION] = GetRegion(a);
 		IncPlatformCounts(a);
-		if (obj[a][2] == 4 || obj[a][2] == 5) {
-			int carryid = obj[a][16];
-			if ((obj[carryid][9] & 512) != 0) IncPlatformCounts(a);
+		if (obj[a][OBJ_STATE] == 4 || obj[a][OBJ_STATE] == 5) {
+			int carryid = obj[a][OBJ_CARRY_LINK];
+			if ((obj[carryid][OBJ_FLAGS] & 512) != 0) IncPlatformCounts(a);
 		}
 		CheckObjectInRegion(a);
 		if (a == active) {
-			switch (obj[a][2]) {
+			switch (obj[a][OBJ_STATE]) {
 				case 2:
 					SetObjectState(a, 0, 4);
 					break;
 				case 0:
 				case 4:
 				case 6:
-					active_dir = (obj[a][9] & 32) != 0? - 1: 1;
+					active_dir = (obj[a][OBJ_FLAGS] & 32) != 0? - 1: 1;
 					break;
 			}
 		}
 		else {
-			if (obj[a][2] == 0)
+			if (obj[a][OBJ_STATE] == 0)
 				SetObjectState(a, 2, 3);
-			if (obj[a][2] == 15)
+			if (obj[a][OBJ_STATE] == 15)
 				SetAnimation(a, 3);
 		}
 
-		if ((obj[a][9] & 1048576) != 0) {
-			switch (obj[a][22])
+		if ((obj[a][OBJ_FLAGS] & 1048576) != 0) {
+			switch (obj[a][OBJ_ANIM1_SEQ])
 			{
 				case 1:
 					ChangeMovement(a, 12);
@@ -394,7 +394,7 @@ public partial class GamePlay
 			}
 		}
 		else {
-			switch (obj[a][22])
+			switch (obj[a][OBJ_ANIM1_SEQ])
 			{
 				case 13:
 					ChangeMovement(a, 0);
@@ -411,72 +411,72 @@ public partial class GamePlay
 
 	internal static void UpdateDarwin(int a)
 	{
-		if (obj[a][2] == 6 || obj[a][2] == 7) {
-			camfocus2_x = obj[a][4];
-			camfocus2_y = obj[a][5];
+		if (obj[a][OBJ_STATE] == 6 || obj[a][OBJ_STATE] == 7) {
+			camfocus2_x = obj[a][OBJ_X];
+			camfocus2_y = obj[a][OBJ_Y];
 			CheckControlFocus(a);
 
 			if (!ProgressThrow(a)) {
-				if (obj[a][2] != 30)
+				if (obj[a][OBJ_STATE] != 30)
 					SetObjectState(a, 0, 12);
 				MoveObjFromWall(a);
 			}
 			else {
-				if (obj[a][10] < scream.Length && (cycle & 1) == 0)
-					AddScreamLetter(a, obj[a][10]++);
+				if (obj[a][OBJ_COUNT] < scream.Length && (cycle & 1) == 0)
+					AddScreamLetter(a, obj[a][OBJ_COUNT]++);
 			}
 		}
 
-		switch (obj[a][2])
+		switch (obj[a][OBJ_STATE])
 		{
 			case 0:
 			case 4:
 			{
 				int dir;
-				if ((obj[a][9] & 32) == 0)
+				if ((obj[a][OBJ_FLAGS] & 32) == 0)
 					dir = 256;
 				else
 					dir = -256;
 
-				if (obj[a][0] == 12) {
+				if (obj[a][OBJ_TYPE] == 12) {
 					bool bstuck = MoveSideways(a, true, dir * 3);
 					if (bstuck) {
-						obj[a][10] = 0;
+						obj[a][OBJ_COUNT] = 0;
 						SetObjectState(a, 9, 19);
 					}
 				}
 				else {
-					if (obj[a][0] == 13)
+					if (obj[a][OBJ_TYPE] == 13)
 						dir = dir * 2;
 
 					bool bstuck = MoveSideways(a, true, dir);
 					if (bstuck) {
-						obj[a][9] ^= 32;
-						if (obj[a][17] == 0)
+						obj[a][OBJ_FLAGS] ^= 32;
+						if (obj[a][OBJ_CARRY_TYPE] == 0)
 							SetAnimation(a, 13);
 					}
 				}
 
-				if ((obj[a][9] & 32768) != 0) {
-					obj[a][9] &= ~32768;
-					obj[a][9] ^= 32;
+				if ((obj[a][OBJ_FLAGS] & 32768) != 0) {
+					obj[a][OBJ_FLAGS] &= ~32768;
+					obj[a][OBJ_FLAGS] ^= 32;
 				}
 
-				if (obj[a][0] == 13 && obj[a][17] == 0) {
-					if (obj[a][10]++ > 6) {
-						int xoffset = (obj[a][4] >> 8) & 15;
+				if (obj[a][OBJ_TYPE] == 13 && obj[a][OBJ_CARRY_TYPE] == 0) {
+					if (obj[a][OBJ_COUNT]++ > 6) {
+						int xoffset = (obj[a][OBJ_X] >> 8) & 15;
 						if (xoffset >= 6 && xoffset <= 10) {
-							if ((GetTileProp(obj[a][4], obj[a][5] + 256) & 16) != 0) {
+							if ((GetTileProp(obj[a][OBJ_X], obj[a][OBJ_Y] + 256) & 16) != 0) {
 								SetObjectState(a, 3, 19);
-								obj[a][6] = 128;
-								obj[a][5] += 512;
-								obj[a][4] = (obj[a][4] & GamePlay.MASK_FFF) + 2048;
+								obj[a][OBJ_DIR] = 128;
+								obj[a][OBJ_Y] += 512;
+								obj[a][OBJ_X] = (obj[a][OBJ_X] & GamePlay.MASK_FFF) + 2048;
 							}
-							else if ((GetTileProp(obj[a][4], obj[a][5]) & 16) != 0) {
+							else if ((GetTileProp(obj[a][OBJ_X], obj[a][OBJ_Y]) & 16) != 0) {
 								SetObjectState(a, 3, 19);
-								obj[a][6] = 0;
-								obj[a][5] -= 512;
-								obj[a][4] = (obj[a][4] & GamePlay.MASK_FFF) + 2048;
+								obj[a][OBJ_DIR] = 0;
+								obj[a][OBJ_Y] -= 512;
+								obj[a][OBJ_X] = (obj[a][OBJ_X] & GamePlay.MASK_FFF) + 2048;
 							}
 						}
 					}
@@ -488,62 +488,62 @@ public partial class GamePlay
 			}
 
 			case 9:
-				if (obj[a][10] < 7) {
+				if (obj[a][OBJ_COUNT] < 7) {
 					int dir;
-					if ((obj[a][9] & 32) == 0)
+					if ((obj[a][OBJ_FLAGS] & 32) == 0)
 						dir = 256;
 					else
 						dir = -256;
 					MoveSideways(a, false, dir * 3);
 				}
 
-				if (obj[a][10]++ >= 16) {
+				if (obj[a][OBJ_COUNT]++ >= 16) {
 					SetObjectState(a, 6, 2);
-					obj[a][18] = 0;
-					obj[a][19] = 0;
+					obj[a][OBJ_SPEED_X] = 0;
+					obj[a][OBJ_SPEED_Y] = 0;
 				}
 				break;
 
 			case 3:
 			{
-				if (obj[a][6] == 0) {
-					obj[a][5] -= 512;
-					if ((GetTileProp(obj[a][4], obj[a][5]) & 16) == 0) {
+				if (obj[a][OBJ_DIR] == 0) {
+					obj[a][OBJ_Y] -= 512;
+					if ((GetTileProp(obj[a][OBJ_X], obj[a][OBJ_Y]) & 16) == 0) {
 						SetObjectState(a, 0, 12);
-						obj[a][10] = 0;
+						obj[a][OBJ_COUNT] = 0;
 					}
 				}
 				else {
-					if ((GetTileProp(obj[a][4], obj[a][5] + 512) & 16) == 0) {
+					if ((GetTileProp(obj[a][OBJ_X], obj[a][OBJ_Y] + 512) & 16) == 0) {
 						SetObjectState(a, 0, 12);
-						obj[a][10] = 0;
+						obj[a][OBJ_COUNT] = 0;
 					}
 					else {
-						obj[a][5] += 512;
+						obj[a][OBJ_Y] += 512;
 					}
 				}
 
-				if (obj[a][2] == 0) {
-					int x = (obj[a][4]>>12);
-					int y = (obj[a][5]>>12);
-					if ((obj[a][9] & 32) != 0)
+				if (obj[a][OBJ_STATE] == 0) {
+					int x = (obj[a][OBJ_X]>>12);
+					int y = (obj[a][OBJ_Y]>>12);
+					if ((obj[a][OBJ_FLAGS] & 32) != 0)
 						x--;
 					else
 						x++;
 
 					if ((tileprops[x][y+1] & 1) == 0 || (tileprops[x][y] & 1) != 0)
-						obj[a][9] ^= 32;
+						obj[a][OBJ_FLAGS] ^= 32;
 				}
 
 				break;
 			}
 
 			case 13:
-				camfocus2_x = obj[a][4];
-				camfocus2_y = obj[a][5];
-				if (obj[a][22] == 0) {
+				camfocus2_x = obj[a][OBJ_X];
+				camfocus2_y = obj[a][OBJ_Y];
+				if (obj[a][OBJ_ANIM1_SEQ] == 0) {
 					SendMessage(a, 64);
-					obj[a][9] |= 1;
+					obj[a][OBJ_FLAGS] |= 1;
 					gameflags &= ~32;
 					num_victims--;
 					if (num_victims == 0)
@@ -556,31 +556,31 @@ public partial class GamePlay
 					}
 				}
 				else {
-					int owner = obj[a][14];
+					int owner = obj[a][OBJ_TARGET];
 					if (owner != -1) {
-						obj[a][4] = Home(obj[a][4], obj[owner][4], 768);
-						obj[a][5] = Home(obj[a][5], obj[owner][5], 768);
+						obj[a][OBJ_X] = Home(obj[a][OBJ_X], obj[owner][OBJ_X], 768);
+						obj[a][OBJ_Y] = Home(obj[a][OBJ_Y], obj[owner][OBJ_Y], 768);
 					}
 				}
 				break;
 
 			case 30:
-				camfocus2_x = obj[a][4];
-				camfocus2_y = obj[a][5];
-				if ((obj[a][29] & 16) != 0) {
-					obj[a][18] = 0;
-					obj[a][19] = -2048;
-					obj[a][2] = 31;
+				camfocus2_x = obj[a][OBJ_X];
+				camfocus2_y = obj[a][OBJ_Y];
+				if ((obj[a][OBJ_ANIM1_FLAGS] & 16) != 0) {
+					obj[a][OBJ_SPEED_X] = 0;
+					obj[a][OBJ_SPEED_Y] = -2048;
+					obj[a][OBJ_STATE] = 31;
 					killed_victims++;
 				}
 				break;
 			case 31:
-				obj[a][5] += obj[a][19];
-				obj[a][19] += 256;
-				if ((obj[a][5] >> 8) - scrolly > (canvas_height * 3 / 2)) {
+				obj[a][OBJ_Y] += obj[a][OBJ_SPEED_Y];
+				obj[a][OBJ_SPEED_Y] += 256;
+				if ((obj[a][OBJ_Y] >> 8) - scrolly > (canvas_height * 3 / 2)) {
 					BoxALApplication.DebugOut(0, "Dropped off screen");
 					SendMessage(a, 8192);
-					obj[a][9] |= 1;
+					obj[a][OBJ_FLAGS] |= 1;
 				}
 				break;
 		}
@@ -591,23 +591,23 @@ public partial class GamePlay
 
 	internal static void SetShutterState(int a, bool bOpen)
 	{
-		if ((obj[a][9] & 4) != 0) bOpen = !bOpen;
-		int old = obj[a][9];
+		if ((obj[a][OBJ_FLAGS] & 4) != 0) bOpen = !bOpen;
+		int old = obj[a][OBJ_FLAGS];
 		int bnew = bOpen? old|65536: old&~65536;
 		if (old != bnew) {
-			obj[a][9] = bnew;
+			obj[a][OBJ_FLAGS] = bnew;
 			GoGoRescue.PlaySFX(24);
 		}
 	}
 
 	internal static void UpdateCarriedObject(int a)
 	{
-		int owner = obj[a][16];
+		int owner = obj[a][OBJ_CARRY_LINK];
 		int[] own = obj[owner];
 		bool bDartTar = false;
 		int offsety = CARRY_HEIGHT_OBJ;
 		int offsetx = 768;
-		if ((obj[a][9] & 512) != 0) {
+		if ((obj[a][OBJ_FLAGS] & 512) != 0) {
 			offsety = CARRY_HEIGHT_DARWIN;
 			offsetx = 0;
 		}
@@ -629,49 +629,49 @@ public partial class GamePlay
 				break;
 		}
 
-		if ((own[9] & 32) != 0)
+		if ((own[OBJ_FLAGS] & 32) != 0)
 			offsetx = -offsetx;
 
 		if (bDartTar) {
-			obj[a][4] = Home(obj[a][4], own[4] - offsetx, 768);
-			obj[a][5] = Home(obj[a][5], own[5] - offsety, 768);
+			obj[a][OBJ_X] = Home(obj[a][OBJ_X], own[OBJ_X] - offsetx, 768);
+			obj[a][OBJ_Y] = Home(obj[a][OBJ_Y], own[OBJ_Y] - offsety, 768);
 		}
 		else {
-			obj[a][4] = own[4] - offsetx;
-			obj[a][5] = own[5] - offsety;
+			obj[a][OBJ_X] = own[OBJ_X] - offsetx;
+			obj[a][OBJ_Y] = own[OBJ_Y] - offsety;
 		}
 
-		int flip = (obj[a][9] & ~32) | (own[9] & 32);
-		obj[a][9] = flip;
+		int flip = (obj[a][OBJ_FLAGS] & ~32) | (own[OBJ_FLAGS] & 32);
+		obj[a][OBJ_FLAGS] = flip;
 	}
 
 	internal static void SetObjectState(int a, int state, int anim)
 	{
-		obj[a][2] = state;
+		obj[a][OBJ_STATE] = state;
 
 		if (state == 6 || state == 7) {
-			obj[a][11] = obj[a][5];
-			obj[a][10] = 0;
+			obj[a][OBJ_MAX_Y] = obj[a][OBJ_Y];
+			obj[a][OBJ_COUNT] = 0;
 		}
 
 		if (state == 30) {
-			obj[a][9] |= 1024;
-			if (obj[a][0] == 10 || obj[a][0] == 13)
+			obj[a][OBJ_FLAGS] |= 1024;
+			if (obj[a][OBJ_TYPE] == 10 || obj[a][OBJ_TYPE] == 13)
 			{
 				DropObject(a);
-				obj[a][2] = state;
+				obj[a][OBJ_STATE] = state;
 			}
 		}
 
-		if ((obj[a][9] & 256) != 0)
-			Anim_Start(a, Game.obj_props[obj[a][0]][5] + anim);
+		if ((obj[a][OBJ_FLAGS] & 256) != 0)
+			Anim_Start(a, Game.obj_props[obj[a][OBJ_TYPE]][OBJPROP_ANIM] + anim);
 	}
 
 	internal static void ChangeMovement(int a, int anim)
 	{
 		SetAnimation(a, anim);
-		if (obj[a][2] == 4) {
-			int carryid = obj[a][16];
+		if (obj[a][OBJ_STATE] == 4) {
+			int carryid = obj[a][OBJ_CARRY_LINK];
 			switch (anim) {
 				case 21:
 					SetAnimation(carryid, 4);
@@ -691,38 +691,38 @@ public partial class GamePlay
 
 	internal static void SetAnimation(int a, int anim)
 	{
-		Anim_Start(a, Game.obj_props[obj[a][0]][5] + anim);
+		Anim_Start(a, Game.obj_props[obj[a][OBJ_TYPE]][OBJPROP_ANIM] + anim);
 	}
 
 	internal static int GetAnimation(int a)
 	{
-		return obj[a][22] - Game.obj_props[obj[a][0]][5];
+		return obj[a][OBJ_ANIM1_SEQ] - Game.obj_props[obj[a][OBJ_TYPE]][OBJPROP_ANIM];
 	}
 
 	internal static bool MoveFireman(int a, int keys, bool checkedge)
 	{
-		obj[a][9] &= ~1048576;
+		obj[a][OBJ_FLAGS] &= ~1048576;
 
 		if ((gameflags & 2) == 0) {
 			if ((keys & GKEY_DIR_LEFT) != 0) {
-				obj[a][9] |= 32 | 1048576;
-				obj[a][18] = Clamp(obj[a][18] - 128, -1024, 0);
-				return MoveSideways(a, checkedge, obj[a][18]);
+				obj[a][OBJ_FLAGS] |= 32 | 1048576;
+				obj[a][OBJ_SPEED_X] = Clamp(obj[a][OBJ_SPEED_X] - 128, -1024, 0);
+				return MoveSideways(a, checkedge, obj[a][OBJ_SPEED_X]);
 			}
 			else if ((keys & GKEY_DIR_RIGHT) != 0) {
-				obj[a][9] |= 1048576;
-				obj[a][9] &= ~32;
-				obj[a][18] = Clamp(obj[a][18] + 128, 0, 1024);
-				return MoveSideways(a, checkedge, obj[a][18]);
+				obj[a][OBJ_FLAGS] |= 1048576;
+				obj[a][OBJ_FLAGS] &= ~32;
+				obj[a][OBJ_SPEED_X] = Clamp(obj[a][OBJ_SPEED_X] + 128, 0, 1024);
+				return MoveSideways(a, checkedge, obj[a][OBJ_SPEED_X]);
 			}
 		}
 
-		if (obj[a][18] != 0) {
-			if (obj[a][18] > 0)
-				obj[a][18] = Clamp(obj[a][18] - 256, 0, 1024);
+		if (obj[a][OBJ_SPEED_X] != 0) {
+			if (obj[a][OBJ_SPEED_X] > 0)
+				obj[a][OBJ_SPEED_X] = Clamp(obj[a][OBJ_SPEED_X] - 256, 0, 1024);
 			else
-				obj[a][18] = Clamp(obj[a][18] + 256, -1024, 0);
-			return MoveSideways(a, checkedge, obj[a][18]);
+				obj[a][OBJ_SPEED_X] = Clamp(obj[a][OBJ_SPEED_X] + 256, -1024, 0);
+			return MoveSideways(a, checkedge, obj[a][OBJ_SPEED_X]);
 		}
 
 		return false;
@@ -731,38 +731,38 @@ public partial class GamePlay
 
 	internal static bool MoveSideways(int a, bool checkedge, int speed)
 	{
-		if ((obj[a][29] & 4) != 0)
+		if ((obj[a][OBJ_ANIM1_FLAGS] & 4) != 0)
 			return false;
 
-		obj[a][4] += speed;
+		obj[a][OBJ_X] += speed;
 
-		int lside = obj[a][4] - 1024;
-		int rside2 = obj[a][4] + 1024;
+		int lside = obj[a][OBJ_X] - 1024;
+		int rside2 = obj[a][OBJ_X] + 1024;
 
 		if (lside < 0 || rside2 >= map_x_maxcoord) {
 			BounceX(a, speed, 1024);
-			obj[a][9] |= 32768;
+			obj[a][OBJ_FLAGS] |= 32768;
 			return false;
 		}
 
 		//Test left and right sides
-		int t = GetTileProp(lside, obj[a][5]);
-		int u = GetTileProp(rside2, obj[a][5]);
+		int t = GetTileProp(lside, obj[a][OBJ_Y]);
+		int u = GetTileProp(rside2, obj[a][OBJ_Y]);
 		if (((t | u) & 1) != 0) {
 			BounceX(a, speed, 1024);
-			obj[a][9] |= 32768;
+			obj[a][OBJ_FLAGS] |= 32768;
 			return false;
 		}
 
 		if (checkedge) {
 			if (speed < 0) {
-				if ((GetTileProp(lside, obj[a][5]+256) & 1) == 0) {
+				if ((GetTileProp(lside, obj[a][OBJ_Y]+256) & 1) == 0) {
 					BounceX(a, speed, 1024);
 					return true;
 				}
 			}
 			else {
-				if ((GetTileProp(rside2, obj[a][5]+256) & 1) == 0) {
+				if ((GetTileProp(rside2, obj[a][OBJ_Y]+256) & 1) == 0) {
 					BounceX(a, speed, 1024);
 					return true;
 				}
@@ -774,7 +774,7 @@ public partial class GamePlay
 
 	internal static void BounceX(int a, int speed, int width)
 	{
-		int pos = obj[a][4] - speed;
+		int pos = obj[a][OBJ_X] - speed;
 		int m = MASK_FFF;
 		if (speed > 0)
 			pos = (pos & m) | 4095;
@@ -785,45 +785,45 @@ public partial class GamePlay
 			pos -= width;
 		else
 			pos += width;
-		obj[a][4] = pos;
+		obj[a][OBJ_X] = pos;
 	}
 
 	internal static bool Check_flying(int a, bool bounce)
 	{
-		int origx = obj[a][4];
-		int origy = obj[a][5];
-		bool bCanStick = ((obj[a][9] & 128) != 0) && (obj[a][2] != 7);
+		int origx = obj[a][OBJ_X];
+		int origy = obj[a][OBJ_Y];
+		bool bCanStick = ((obj[a][OBJ_FLAGS] & 128) != 0) && (obj[a][OBJ_STATE] != 7);
 		int flyprops;
 
-		if (obj[a][0] == 1)
-			flyprops = Game.obj_props[obj[a][17]][6];
+		if (obj[a][OBJ_TYPE] == 1)
+			flyprops = Game.obj_props[obj[a][OBJ_CARRY_TYPE]][OBJPROP_FLAGS];
 		else
-			flyprops = obj[a][9];
+			flyprops = obj[a][OBJ_FLAGS];
 
-		obj[a][5] += obj[a][19];
-		obj[a][19] += 128;
-		if (obj[a][19] > 3840)
-			obj[a][19] = 3840;
+		obj[a][OBJ_Y] += obj[a][OBJ_SPEED_Y];
+		obj[a][OBJ_SPEED_Y] += 128;
+		if (obj[a][OBJ_SPEED_Y] > 3840)
+			obj[a][OBJ_SPEED_Y] = 3840;
 
-		int oldy = obj[a][5];
-		if (obj[a][5] < obj[a][11]) obj[a][11] = obj[a][5];
+		int oldy = obj[a][OBJ_Y];
+		if (obj[a][OBJ_Y] < obj[a][OBJ_MAX_Y]) obj[a][OBJ_MAX_Y] = obj[a][OBJ_Y];
 
-		if (obj[a][5] < 0)
-			obj[a][5] = 0;
-		else if (obj[a][5] >= map_y_maxcoord) {
-			if (obj[a][0] == 10) {
+		if (obj[a][OBJ_Y] < 0)
+			obj[a][OBJ_Y] = 0;
+		else if (obj[a][OBJ_Y] >= map_y_maxcoord) {
+			if (obj[a][OBJ_TYPE] == 10) {
 				BoxALApplication.DebugOut(0, "Fell Off Map");
-				obj[a][19] = 0;
+				obj[a][OBJ_SPEED_Y] = 0;
 				SetObjectState(a, 30, 15);
 				return false;
 			}
 			else {
 				if ((flyprops & 512) != 0) {
-					obj[a][19] = 0;
-					if (obj[a][0] != 1) {
+					obj[a][OBJ_SPEED_Y] = 0;
+					if (obj[a][OBJ_TYPE] != 1) {
 						BoxALApplication.DebugOut(0, "Fell Off Map");
 						SetObjectState(a, 30, 15);
-						int owner = obj[a][14];
+						int owner = obj[a][OBJ_TARGET];
 						if (owner != -1)
 							AddGrunt(owner, 167);
 					}
@@ -831,27 +831,27 @@ public partial class GamePlay
 					return false;
 				}
 				else {
-					if (obj[a][0] != 1)
-						obj[a][9] |= 1;
+					if (obj[a][OBJ_TYPE] != 1)
+						obj[a][OBJ_FLAGS] |= 1;
 					throw_result = 8;
 					return false;
 				}
 			}
 		}
 
-		int hy = obj[a][5];
-		int t = GetTileProp(origx, obj[a][5]);
+		int hy = obj[a][OBJ_Y];
+		int t = GetTileProp(origx, obj[a][OBJ_Y]);
 		if ((t & 1) != 0) {
-			bool bNoAccess = obj[a][0] == 1 && (t & 64) != 0;
+			bool bNoAccess = obj[a][OBJ_TYPE] == 1 && (t & 64) != 0;
 
 			if (!bNoAccess) {
 				if (bCanStick && CheckBreakingGlass(origx, hy)) {
 
-					if (obj[a][0] == 18) {
+					if (obj[a][OBJ_TYPE] == 18) {
 						StartBombTicking(a);
 						return true;
 					}
-					else if (obj[a][0] == 1 && obj[a][17] == 18) {
+					else if (obj[a][OBJ_TYPE] == 1 && obj[a][OBJ_CARRY_TYPE] == 18) {
 						throw_result = 5;
 						return true;
 					}
@@ -859,19 +859,19 @@ public partial class GamePlay
 						return false;
 				}
 
-				if (obj[a][19] < 128) {
-					obj[a][5] = origy;
-					obj[a][19] = 0;
+				if (obj[a][OBJ_SPEED_Y] < 128) {
+					obj[a][OBJ_Y] = origy;
+					obj[a][OBJ_SPEED_Y] = 0;
 
-					if (obj[a][0] == 17) {
+					if (obj[a][OBJ_TYPE] == 17) {
 						return true;
 					}
-					else if (obj[a][0] == 18) {
+					else if (obj[a][OBJ_TYPE] == 18) {
 						StartBombTicking(a);
 						return true;
 					}
-					else if (obj[a][0] == 1) {
-						int carry = obj[a][17];
+					else if (obj[a][OBJ_TYPE] == 1) {
+						int carry = obj[a][OBJ_CARRY_TYPE];
 						if (carry == 17 || carry == 18) {
 							throw_result = 5;
 							return true;
@@ -882,11 +882,11 @@ public partial class GamePlay
 				}
 
 				if (bCanStick && CheckBreakingGlass(origx, hy))	{
-					if (obj[a][0] == 18) {
+					if (obj[a][OBJ_TYPE] == 18) {
 						StartBombTicking(a);
 						return true;
 					}
-					else if (obj[a][0] == 1 && obj[a][17] == 18) {
+					else if (obj[a][OBJ_TYPE] == 1 && obj[a][OBJ_CARRY_TYPE] == 18) {
 						throw_result = 5;
 						return true;
 					}
@@ -894,18 +894,18 @@ public partial class GamePlay
 						return false;
 				}
 
-				if (obj[a][0] != 1)
+				if (obj[a][OBJ_TYPE] != 1)
 					SettleObj(a);
 				else
 					SettleObjIgnoreGlass(a);
 
 				if ((t & (256 | 1024)) != 0) {
 					if ((t & 256) != 0)
-						bounce = obj[a][19] >= PILLOW_THRESHOLD_SPEED;
+						bounce = obj[a][OBJ_SPEED_Y] >= PILLOW_THRESHOLD_SPEED;
 					if ((t & 1024) != 0)
 						bounce = true;
 
-					if (obj[a][0] != 1) {
+					if (obj[a][OBJ_TYPE] != 1) {
 						int i = GetTileInfo(origx, oldy);
 						if ((i & 128) != 0) {
 							i &= 127;
@@ -915,60 +915,60 @@ public partial class GamePlay
 				}
 
 				if (bounce) {
-					obj[a][9] |= 33554432;
+					obj[a][OBJ_FLAGS] |= 33554432;
 
 					if ((flyprops & 512) != 0) {
-						int dist = obj[a][5] - obj[a][11];
+						int dist = obj[a][OBJ_Y] - obj[a][OBJ_MAX_Y];
 						if (dist > GamePlay.DEATH_DROP && (t & (256 | 1024)) == 0) {
-							obj[a][19] = 0;
-							if (obj[a][0] != 1) {
+							obj[a][OBJ_SPEED_Y] = 0;
+							if (obj[a][OBJ_TYPE] != 1) {
 								SetObjectState(a, 30, 15);
-								int owner = obj[a][14];
+								int owner = obj[a][OBJ_TARGET];
 								if (owner != -1)
 									AddGrunt(owner, 167);
 							}
 							throw_result = 8;
 							return true;
 						}
-						obj[a][11] = obj[a][5];
+						obj[a][OBJ_MAX_Y] = obj[a][OBJ_Y];
 					}
 
-					if ((t & 1024) != 0 && obj[a][2] != 7) {
-						obj[a][19] = 256 - obj[a][19];
-						if (obj[a][0] != 1)
+					if ((t & 1024) != 0 && obj[a][OBJ_STATE] != 7) {
+						obj[a][OBJ_SPEED_Y] = 256 - obj[a][OBJ_SPEED_Y];
+						if (obj[a][OBJ_TYPE] != 1)
 							GoGoRescue.PlaySFX(23);
 					}
-					else if ((t & 256) != 0 && obj[a][2] != 7) {
-						obj[a][19] = JUMP_SPEED;
+					else if ((t & 256) != 0 && obj[a][OBJ_STATE] != 7) {
+						obj[a][OBJ_SPEED_Y] = JUMP_SPEED;
 					}
 					else {
-						if ((obj[a][0] == 20 && obj[a][2] == 6) ||
-								(obj[a][0] == 1 && obj[a][17] == 20))
+						if ((obj[a][OBJ_TYPE] == 20 && obj[a][OBJ_STATE] == 6) ||
+								(obj[a][OBJ_TYPE] == 1 && obj[a][OBJ_CARRY_TYPE] == 20))
 						{
-							int spd = -(obj[a][19]>>1);
+							int spd = -(obj[a][OBJ_SPEED_Y]>>1);
 							if (spd > -1024) spd = -1024;
-							obj[a][19] = spd;
+							obj[a][OBJ_SPEED_Y] = spd;
 							return false;
 						}
 						else
-							obj[a][19] = -(obj[a][19] >> 2);
+							obj[a][OBJ_SPEED_Y] = -(obj[a][OBJ_SPEED_Y] >> 2);
 					}
 
-					if (obj[a][19] > -256) {
-						obj[a][19] = 0;
+					if (obj[a][OBJ_SPEED_Y] > -256) {
+						obj[a][OBJ_SPEED_Y] = 0;
 						throw_result = 1;
 
-						if (obj[a][0] == 18 && obj[a][2] != 7 && (t & (256 | 1024)) == 0)
+						if (obj[a][OBJ_TYPE] == 18 && obj[a][OBJ_STATE] != 7 && (t & (256 | 1024)) == 0)
 							StartBombTicking(a);
 						return true;
 					}
 					else	{
 						if ((t & (256 | 1024)) == 0) {
-							if (obj[a][0] == 18 && obj[a][2] != 7) {
+							if (obj[a][OBJ_TYPE] == 18 && obj[a][OBJ_STATE] != 7) {
 								StartBombTicking(a);
 								return true;
 							}
-							else if (obj[a][0] == 1 && obj[a][17] == 18) {
+							else if (obj[a][OBJ_TYPE] == 1 && obj[a][OBJ_CARRY_TYPE] == 18) {
 								throw_result = 6;
 								return true;
 							}
@@ -977,9 +977,9 @@ public partial class GamePlay
 					}
 				}
 				else {
-					obj[a][19] = -((obj[a][19] - 128)>>2);
-					if (obj[a][19] < 256) {
-						obj[a][19] = 0;
+					obj[a][OBJ_SPEED_Y] = -((obj[a][OBJ_SPEED_Y] - 128)>>2);
+					if (obj[a][OBJ_SPEED_Y] < 256) {
+						obj[a][OBJ_SPEED_Y] = 0;
 						throw_result = 1;
 						return true;
 					}
@@ -992,19 +992,19 @@ public partial class GamePlay
 
 	internal static bool IsValidTarget(int r, int f)
 	{
-		if (obj[f][2] == 30)
+		if (obj[f][OBJ_STATE] == 30)
 			return false;
 
-		int ry = obj[r][5] >> 12;
-		int fy = obj[f][5] >> 12;
+		int ry = obj[r][OBJ_Y] >> 12;
+		int fy = obj[f][OBJ_Y] >> 12;
 		if (ry != fy)
 			return false;
 
-		int rx = obj[r][4] >> 12;
-		int fx = obj[f][4] >> 12;
+		int rx = obj[r][OBJ_X] >> 12;
+		int fx = obj[f][OBJ_X] >> 12;
 
 		int left, right;
-		if ((obj[r][9] & 32) != 0) {
+		if ((obj[r][OBJ_FLAGS] & 32) != 0) {
 			left = fx;
 			right = rx;
 		}
