@@ -4,9 +4,9 @@ public partial class GamePlay
 {
 	internal static void UpdateFireman(int a)
 	{
-		if ((obj[a][OBJ_FLAGS] & 64) == 0)
+		if ((obj[a][OBJ_FLAGS] & OBJFLAG_SETUP) == 0)
 		{
-			obj[a][OBJ_FLAGS] |= 64;
+			obj[a][OBJ_FLAGS] |= OBJFLAG_SETUP;
 			obj[a][OBJ_DIR] = 32;
 			if (a == active)
 			{
@@ -48,7 +48,7 @@ public partial class GamePlay
 				if (y < 0) y = -y;
 				angle_keys = x > y? x + (y >> 1): y + (x >> 1);
 
-				if (obj[a][OBJ_STATE] == 5) {
+				if (obj[a][OBJ_STATE] == STATE_AIMING) {
 					if (padMode == 0) {
 						if (angle_keys > 24)
 							padMode = 2;
@@ -62,7 +62,7 @@ public partial class GamePlay
 					padMode = 0;
 				}
 
-				if (obj[a][OBJ_STATE] == 3) {
+				if (obj[a][OBJ_STATE] == STATE_CLIMBING) {
 					if (y > x<<1)
 						bLeft = bRight = false;
 				}
@@ -84,10 +84,10 @@ public partial class GamePlay
 		}
 
 		switch (obj[a][OBJ_STATE]) {
-			case 0:
+			case STATE_NORMAL:
 				if (a == active) {
 					int oldx = obj[a][OBJ_X];
-					int oldflip = obj[a][OBJ_FLAGS] & 32;
+					int oldflip = obj[a][OBJ_FLAGS] & OBJFLAG_XFLIP;
 
 					if (MoveFireman(a, keys, true)) {
 
@@ -102,14 +102,14 @@ public partial class GamePlay
 						obj[a][OBJ_SPEED_X] = xoffset;
 
 						obj[a][OBJ_SPEED_Y] = JUMP_SPEED;
-						SetObjectState(a, 6, 11);
+						SetObjectState(a, STATE_FLYING, 11);
 
 						coin_value = 50;
 					}
 					else {
 						if ((keys & GKEY_DIR_UP) != 0 && !dont_climb) {
 							if ((GetTileProp(obj[a][OBJ_X], obj[a][OBJ_Y] - 256) & 16) != 0) {
-								SetObjectState(a, 3, 19);
+								SetObjectState(a, STATE_CLIMBING, 19);
 								obj[a][OBJ_Y] -= 256;
 								obj[a][OBJ_X] = (obj[a][OBJ_X] & GamePlay.MASK_FFF) + 2048;
 								obj[a][OBJ_SPEED_X] = 0;
@@ -117,22 +117,22 @@ public partial class GamePlay
 						}
 						if ((keys & GKEY_DIR_DOWN) != 0) {
 							if ((GetTileProp(obj[a][OBJ_X], obj[a][OBJ_Y] + 256) & 16) != 0) {
-								SetObjectState(a, 3, 19);
+								SetObjectState(a, STATE_CLIMBING, 19);
 								obj[a][OBJ_Y] += 256;
 								obj[a][OBJ_X] = (obj[a][OBJ_X] & GamePlay.MASK_FFF) + 2048;
 								obj[a][OBJ_SPEED_X] = 0;
 							}
 						}
 
-						if (obj[a][OBJ_STATE] == 0) {
-							int flip = obj[a][OBJ_FLAGS] & 32;
+						if (obj[a][OBJ_STATE] == STATE_NORMAL) {
+							int flip = obj[a][OBJ_FLAGS] & OBJFLAG_XFLIP;
 							if (flip != oldflip)
 								SetAnimation(a, 13);
 						}
 					}
 				}
 				break;
-			case 4:
+			case STATE_CARRYING:
 				if (a == active) {
 					int carryid = obj[a][OBJ_CARRY_LINK];
 					MoveFireman(a, keys, true);
@@ -145,7 +145,7 @@ public partial class GamePlay
 						if (bubbleTapped(2)) bLeftPressed = true;
 
 						if (bLeftPressed) {
-							SetObjectState(a, 5, 7);
+							SetObjectState(a, STATE_AIMING, 7);
 							SetAnimation(carryid, 7);
 							SendMessage(a, 32);
 						}
@@ -157,15 +157,15 @@ public partial class GamePlay
 
 					if (bDownPressed) {
 						DropObject(a);
-						obj[a][OBJ_STATE] = 17;
+						obj[a][OBJ_STATE] = STATE_DEBOUNCE_DROP;
 					}
 				}
 				break;
-			case 17:
+			case STATE_DEBOUNCE_DROP:
 				if ((keys & GKEY_DIR_DOWN) == 0)
-					obj[a][OBJ_STATE] = 0;
+					obj[a][OBJ_STATE] = STATE_NORMAL;
 				break;
-			case 5:
+			case STATE_AIMING:
 				if (a == active) {
 					int carryid = obj[a][OBJ_CARRY_LINK];
 					tcAiming = true;
@@ -174,7 +174,7 @@ public partial class GamePlay
 					showBubble(4, active, 2);
 					if (padMode == 2 && angle_keys > 24) {
 						keys = 0;
-						bool bFlipH = (obj[a][OBJ_FLAGS] & 32) != 0;
+						bool bFlipH = (obj[a][OBJ_FLAGS] & OBJFLAG_XFLIP) != 0;
 						bool bFlip2 = relx < 0;
 
 						int ax = relx, ay = rely;
@@ -199,9 +199,9 @@ public partial class GamePlay
 						if (newangle <= 96) {
 							if (bRotPressed && bFlip2 != bFlipH && ax > 32) {
 								if (bFlip2)
-									obj[a][OBJ_FLAGS] |= 32;
+									obj[a][OBJ_FLAGS] |= OBJFLAG_XFLIP;
 								else
-									obj[a][OBJ_FLAGS] &= ~32;
+									obj[a][OBJ_FLAGS] &= ~OBJFLAG_XFLIP;
 								bFlipH = bFlip2;
 								if ((gameflags & 512) != 0)
 									SendMessage(a, 128);
@@ -217,8 +217,8 @@ public partial class GamePlay
 					if ((GoGoRescue.dbkeys & 16777216) != 0) {
 						int oldflipstate = obj[a][OBJ_FLAGS];
 
-						if ((keys & GKEY_DIR_LEFT) != 0) obj[a][OBJ_FLAGS] |= 32;
-						if ((keys & GKEY_DIR_RIGHT) != 0) obj[a][OBJ_FLAGS] &= ~32;
+						if ((keys & GKEY_DIR_LEFT) != 0) obj[a][OBJ_FLAGS] |= OBJFLAG_XFLIP;
+						if ((keys & GKEY_DIR_RIGHT) != 0) obj[a][OBJ_FLAGS] &= ~OBJFLAG_XFLIP;
 
 						if (oldflipstate != obj[a][OBJ_FLAGS] && (gameflags & 512) != 0) {
 							SendMessage(a, 128);
@@ -226,18 +226,18 @@ public partial class GamePlay
 					}
 
 					//Store, move, restore
-					int olddir = obj[a][OBJ_FLAGS] & 32;
+					int olddir = obj[a][OBJ_FLAGS] & OBJFLAG_XFLIP;
 					MoveFireman(a, keys, true);
 					if ((keys & (GKEY_DIR_LEFT | GKEY_DIR_RIGHT)) != 0) bNoTargetScroll = true;
 
-					obj[a][OBJ_FLAGS] = (obj[a][OBJ_FLAGS] & ~32) + olddir;
+					obj[a][OBJ_FLAGS] = (obj[a][OBJ_FLAGS] & ~OBJFLAG_XFLIP) + olddir;
 
 					if ((gameflags & 256) == 0) {
 						gameRSK = 11;
 						bool bRightPressed = (GoGoRescue.dbkeys & 1024) != 0;
 						if (bubbleTapped(4)) bRightPressed = true;
 						if (bRightPressed) {
-							SetObjectState(a, 4, 10);
+							SetObjectState(a, STATE_CARRYING, 10);
 							SetAnimation(carryid, 10);
 							GoGoRescue.dbkeys &= ~1024;
 						}
@@ -272,24 +272,24 @@ public partial class GamePlay
 							obj[a][OBJ_CARRY_LINK] = -1;
 							obj[a][OBJ_CARRY_TYPE] = 0;
 							obj[carryid][OBJ_CARRY_LINK] = -1;
-							SetObjectState(a, 0, 6);
-							SetObjectState(carryid, 6, 11);
+							SetObjectState(a, STATE_NORMAL, 6);
+							SetObjectState(carryid, STATE_FLYING, 11);
 							SetThrowSpeeds(a, carryid);
 							obj[carryid][OBJ_TARGET] = a;
 							obj[carryid][_OBJ_REGION] = obj[a][_OBJ_REGION];
-							obj[carryid][OBJ_FLAGS] |= 8388608;
+							obj[carryid][OBJ_FLAGS] |= OBJFLAG_DONT_CATCH_ME;
 
 							SendMessage(carryid, 16384);
 
-							if ((obj[carryid][OBJ_FLAGS] & 512) != 0)
+							if ((obj[carryid][OBJ_FLAGS] & OBJFLAG_DARWIN) != 0)
 								SendMessage(a, 4096);
 						}
 					}
 				}
 				break;
-			case 6:
+			case STATE_FLYING:
 				if (Check_flying(a, false)) {
-					SetObjectState(a, 0, 0);
+					SetObjectState(a, STATE_NORMAL, 0);
 				}
 				else {
 					if (a == active) {
@@ -297,89 +297,89 @@ public partial class GamePlay
 					}
 				}
 				break;
-			case 3:
+			case STATE_CLIMBING:
 				if (a == active) {
-					obj[a][OBJ_FLAGS] &= ~1048576;
+					obj[a][OBJ_FLAGS] &= ~OBJFLAG_MOVING;
 					if ((keys & GKEY_DIR_UP) != 0) {
-						obj[a][OBJ_FLAGS] |= 1048576;
+						obj[a][OBJ_FLAGS] |= OBJFLAG_MOVING;
 						obj[a][OBJ_Y] -= 768;
 						if ((GetTileProp(obj[a][OBJ_X], obj[a][OBJ_Y]) & 16) == 0) {
 							SettleObj(a);
-							SetObjectState(a, 0, 0);
+							SetObjectState(a, STATE_NORMAL, 0);
 						}
 					}
 					if ((keys & GKEY_DIR_DOWN) != 0) {
-						obj[a][OBJ_FLAGS] |= 1048576;
+						obj[a][OBJ_FLAGS] |= OBJFLAG_MOVING;
 						obj[a][OBJ_Y] += 768;
 						if ((GetTileProp(obj[a][OBJ_X], obj[a][OBJ_Y]) & 16) == 0) {
 							SettleObj(a);
-							SetObjectState(a, 0, 0);
+							SetObjectState(a, STATE_NORMAL, 0);
 						}
 					}
-					if ((obj[a][OBJ_FLAGS] & 1048576) == 0)
+					if ((obj[a][OBJ_FLAGS] & OBJFLAG_MOVING) == 0)
 						obj[a][OBJ_ANIM1_DUR] = 1;
 				}
 				break;
-			case 30:
+			case STATE_DEAD:
 				if ((obj[a][OBJ_ANIM1_FLAGS] & 16) != 0) {
 					obj[a][OBJ_SPEED_X] = 0;
 					obj[a][OBJ_SPEED_Y] = -2048;
-					obj[a][OBJ_STATE] = 31;
+					obj[a][OBJ_STATE] = STATE_DEAD_REMOVAL;
 					if (a == active && ((level_flags & 524288) != 0)) CycleFiremen();
 				}
 				break;
-			case 31:
+			case STATE_DEAD_REMOVAL:
 				obj[a][OBJ_Y] += obj[a][OBJ_SPEED_Y];
 				obj[a][OBJ_SPEED_Y] += 256;
 				if ((obj[a][OBJ_Y] >> 8) - scrolly > (canvas_height * 3 / 2)) {
 					BoxALApplication.DebugOut(0, "Dropped off screen");
-					obj[a][OBJ_FLAGS] |= 1;
+					obj[a][OBJ_FLAGS] |= OBJFLAG_KILL;
 					if (a == active) CycleFiremen();
 				}
 				break;
 			case 1:
-			case 2:
+			case STATE_SLEEPING:
 				break;
 
-			case 16:
-				obj[a][OBJ_STATE] = 2;
+			case STATE_AWAKE:
+				obj[a][OBJ_STATE] = STATE_SLEEPING;
 				break;
 
-			case 18:
+			case STATE_ACTIVE:
 				active = a;
 				active_dir = 0;
-				SetObjectState(a, 0, 4);
+				SetObjectState(a, STATE_NORMAL, 4);
 				break;
 		}
 
 		obj[a][OBJ_COUNT]++;
 		obj[a][_OBJ_REGION] = GetRegion(a);
 		IncPlatformCounts(a);
-		if (obj[a][OBJ_STATE] == 4 || obj[a][OBJ_STATE] == 5) {
+		if (obj[a][OBJ_STATE] == STATE_CARRYING || obj[a][OBJ_STATE] == STATE_AIMING) {
 			int carryid = obj[a][OBJ_CARRY_LINK];
-			if ((obj[carryid][OBJ_FLAGS] & 512) != 0) IncPlatformCounts(a);
+			if ((obj[carryid][OBJ_FLAGS] & OBJFLAG_DARWIN) != 0) IncPlatformCounts(a);
 		}
 		CheckObjectInRegion(a);
 		if (a == active) {
 			switch (obj[a][OBJ_STATE]) {
-				case 2:
-					SetObjectState(a, 0, 4);
+				case STATE_SLEEPING:
+					SetObjectState(a, STATE_NORMAL, 4);
 					break;
-				case 0:
-				case 4:
-				case 6:
-					active_dir = (obj[a][OBJ_FLAGS] & 32) != 0? - 1: 1;
+				case STATE_NORMAL:
+				case STATE_CARRYING:
+				case STATE_FLYING:
+					active_dir = (obj[a][OBJ_FLAGS] & OBJFLAG_XFLIP) != 0? - 1: 1;
 					break;
 			}
 		}
 		else {
-			if (obj[a][OBJ_STATE] == 0)
-				SetObjectState(a, 2, 3);
-			if (obj[a][OBJ_STATE] == 15)
+			if (obj[a][OBJ_STATE] == STATE_NORMAL)
+				SetObjectState(a, STATE_SLEEPING, 3);
+			if (obj[a][OBJ_STATE] == STATE_COMATOSE)
 				SetAnimation(a, 3);
 		}
 
-		if ((obj[a][OBJ_FLAGS] & 1048576) != 0) {
+		if ((obj[a][OBJ_FLAGS] & OBJFLAG_MOVING) != 0) {
 			switch (obj[a][OBJ_ANIM1_SEQ])
 			{
 				case 1:
@@ -411,14 +411,14 @@ public partial class GamePlay
 
 	internal static void UpdateDarwin(int a)
 	{
-		if (obj[a][OBJ_STATE] == 6 || obj[a][OBJ_STATE] == 7) {
+		if (obj[a][OBJ_STATE] == STATE_FLYING || obj[a][OBJ_STATE] == STATE_DROPPED) {
 			camfocus2_x = obj[a][OBJ_X];
 			camfocus2_y = obj[a][OBJ_Y];
 			CheckControlFocus(a);
 
 			if (!ProgressThrow(a)) {
-				if (obj[a][OBJ_STATE] != 30)
-					SetObjectState(a, 0, 12);
+				if (obj[a][OBJ_STATE] != STATE_DEAD)
+					SetObjectState(a, STATE_NORMAL, 12);
 				MoveObjFromWall(a);
 			}
 			else {
@@ -429,51 +429,51 @@ public partial class GamePlay
 
 		switch (obj[a][OBJ_STATE])
 		{
-			case 0:
-			case 4:
+			case STATE_NORMAL:
+			case STATE_CARRYING:
 			{
 				int dir;
-				if ((obj[a][OBJ_FLAGS] & 32) == 0)
+				if ((obj[a][OBJ_FLAGS] & OBJFLAG_XFLIP) == 0)
 					dir = 256;
 				else
 					dir = -256;
 
-				if (obj[a][OBJ_TYPE] == 12) {
+				if (obj[a][OBJ_TYPE] == OBJTYPE_SCREEB) {
 					bool bstuck = MoveSideways(a, true, dir * 3);
 					if (bstuck) {
 						obj[a][OBJ_COUNT] = 0;
-						SetObjectState(a, 9, 19);
+						SetObjectState(a, STATE_RUN_OFF, 19);
 					}
 				}
 				else {
-					if (obj[a][OBJ_TYPE] == 13)
+					if (obj[a][OBJ_TYPE] == OBJTYPE_FUNZEE)
 						dir = dir * 2;
 
 					bool bstuck = MoveSideways(a, true, dir);
 					if (bstuck) {
-						obj[a][OBJ_FLAGS] ^= 32;
+						obj[a][OBJ_FLAGS] ^= OBJFLAG_XFLIP;
 						if (obj[a][OBJ_CARRY_TYPE] == 0)
 							SetAnimation(a, 13);
 					}
 				}
 
-				if ((obj[a][OBJ_FLAGS] & 32768) != 0) {
-					obj[a][OBJ_FLAGS] &= ~32768;
-					obj[a][OBJ_FLAGS] ^= 32;
+				if ((obj[a][OBJ_FLAGS] & OBJFLAG_HITWALL) != 0) {
+					obj[a][OBJ_FLAGS] &= ~OBJFLAG_HITWALL;
+					obj[a][OBJ_FLAGS] ^= OBJFLAG_XFLIP;
 				}
 
-				if (obj[a][OBJ_TYPE] == 13 && obj[a][OBJ_CARRY_TYPE] == 0) {
+				if (obj[a][OBJ_TYPE] == OBJTYPE_FUNZEE && obj[a][OBJ_CARRY_TYPE] == 0) {
 					if (obj[a][OBJ_COUNT]++ > 6) {
 						int xoffset = (obj[a][OBJ_X] >> 8) & 15;
 						if (xoffset >= 6 && xoffset <= 10) {
 							if ((GetTileProp(obj[a][OBJ_X], obj[a][OBJ_Y] + 256) & 16) != 0) {
-								SetObjectState(a, 3, 19);
+								SetObjectState(a, STATE_CLIMBING, 19);
 								obj[a][OBJ_DIR] = 128;
 								obj[a][OBJ_Y] += 512;
 								obj[a][OBJ_X] = (obj[a][OBJ_X] & GamePlay.MASK_FFF) + 2048;
 							}
 							else if ((GetTileProp(obj[a][OBJ_X], obj[a][OBJ_Y]) & 16) != 0) {
-								SetObjectState(a, 3, 19);
+								SetObjectState(a, STATE_CLIMBING, 19);
 								obj[a][OBJ_DIR] = 0;
 								obj[a][OBJ_Y] -= 512;
 								obj[a][OBJ_X] = (obj[a][OBJ_X] & GamePlay.MASK_FFF) + 2048;
@@ -487,10 +487,10 @@ public partial class GamePlay
 				break;
 			}
 
-			case 9:
+			case STATE_RUN_OFF:
 				if (obj[a][OBJ_COUNT] < 7) {
 					int dir;
-					if ((obj[a][OBJ_FLAGS] & 32) == 0)
+					if ((obj[a][OBJ_FLAGS] & OBJFLAG_XFLIP) == 0)
 						dir = 256;
 					else
 						dir = -256;
@@ -498,24 +498,24 @@ public partial class GamePlay
 				}
 
 				if (obj[a][OBJ_COUNT]++ >= 16) {
-					SetObjectState(a, 6, 2);
+					SetObjectState(a, STATE_FLYING, 2);
 					obj[a][OBJ_SPEED_X] = 0;
 					obj[a][OBJ_SPEED_Y] = 0;
 				}
 				break;
 
-			case 3:
+			case STATE_CLIMBING:
 			{
 				if (obj[a][OBJ_DIR] == 0) {
 					obj[a][OBJ_Y] -= 512;
 					if ((GetTileProp(obj[a][OBJ_X], obj[a][OBJ_Y]) & 16) == 0) {
-						SetObjectState(a, 0, 12);
+						SetObjectState(a, STATE_NORMAL, 12);
 						obj[a][OBJ_COUNT] = 0;
 					}
 				}
 				else {
 					if ((GetTileProp(obj[a][OBJ_X], obj[a][OBJ_Y] + 512) & 16) == 0) {
-						SetObjectState(a, 0, 12);
+						SetObjectState(a, STATE_NORMAL, 12);
 						obj[a][OBJ_COUNT] = 0;
 					}
 					else {
@@ -523,27 +523,27 @@ public partial class GamePlay
 					}
 				}
 
-				if (obj[a][OBJ_STATE] == 0) {
+				if (obj[a][OBJ_STATE] == STATE_NORMAL) {
 					int x = (obj[a][OBJ_X]>>12);
 					int y = (obj[a][OBJ_Y]>>12);
-					if ((obj[a][OBJ_FLAGS] & 32) != 0)
+					if ((obj[a][OBJ_FLAGS] & OBJFLAG_XFLIP) != 0)
 						x--;
 					else
 						x++;
 
 					if ((tileprops[x][y+1] & 1) == 0 || (tileprops[x][y] & 1) != 0)
-						obj[a][OBJ_FLAGS] ^= 32;
+						obj[a][OBJ_FLAGS] ^= OBJFLAG_XFLIP;
 				}
 
 				break;
 			}
 
-			case 13:
+			case STATE_EXITING:
 				camfocus2_x = obj[a][OBJ_X];
 				camfocus2_y = obj[a][OBJ_Y];
 				if (obj[a][OBJ_ANIM1_SEQ] == 0) {
 					SendMessage(a, 64);
-					obj[a][OBJ_FLAGS] |= 1;
+					obj[a][OBJ_FLAGS] |= OBJFLAG_KILL;
 					gameflags &= ~32;
 					num_victims--;
 					if (num_victims == 0)
@@ -564,23 +564,23 @@ public partial class GamePlay
 				}
 				break;
 
-			case 30:
+			case STATE_DEAD:
 				camfocus2_x = obj[a][OBJ_X];
 				camfocus2_y = obj[a][OBJ_Y];
 				if ((obj[a][OBJ_ANIM1_FLAGS] & 16) != 0) {
 					obj[a][OBJ_SPEED_X] = 0;
 					obj[a][OBJ_SPEED_Y] = -2048;
-					obj[a][OBJ_STATE] = 31;
+					obj[a][OBJ_STATE] = STATE_DEAD_REMOVAL;
 					killed_victims++;
 				}
 				break;
-			case 31:
+			case STATE_DEAD_REMOVAL:
 				obj[a][OBJ_Y] += obj[a][OBJ_SPEED_Y];
 				obj[a][OBJ_SPEED_Y] += 256;
 				if ((obj[a][OBJ_Y] >> 8) - scrolly > (canvas_height * 3 / 2)) {
 					BoxALApplication.DebugOut(0, "Dropped off screen");
 					SendMessage(a, 8192);
-					obj[a][OBJ_FLAGS] |= 1;
+					obj[a][OBJ_FLAGS] |= OBJFLAG_KILL;
 				}
 				break;
 		}
@@ -591,9 +591,9 @@ public partial class GamePlay
 
 	internal static void SetShutterState(int a, bool bOpen)
 	{
-		if ((obj[a][OBJ_FLAGS] & 4) != 0) bOpen = !bOpen;
+		if ((obj[a][OBJ_FLAGS] & OBJFLAG_FLIP_LOGIC) != 0) bOpen = !bOpen;
 		int old = obj[a][OBJ_FLAGS];
-		int bnew = bOpen? old|65536: old&~65536;
+		int bnew = bOpen? old|OBJFLAG_ACTIVATED: old&~OBJFLAG_ACTIVATED;
 		if (old != bnew) {
 			obj[a][OBJ_FLAGS] = bnew;
 			GoGoRescue.PlaySFX(24);
@@ -607,7 +607,7 @@ public partial class GamePlay
 		bool bDartTar = false;
 		int offsety = CARRY_HEIGHT_OBJ;
 		int offsetx = 768;
-		if ((obj[a][OBJ_FLAGS] & 512) != 0) {
+		if ((obj[a][OBJ_FLAGS] & OBJFLAG_DARWIN) != 0) {
 			offsety = CARRY_HEIGHT_DARWIN;
 			offsetx = 0;
 		}
@@ -629,7 +629,7 @@ public partial class GamePlay
 				break;
 		}
 
-		if ((own[OBJ_FLAGS] & 32) != 0)
+		if ((own[OBJ_FLAGS] & OBJFLAG_XFLIP) != 0)
 			offsetx = -offsetx;
 
 		if (bDartTar) {
@@ -641,7 +641,7 @@ public partial class GamePlay
 			obj[a][OBJ_Y] = own[OBJ_Y] - offsety;
 		}
 
-		int flip = (obj[a][OBJ_FLAGS] & ~32) | (own[OBJ_FLAGS] & 32);
+		int flip = (obj[a][OBJ_FLAGS] & ~OBJFLAG_XFLIP) | (own[OBJ_FLAGS] & OBJFLAG_XFLIP);
 		obj[a][OBJ_FLAGS] = flip;
 	}
 
@@ -649,28 +649,28 @@ public partial class GamePlay
 	{
 		obj[a][OBJ_STATE] = state;
 
-		if (state == 6 || state == 7) {
+		if (state == STATE_FLYING || state == STATE_DROPPED) {
 			obj[a][OBJ_MAX_Y] = obj[a][OBJ_Y];
 			obj[a][OBJ_COUNT] = 0;
 		}
 
-		if (state == 30) {
-			obj[a][OBJ_FLAGS] |= 1024;
-			if (obj[a][OBJ_TYPE] == 10 || obj[a][OBJ_TYPE] == 13)
+		if (state == STATE_DEAD) {
+			obj[a][OBJ_FLAGS] |= OBJFLAG_NOCOL;
+			if (obj[a][OBJ_TYPE] == OBJTYPE_FIREMAN || obj[a][OBJ_TYPE] == OBJTYPE_FUNZEE)
 			{
 				DropObject(a);
 				obj[a][OBJ_STATE] = state;
 			}
 		}
 
-		if ((obj[a][OBJ_FLAGS] & 256) != 0)
+		if ((obj[a][OBJ_FLAGS] & OBJFLAG_USE_ANIMS) != 0)
 			Anim_Start(a, Game.obj_props[obj[a][OBJ_TYPE]][OBJPROP_ANIM] + anim);
 	}
 
 	internal static void ChangeMovement(int a, int anim)
 	{
 		SetAnimation(a, anim);
-		if (obj[a][OBJ_STATE] == 4) {
+		if (obj[a][OBJ_STATE] == STATE_CARRYING) {
 			int carryid = obj[a][OBJ_CARRY_LINK];
 			switch (anim) {
 				case 21:
@@ -701,17 +701,17 @@ public partial class GamePlay
 
 	internal static bool MoveFireman(int a, int keys, bool checkedge)
 	{
-		obj[a][OBJ_FLAGS] &= ~1048576;
+		obj[a][OBJ_FLAGS] &= ~OBJFLAG_MOVING;
 
 		if ((gameflags & 2) == 0) {
 			if ((keys & GKEY_DIR_LEFT) != 0) {
-				obj[a][OBJ_FLAGS] |= 32 | 1048576;
+				obj[a][OBJ_FLAGS] |= OBJFLAG_XFLIP | OBJFLAG_MOVING;
 				obj[a][OBJ_SPEED_X] = Clamp(obj[a][OBJ_SPEED_X] - 128, -1024, 0);
 				return MoveSideways(a, checkedge, obj[a][OBJ_SPEED_X]);
 			}
 			else if ((keys & GKEY_DIR_RIGHT) != 0) {
-				obj[a][OBJ_FLAGS] |= 1048576;
-				obj[a][OBJ_FLAGS] &= ~32;
+				obj[a][OBJ_FLAGS] |= OBJFLAG_MOVING;
+				obj[a][OBJ_FLAGS] &= ~OBJFLAG_XFLIP;
 				obj[a][OBJ_SPEED_X] = Clamp(obj[a][OBJ_SPEED_X] + 128, 0, 1024);
 				return MoveSideways(a, checkedge, obj[a][OBJ_SPEED_X]);
 			}
@@ -741,7 +741,7 @@ public partial class GamePlay
 
 		if (lside < 0 || rside2 >= map_x_maxcoord) {
 			BounceX(a, speed, 1024);
-			obj[a][OBJ_FLAGS] |= 32768;
+			obj[a][OBJ_FLAGS] |= OBJFLAG_HITWALL;
 			return false;
 		}
 
@@ -750,7 +750,7 @@ public partial class GamePlay
 		int u = GetTileProp(rside2, obj[a][OBJ_Y]);
 		if (((t | u) & 1) != 0) {
 			BounceX(a, speed, 1024);
-			obj[a][OBJ_FLAGS] |= 32768;
+			obj[a][OBJ_FLAGS] |= OBJFLAG_HITWALL;
 			return false;
 		}
 
@@ -792,10 +792,10 @@ public partial class GamePlay
 	{
 		int origx = obj[a][OBJ_X];
 		int origy = obj[a][OBJ_Y];
-		bool bCanStick = ((obj[a][OBJ_FLAGS] & 128) != 0) && (obj[a][OBJ_STATE] != 7);
+		bool bCanStick = ((obj[a][OBJ_FLAGS] & OBJFLAG_CAN_BREAK_GLASS) != 0) && (obj[a][OBJ_STATE] != STATE_DROPPED);
 		int flyprops;
 
-		if (obj[a][OBJ_TYPE] == 1)
+		if (obj[a][OBJ_TYPE] == OBJTYPE_TRAJ_LINE)
 			flyprops = Game.obj_props[obj[a][OBJ_CARRY_TYPE]][OBJPROP_FLAGS];
 		else
 			flyprops = obj[a][OBJ_FLAGS];
@@ -811,18 +811,18 @@ public partial class GamePlay
 		if (obj[a][OBJ_Y] < 0)
 			obj[a][OBJ_Y] = 0;
 		else if (obj[a][OBJ_Y] >= map_y_maxcoord) {
-			if (obj[a][OBJ_TYPE] == 10) {
+			if (obj[a][OBJ_TYPE] == OBJTYPE_FIREMAN) {
 				BoxALApplication.DebugOut(0, "Fell Off Map");
 				obj[a][OBJ_SPEED_Y] = 0;
-				SetObjectState(a, 30, 15);
+				SetObjectState(a, STATE_DEAD, 15);
 				return false;
 			}
 			else {
-				if ((flyprops & 512) != 0) {
+				if ((flyprops & OBJFLAG_DARWIN) != 0) {
 					obj[a][OBJ_SPEED_Y] = 0;
-					if (obj[a][OBJ_TYPE] != 1) {
+					if (obj[a][OBJ_TYPE] != OBJTYPE_TRAJ_LINE) {
 						BoxALApplication.DebugOut(0, "Fell Off Map");
-						SetObjectState(a, 30, 15);
+						SetObjectState(a, STATE_DEAD, 15);
 						int owner = obj[a][OBJ_TARGET];
 						if (owner != -1)
 							AddGrunt(owner, 167);
@@ -831,8 +831,8 @@ public partial class GamePlay
 					return false;
 				}
 				else {
-					if (obj[a][OBJ_TYPE] != 1)
-						obj[a][OBJ_FLAGS] |= 1;
+					if (obj[a][OBJ_TYPE] != OBJTYPE_TRAJ_LINE)
+						obj[a][OBJ_FLAGS] |= OBJFLAG_KILL;
 					throw_result = 8;
 					return false;
 				}
@@ -842,16 +842,16 @@ public partial class GamePlay
 		int hy = obj[a][OBJ_Y];
 		int t = GetTileProp(origx, obj[a][OBJ_Y]);
 		if ((t & 1) != 0) {
-			bool bNoAccess = obj[a][OBJ_TYPE] == 1 && (t & 64) != 0;
+			bool bNoAccess = obj[a][OBJ_TYPE] == OBJTYPE_TRAJ_LINE && (t & 64) != 0;
 
 			if (!bNoAccess) {
 				if (bCanStick && CheckBreakingGlass(origx, hy)) {
 
-					if (obj[a][OBJ_TYPE] == 18) {
+					if (obj[a][OBJ_TYPE] == OBJTYPE_CHEMICALS) {
 						StartBombTicking(a);
 						return true;
 					}
-					else if (obj[a][OBJ_TYPE] == 1 && obj[a][OBJ_CARRY_TYPE] == 18) {
+					else if (obj[a][OBJ_TYPE] == OBJTYPE_TRAJ_LINE && obj[a][OBJ_CARRY_TYPE] == OBJTYPE_CHEMICALS) {
 						throw_result = 5;
 						return true;
 					}
@@ -863,16 +863,16 @@ public partial class GamePlay
 					obj[a][OBJ_Y] = origy;
 					obj[a][OBJ_SPEED_Y] = 0;
 
-					if (obj[a][OBJ_TYPE] == 17) {
+					if (obj[a][OBJ_TYPE] == OBJTYPE_BOMB_STICKY) {
 						return true;
 					}
-					else if (obj[a][OBJ_TYPE] == 18) {
+					else if (obj[a][OBJ_TYPE] == OBJTYPE_CHEMICALS) {
 						StartBombTicking(a);
 						return true;
 					}
-					else if (obj[a][OBJ_TYPE] == 1) {
+					else if (obj[a][OBJ_TYPE] == OBJTYPE_TRAJ_LINE) {
 						int carry = obj[a][OBJ_CARRY_TYPE];
-						if (carry == 17 || carry == 18) {
+						if (carry == OBJTYPE_BOMB_STICKY || carry == OBJTYPE_CHEMICALS) {
 							throw_result = 5;
 							return true;
 						}
@@ -882,11 +882,11 @@ public partial class GamePlay
 				}
 
 				if (bCanStick && CheckBreakingGlass(origx, hy))	{
-					if (obj[a][OBJ_TYPE] == 18) {
+					if (obj[a][OBJ_TYPE] == OBJTYPE_CHEMICALS) {
 						StartBombTicking(a);
 						return true;
 					}
-					else if (obj[a][OBJ_TYPE] == 1 && obj[a][OBJ_CARRY_TYPE] == 18) {
+					else if (obj[a][OBJ_TYPE] == OBJTYPE_TRAJ_LINE && obj[a][OBJ_CARRY_TYPE] == OBJTYPE_CHEMICALS) {
 						throw_result = 5;
 						return true;
 					}
@@ -894,7 +894,7 @@ public partial class GamePlay
 						return false;
 				}
 
-				if (obj[a][OBJ_TYPE] != 1)
+				if (obj[a][OBJ_TYPE] != OBJTYPE_TRAJ_LINE)
 					SettleObj(a);
 				else
 					SettleObjIgnoreGlass(a);
@@ -905,7 +905,7 @@ public partial class GamePlay
 					if ((t & 1024) != 0)
 						bounce = true;
 
-					if (obj[a][OBJ_TYPE] != 1) {
+					if (obj[a][OBJ_TYPE] != OBJTYPE_TRAJ_LINE) {
 						int i = GetTileInfo(origx, oldy);
 						if ((i & 128) != 0) {
 							i &= 127;
@@ -915,14 +915,14 @@ public partial class GamePlay
 				}
 
 				if (bounce) {
-					obj[a][OBJ_FLAGS] |= 33554432;
+					obj[a][OBJ_FLAGS] |= OBJFLAG_BOUNCED;
 
-					if ((flyprops & 512) != 0) {
+					if ((flyprops & OBJFLAG_DARWIN) != 0) {
 						int dist = obj[a][OBJ_Y] - obj[a][OBJ_MAX_Y];
 						if (dist > GamePlay.DEATH_DROP && (t & (256 | 1024)) == 0) {
 							obj[a][OBJ_SPEED_Y] = 0;
-							if (obj[a][OBJ_TYPE] != 1) {
-								SetObjectState(a, 30, 15);
+							if (obj[a][OBJ_TYPE] != OBJTYPE_TRAJ_LINE) {
+								SetObjectState(a, STATE_DEAD, 15);
 								int owner = obj[a][OBJ_TARGET];
 								if (owner != -1)
 									AddGrunt(owner, 167);
@@ -933,17 +933,17 @@ public partial class GamePlay
 						obj[a][OBJ_MAX_Y] = obj[a][OBJ_Y];
 					}
 
-					if ((t & 1024) != 0 && obj[a][OBJ_STATE] != 7) {
+					if ((t & 1024) != 0 && obj[a][OBJ_STATE] != STATE_DROPPED) {
 						obj[a][OBJ_SPEED_Y] = 256 - obj[a][OBJ_SPEED_Y];
-						if (obj[a][OBJ_TYPE] != 1)
+						if (obj[a][OBJ_TYPE] != OBJTYPE_TRAJ_LINE)
 							GoGoRescue.PlaySFX(23);
 					}
-					else if ((t & 256) != 0 && obj[a][OBJ_STATE] != 7) {
+					else if ((t & 256) != 0 && obj[a][OBJ_STATE] != STATE_DROPPED) {
 						obj[a][OBJ_SPEED_Y] = JUMP_SPEED;
 					}
 					else {
-						if ((obj[a][OBJ_TYPE] == 20 && obj[a][OBJ_STATE] == 6) ||
-								(obj[a][OBJ_TYPE] == 1 && obj[a][OBJ_CARRY_TYPE] == 20))
+						if ((obj[a][OBJ_TYPE] == OBJTYPE_PACHINKO && obj[a][OBJ_STATE] == STATE_FLYING) ||
+								(obj[a][OBJ_TYPE] == OBJTYPE_TRAJ_LINE && obj[a][OBJ_CARRY_TYPE] == OBJTYPE_PACHINKO))
 						{
 							int spd = -(obj[a][OBJ_SPEED_Y]>>1);
 							if (spd > -1024) spd = -1024;
@@ -958,17 +958,17 @@ public partial class GamePlay
 						obj[a][OBJ_SPEED_Y] = 0;
 						throw_result = 1;
 
-						if (obj[a][OBJ_TYPE] == 18 && obj[a][OBJ_STATE] != 7 && (t & (256 | 1024)) == 0)
+						if (obj[a][OBJ_TYPE] == OBJTYPE_CHEMICALS && obj[a][OBJ_STATE] != STATE_DROPPED && (t & (256 | 1024)) == 0)
 							StartBombTicking(a);
 						return true;
 					}
 					else	{
 						if ((t & (256 | 1024)) == 0) {
-							if (obj[a][OBJ_TYPE] == 18 && obj[a][OBJ_STATE] != 7) {
+							if (obj[a][OBJ_TYPE] == OBJTYPE_CHEMICALS && obj[a][OBJ_STATE] != STATE_DROPPED) {
 								StartBombTicking(a);
 								return true;
 							}
-							else if (obj[a][OBJ_TYPE] == 1 && obj[a][OBJ_CARRY_TYPE] == 18) {
+							else if (obj[a][OBJ_TYPE] == OBJTYPE_TRAJ_LINE && obj[a][OBJ_CARRY_TYPE] == OBJTYPE_CHEMICALS) {
 								throw_result = 6;
 								return true;
 							}
@@ -992,7 +992,7 @@ public partial class GamePlay
 
 	internal static bool IsValidTarget(int r, int f)
 	{
-		if (obj[f][OBJ_STATE] == 30)
+		if (obj[f][OBJ_STATE] == STATE_DEAD)
 			return false;
 
 		int ry = obj[r][OBJ_Y] >> 12;
@@ -1004,7 +1004,7 @@ public partial class GamePlay
 		int fx = obj[f][OBJ_X] >> 12;
 
 		int left, right;
-		if ((obj[r][OBJ_FLAGS] & 32) != 0) {
+		if ((obj[r][OBJ_FLAGS] & OBJFLAG_XFLIP) != 0) {
 			left = fx;
 			right = rx;
 		}
