@@ -72,10 +72,10 @@ public partial class GamePlay
 				}
 
 				if (padMode != 2) {
-					if (bLeft)	keys |= 1;
-					if (bRight)	keys |= 2;
-					if (bUp)		keys |= 4;
-					if (bDown)	keys |= 8;
+					if (bLeft)	keys |= GKEY_LEFT;
+					if (bRight)	keys |= GKEY_RIGHT;
+					if (bUp)		keys |= GKEY_UP;
+					if (bDown)	keys |= GKEY_DOWN;
 				}
 			}
 			else {
@@ -137,7 +137,7 @@ public partial class GamePlay
 					int carryid = obj[a][OBJ_CARRY_LINK];
 					MoveFireman(a, keys, true);
 
-					if ((gameflags & 128) == 0) {
+					if ((gameflags & GFLAG_DISABLE_AIMING) == 0) {
 						gameLSK = 10;
 
 						bool bLeftPressed = (GoGoRescue.dbkeys & GKEY_SELECT) != 0;
@@ -203,24 +203,24 @@ public partial class GamePlay
 								else
 									obj[a][OBJ_FLAGS] &= ~OBJFLAG_XFLIP;
 								bFlipH = bFlip2;
-								if ((gameflags & 512) != 0)
+								if ((gameflags & GFLAG_DISABLE_AIM_UPDOWN) != 0)
 									SendMessage(a, 128);
 							}
 							if (bFlipH == bFlip2 && obj[a][OBJ_DIR] != newangle) {
-								if ((gameflags & 512) == 0)
+								if ((gameflags & GFLAG_DISABLE_AIM_UPDOWN) == 0)
 									SendMessage(a, 128);
 								obj[a][OBJ_DIR] = newangle;
 							}
 						}
 					}
 
-					if ((GoGoRescue.dbkeys & 16777216) != 0) {
+					if ((GoGoRescue.dbkeys & GKEY_DOUBLETAP) != 0) {
 						int oldflipstate = obj[a][OBJ_FLAGS];
 
 						if ((keys & GKEY_DIR_LEFT) != 0) obj[a][OBJ_FLAGS] |= OBJFLAG_XFLIP;
 						if ((keys & GKEY_DIR_RIGHT) != 0) obj[a][OBJ_FLAGS] &= ~OBJFLAG_XFLIP;
 
-						if (oldflipstate != obj[a][OBJ_FLAGS] && (gameflags & 512) != 0) {
+						if (oldflipstate != obj[a][OBJ_FLAGS] && (gameflags & GFLAG_DISABLE_AIM_UPDOWN) != 0) {
 							SendMessage(a, 128);
 						}
 					}
@@ -232,18 +232,18 @@ public partial class GamePlay
 
 					obj[a][OBJ_FLAGS] = (obj[a][OBJ_FLAGS] & ~OBJFLAG_XFLIP) + olddir;
 
-					if ((gameflags & 256) == 0) {
+					if ((gameflags & GFLAG_DISABLE_AIM_EXITING) == 0) {
 						gameRSK = 11;
-						bool bRightPressed = (GoGoRescue.dbkeys & 1024) != 0;
+						bool bRightPressed = (GoGoRescue.dbkeys & GKEY_SOFT2) != 0;
 						if (bubbleTapped(4)) bRightPressed = true;
 						if (bRightPressed) {
 							SetObjectState(a, STATE_CARRYING, 10);
 							SetAnimation(carryid, 10);
-							GoGoRescue.dbkeys &= ~1024;
+							GoGoRescue.dbkeys &= ~GKEY_SOFT2;
 						}
 					}
 
-					if ((gameflags & 512) == 0) {
+					if ((gameflags & GFLAG_DISABLE_AIM_UPDOWN) == 0) {
 						if ((keys & (GKEY_DIR_UP | GKEY_DIR_DOWN)) != 0) {
 							SendMessage(a, 128);
 							if (aim_speed == 0)
@@ -258,7 +258,7 @@ public partial class GamePlay
 						obj[a][OBJ_DIR] = Clamp(obj[a][OBJ_DIR], 0, 96);
 					}
 
-					if ((gameflags & 64) == 0) {
+					if ((gameflags & GFLAG_DISABLE_THROWING) == 0) {
 						gameLSK = 12;
 						bool bLeftPressed = (GoGoRescue.dbkeys & GKEY_SELECT) != 0;
 						if (bubbleTapped(3)) bLeftPressed = true;
@@ -544,7 +544,7 @@ public partial class GamePlay
 				if (obj[a][OBJ_ANIM1_SEQ] == 0) {
 					SendMessage(a, 64);
 					obj[a][OBJ_FLAGS] |= OBJFLAG_KILL;
-					gameflags &= ~32;
+					gameflags &= ~GFLAG_DARWIN_EXITING;
 					num_victims--;
 					if (num_victims == 0)
 						LeaveGame(3, true);
@@ -703,7 +703,7 @@ public partial class GamePlay
 	{
 		obj[a][OBJ_FLAGS] &= ~OBJFLAG_MOVING;
 
-		if ((gameflags & 2) == 0) {
+		if ((gameflags & GFLAG_DISABLE_PLAYER) == 0) {
 			if ((keys & GKEY_DIR_LEFT) != 0) {
 				obj[a][OBJ_FLAGS] |= OBJFLAG_XFLIP | OBJFLAG_MOVING;
 				obj[a][OBJ_SPEED_X] = Clamp(obj[a][OBJ_SPEED_X] - 128, -1024, 0);
