@@ -147,7 +147,7 @@ public partial class GamePlay
 						if (bLeftPressed) {
 							SetObjectState(a, STATE_AIMING, 7);
 							SetAnimation(carryid, 7);
-							SendMessage(a, 32);
+							SendMessage(a, MSG_ENTER_AIM_MODE);
 						}
 					}
 
@@ -204,11 +204,11 @@ public partial class GamePlay
 									obj[a][OBJ_FLAGS] &= ~OBJFLAG_XFLIP;
 								bFlipH = bFlip2;
 								if ((gameflags & GFLAG_DISABLE_AIM_UPDOWN) != 0)
-									SendMessage(a, 128);
+									SendMessage(a, MSG_CONTROL_SPECIAL);
 							}
 							if (bFlipH == bFlip2 && obj[a][OBJ_DIR] != newangle) {
 								if ((gameflags & GFLAG_DISABLE_AIM_UPDOWN) == 0)
-									SendMessage(a, 128);
+									SendMessage(a, MSG_CONTROL_SPECIAL);
 								obj[a][OBJ_DIR] = newangle;
 							}
 						}
@@ -221,7 +221,7 @@ public partial class GamePlay
 						if ((keys & GKEY_DIR_RIGHT) != 0) obj[a][OBJ_FLAGS] &= ~OBJFLAG_XFLIP;
 
 						if (oldflipstate != obj[a][OBJ_FLAGS] && (gameflags & GFLAG_DISABLE_AIM_UPDOWN) != 0) {
-							SendMessage(a, 128);
+							SendMessage(a, MSG_CONTROL_SPECIAL);
 						}
 					}
 
@@ -245,7 +245,7 @@ public partial class GamePlay
 
 					if ((gameflags & GFLAG_DISABLE_AIM_UPDOWN) == 0) {
 						if ((keys & (GKEY_DIR_UP | GKEY_DIR_DOWN)) != 0) {
-							SendMessage(a, 128);
+							SendMessage(a, MSG_CONTROL_SPECIAL);
 							if (aim_speed == 0)
 								aim_speed = 16;
 							else
@@ -267,7 +267,7 @@ public partial class GamePlay
 							SaveProgress();
 							coin_value = 50;
 
-							AddGrunt(a, 164 + (rnd[rndi++ & 255] & 1));
+							AddGrunt(a, TXT_HOY + (rnd[rndi++ & 255] & 1));
 							obj[a][OBJ_COUNT] = 0;
 							obj[a][OBJ_CARRY_LINK] = -1;
 							obj[a][OBJ_CARRY_TYPE] = 0;
@@ -279,10 +279,10 @@ public partial class GamePlay
 							obj[carryid][_OBJ_REGION] = obj[a][_OBJ_REGION];
 							obj[carryid][OBJ_FLAGS] |= OBJFLAG_DONT_CATCH_ME;
 
-							SendMessage(carryid, 16384);
+							SendMessage(carryid, MSG_OBJ_THROWN);
 
 							if ((obj[carryid][OBJ_FLAGS] & OBJFLAG_DARWIN) != 0)
-								SendMessage(a, 4096);
+								SendMessage(a, MSG_DARWIN_THROWN);
 						}
 					}
 				}
@@ -321,11 +321,11 @@ public partial class GamePlay
 				}
 				break;
 			case STATE_DEAD:
-				if ((obj[a][OBJ_ANIM1_FLAGS] & 16) != 0) {
+				if ((obj[a][OBJ_ANIM1_FLAGS] & ANIMFLAG_DEATH_REMOVAL) != 0) {
 					obj[a][OBJ_SPEED_X] = 0;
 					obj[a][OBJ_SPEED_Y] = -2048;
 					obj[a][OBJ_STATE] = STATE_DEAD_REMOVAL;
-					if (a == active && ((level_flags & 524288) != 0)) CycleFiremen();
+					if (a == active && ((level_flags & LEVEL_PANIC) != 0)) CycleFiremen();
 				}
 				break;
 			case STATE_DEAD_REMOVAL:
@@ -542,17 +542,17 @@ public partial class GamePlay
 				camfocus2_x = obj[a][OBJ_X];
 				camfocus2_y = obj[a][OBJ_Y];
 				if (obj[a][OBJ_ANIM1_SEQ] == 0) {
-					SendMessage(a, 64);
+					SendMessage(a, MSG_DARWIN_EXIT);
 					obj[a][OBJ_FLAGS] |= OBJFLAG_KILL;
 					gameflags &= ~GFLAG_DARWIN_EXITING;
 					num_victims--;
 					if (num_victims == 0)
-						LeaveGame(3, true);
+						LeaveGame(QUITYPE_COMPLETE, true);
 					else if ((level_flags & 8585216) == 0) {
 						if (num_victims == 1)
-							GameMessage(BoxALApplication.bab(74));
+							GameMessage(BoxALApplication.bab(TXT_DARWINS_LEFT_1));
 						else
-							GameMessage(num_victims + BoxALApplication.bab(75));
+							GameMessage(num_victims + BoxALApplication.bab(TXT_DARWINS_LEFT_X));
 					}
 				}
 				else {
@@ -567,7 +567,7 @@ public partial class GamePlay
 			case STATE_DEAD:
 				camfocus2_x = obj[a][OBJ_X];
 				camfocus2_y = obj[a][OBJ_Y];
-				if ((obj[a][OBJ_ANIM1_FLAGS] & 16) != 0) {
+				if ((obj[a][OBJ_ANIM1_FLAGS] & ANIMFLAG_DEATH_REMOVAL) != 0) {
 					obj[a][OBJ_SPEED_X] = 0;
 					obj[a][OBJ_SPEED_Y] = -2048;
 					obj[a][OBJ_STATE] = STATE_DEAD_REMOVAL;
@@ -579,7 +579,7 @@ public partial class GamePlay
 				obj[a][OBJ_SPEED_Y] += 256;
 				if ((obj[a][OBJ_Y] >> 8) - scrolly > (canvas_height * 3 / 2)) {
 					BoxALApplication.DebugOut(0, "Dropped off screen");
-					SendMessage(a, 8192);
+					SendMessage(a, MSG_DARWIN_KILLED);
 					obj[a][OBJ_FLAGS] |= OBJFLAG_KILL;
 				}
 				break;
@@ -596,7 +596,7 @@ public partial class GamePlay
 		int bnew = bOpen? old|OBJFLAG_ACTIVATED: old&~OBJFLAG_ACTIVATED;
 		if (old != bnew) {
 			obj[a][OBJ_FLAGS] = bnew;
-			GoGoRescue.PlaySFX(24);
+			GoGoRescue.PlaySFX(SFX_SWITCH);
 		}
 	}
 
@@ -731,7 +731,7 @@ public partial class GamePlay
 
 	internal static bool MoveSideways(int a, bool checkedge, int speed)
 	{
-		if ((obj[a][OBJ_ANIM1_FLAGS] & 4) != 0)
+		if ((obj[a][OBJ_ANIM1_FLAGS] & ANIMFLAG_FREEZE_MOVEMENT) != 0)
 			return false;
 
 		obj[a][OBJ_X] += speed;
@@ -825,7 +825,7 @@ public partial class GamePlay
 						SetObjectState(a, STATE_DEAD, 15);
 						int owner = obj[a][OBJ_TARGET];
 						if (owner != -1)
-							AddGrunt(owner, 167);
+							AddGrunt(owner, TXT_CRABCAKES);
 					}
 					throw_result = 8;
 					return false;
@@ -925,7 +925,7 @@ public partial class GamePlay
 								SetObjectState(a, STATE_DEAD, 15);
 								int owner = obj[a][OBJ_TARGET];
 								if (owner != -1)
-									AddGrunt(owner, 167);
+									AddGrunt(owner, TXT_CRABCAKES);
 							}
 							throw_result = 8;
 							return true;
@@ -936,7 +936,7 @@ public partial class GamePlay
 					if ((t & 1024) != 0 && obj[a][OBJ_STATE] != STATE_DROPPED) {
 						obj[a][OBJ_SPEED_Y] = 256 - obj[a][OBJ_SPEED_Y];
 						if (obj[a][OBJ_TYPE] != OBJTYPE_TRAJ_LINE)
-							GoGoRescue.PlaySFX(23);
+							GoGoRescue.PlaySFX(SFX_MATTRESS_BOUNCE);
 					}
 					else if ((t & 256) != 0 && obj[a][OBJ_STATE] != STATE_DROPPED) {
 						obj[a][OBJ_SPEED_Y] = JUMP_SPEED;
