@@ -108,7 +108,7 @@ public partial class GamePlay
 					}
 					else {
 						if ((keys & GKEY_DIR_UP) != 0 && !dont_climb) {
-							if ((GetTileProp(obj[a][OBJ_X], obj[a][OBJ_Y] - 256) & 16) != 0) {
+							if ((GetTileProp(obj[a][OBJ_X], obj[a][OBJ_Y] - 256) & TILEPROP_CLIMABLE) != 0) {
 								SetObjectState(a, STATE_CLIMBING, 19);
 								obj[a][OBJ_Y] -= 256;
 								obj[a][OBJ_X] = (obj[a][OBJ_X] & GamePlay.MASK_FFF) + 2048;
@@ -116,7 +116,7 @@ public partial class GamePlay
 							}
 						}
 						if ((keys & GKEY_DIR_DOWN) != 0) {
-							if ((GetTileProp(obj[a][OBJ_X], obj[a][OBJ_Y] + 256) & 16) != 0) {
+							if ((GetTileProp(obj[a][OBJ_X], obj[a][OBJ_Y] + 256) & TILEPROP_CLIMABLE) != 0) {
 								SetObjectState(a, STATE_CLIMBING, 19);
 								obj[a][OBJ_Y] += 256;
 								obj[a][OBJ_X] = (obj[a][OBJ_X] & GamePlay.MASK_FFF) + 2048;
@@ -303,7 +303,7 @@ public partial class GamePlay
 					if ((keys & GKEY_DIR_UP) != 0) {
 						obj[a][OBJ_FLAGS] |= OBJFLAG_MOVING;
 						obj[a][OBJ_Y] -= 768;
-						if ((GetTileProp(obj[a][OBJ_X], obj[a][OBJ_Y]) & 16) == 0) {
+						if ((GetTileProp(obj[a][OBJ_X], obj[a][OBJ_Y]) & TILEPROP_CLIMABLE) == 0) {
 							SettleObj(a);
 							SetObjectState(a, STATE_NORMAL, 0);
 						}
@@ -311,7 +311,7 @@ public partial class GamePlay
 					if ((keys & GKEY_DIR_DOWN) != 0) {
 						obj[a][OBJ_FLAGS] |= OBJFLAG_MOVING;
 						obj[a][OBJ_Y] += 768;
-						if ((GetTileProp(obj[a][OBJ_X], obj[a][OBJ_Y]) & 16) == 0) {
+						if ((GetTileProp(obj[a][OBJ_X], obj[a][OBJ_Y]) & TILEPROP_CLIMABLE) == 0) {
 							SettleObj(a);
 							SetObjectState(a, STATE_NORMAL, 0);
 						}
@@ -466,13 +466,13 @@ public partial class GamePlay
 					if (obj[a][OBJ_COUNT]++ > 6) {
 						int xoffset = (obj[a][OBJ_X] >> 8) & 15;
 						if (xoffset >= 6 && xoffset <= 10) {
-							if ((GetTileProp(obj[a][OBJ_X], obj[a][OBJ_Y] + 256) & 16) != 0) {
+							if ((GetTileProp(obj[a][OBJ_X], obj[a][OBJ_Y] + 256) & TILEPROP_CLIMABLE) != 0) {
 								SetObjectState(a, STATE_CLIMBING, 19);
 								obj[a][OBJ_DIR] = 128;
 								obj[a][OBJ_Y] += 512;
 								obj[a][OBJ_X] = (obj[a][OBJ_X] & GamePlay.MASK_FFF) + 2048;
 							}
-							else if ((GetTileProp(obj[a][OBJ_X], obj[a][OBJ_Y]) & 16) != 0) {
+							else if ((GetTileProp(obj[a][OBJ_X], obj[a][OBJ_Y]) & TILEPROP_CLIMABLE) != 0) {
 								SetObjectState(a, STATE_CLIMBING, 19);
 								obj[a][OBJ_DIR] = 0;
 								obj[a][OBJ_Y] -= 512;
@@ -508,13 +508,13 @@ public partial class GamePlay
 			{
 				if (obj[a][OBJ_DIR] == 0) {
 					obj[a][OBJ_Y] -= 512;
-					if ((GetTileProp(obj[a][OBJ_X], obj[a][OBJ_Y]) & 16) == 0) {
+					if ((GetTileProp(obj[a][OBJ_X], obj[a][OBJ_Y]) & TILEPROP_CLIMABLE) == 0) {
 						SetObjectState(a, STATE_NORMAL, 12);
 						obj[a][OBJ_COUNT] = 0;
 					}
 				}
 				else {
-					if ((GetTileProp(obj[a][OBJ_X], obj[a][OBJ_Y] + 512) & 16) == 0) {
+					if ((GetTileProp(obj[a][OBJ_X], obj[a][OBJ_Y] + 512) & TILEPROP_CLIMABLE) == 0) {
 						SetObjectState(a, STATE_NORMAL, 12);
 						obj[a][OBJ_COUNT] = 0;
 					}
@@ -531,7 +531,7 @@ public partial class GamePlay
 					else
 						x++;
 
-					if ((tileprops[x][y+1] & 1) == 0 || (tileprops[x][y] & 1) != 0)
+					if ((tileprops[x][y+1] & TILEPROP_SOLID) == 0 || (tileprops[x][y] & TILEPROP_SOLID) != 0)
 						obj[a][OBJ_FLAGS] ^= OBJFLAG_XFLIP;
 				}
 
@@ -748,7 +748,7 @@ public partial class GamePlay
 		//Test left and right sides
 		int t = GetTileProp(lside, obj[a][OBJ_Y]);
 		int u = GetTileProp(rside2, obj[a][OBJ_Y]);
-		if (((t | u) & 1) != 0) {
+		if (((t | u) & TILEPROP_SOLID) != 0) {
 			BounceX(a, speed, 1024);
 			obj[a][OBJ_FLAGS] |= OBJFLAG_HITWALL;
 			return false;
@@ -756,13 +756,13 @@ public partial class GamePlay
 
 		if (checkedge) {
 			if (speed < 0) {
-				if ((GetTileProp(lside, obj[a][OBJ_Y]+256) & 1) == 0) {
+				if ((GetTileProp(lside, obj[a][OBJ_Y]+256) & TILEPROP_SOLID) == 0) {
 					BounceX(a, speed, 1024);
 					return true;
 				}
 			}
 			else {
-				if ((GetTileProp(rside2, obj[a][OBJ_Y]+256) & 1) == 0) {
+				if ((GetTileProp(rside2, obj[a][OBJ_Y]+256) & TILEPROP_SOLID) == 0) {
 					BounceX(a, speed, 1024);
 					return true;
 				}
@@ -841,8 +841,8 @@ public partial class GamePlay
 
 		int hy = obj[a][OBJ_Y];
 		int t = GetTileProp(origx, obj[a][OBJ_Y]);
-		if ((t & 1) != 0) {
-			bool bNoAccess = obj[a][OBJ_TYPE] == OBJTYPE_TRAJ_LINE && (t & 64) != 0;
+		if ((t & TILEPROP_SOLID) != 0) {
+			bool bNoAccess = obj[a][OBJ_TYPE] == OBJTYPE_TRAJ_LINE && (t & TILEPROP_GLASS) != 0;
 
 			if (!bNoAccess) {
 				if (bCanStick && CheckBreakingGlass(origx, hy)) {
@@ -899,10 +899,10 @@ public partial class GamePlay
 				else
 					SettleObjIgnoreGlass(a);
 
-				if ((t & (256 | 1024)) != 0) {
-					if ((t & 256) != 0)
+				if ((t & (TILEPROP_SAFETY | TILEPROP_BOUNCER)) != 0) {
+					if ((t & TILEPROP_SAFETY) != 0)
 						bounce = obj[a][OBJ_SPEED_Y] >= PILLOW_THRESHOLD_SPEED;
-					if ((t & 1024) != 0)
+					if ((t & TILEPROP_BOUNCER) != 0)
 						bounce = true;
 
 					if (obj[a][OBJ_TYPE] != OBJTYPE_TRAJ_LINE) {
@@ -919,7 +919,7 @@ public partial class GamePlay
 
 					if ((flyprops & OBJFLAG_DARWIN) != 0) {
 						int dist = obj[a][OBJ_Y] - obj[a][OBJ_MAX_Y];
-						if (dist > GamePlay.DEATH_DROP && (t & (256 | 1024)) == 0) {
+						if (dist > GamePlay.DEATH_DROP && (t & (TILEPROP_SAFETY | TILEPROP_BOUNCER)) == 0) {
 							obj[a][OBJ_SPEED_Y] = 0;
 							if (obj[a][OBJ_TYPE] != OBJTYPE_TRAJ_LINE) {
 								SetObjectState(a, STATE_DEAD, 15);
@@ -933,12 +933,12 @@ public partial class GamePlay
 						obj[a][OBJ_MAX_Y] = obj[a][OBJ_Y];
 					}
 
-					if ((t & 1024) != 0 && obj[a][OBJ_STATE] != STATE_DROPPED) {
+					if ((t & TILEPROP_BOUNCER) != 0 && obj[a][OBJ_STATE] != STATE_DROPPED) {
 						obj[a][OBJ_SPEED_Y] = 256 - obj[a][OBJ_SPEED_Y];
 						if (obj[a][OBJ_TYPE] != OBJTYPE_TRAJ_LINE)
 							GoGoRescue.PlaySFX(SFX_MATTRESS_BOUNCE);
 					}
-					else if ((t & 256) != 0 && obj[a][OBJ_STATE] != STATE_DROPPED) {
+					else if ((t & TILEPROP_SAFETY) != 0 && obj[a][OBJ_STATE] != STATE_DROPPED) {
 						obj[a][OBJ_SPEED_Y] = JUMP_SPEED;
 					}
 					else {
@@ -958,12 +958,12 @@ public partial class GamePlay
 						obj[a][OBJ_SPEED_Y] = 0;
 						throw_result = 1;
 
-						if (obj[a][OBJ_TYPE] == OBJTYPE_CHEMICALS && obj[a][OBJ_STATE] != STATE_DROPPED && (t & (256 | 1024)) == 0)
+						if (obj[a][OBJ_TYPE] == OBJTYPE_CHEMICALS && obj[a][OBJ_STATE] != STATE_DROPPED && (t & (TILEPROP_SAFETY | TILEPROP_BOUNCER)) == 0)
 							StartBombTicking(a);
 						return true;
 					}
 					else	{
-						if ((t & (256 | 1024)) == 0) {
+						if ((t & (TILEPROP_SAFETY | TILEPROP_BOUNCER)) == 0) {
 							if (obj[a][OBJ_TYPE] == OBJTYPE_CHEMICALS && obj[a][OBJ_STATE] != STATE_DROPPED) {
 								StartBombTicking(a);
 								return true;
@@ -1020,7 +1020,7 @@ public partial class GamePlay
 		if (right > map_x_size) right = map_x_size - 1;
 
 		for (int x=left;x<=right;x++)
-			if ((tileprops[x][ry] & 1) != 0)
+			if ((tileprops[x][ry] & TILEPROP_SOLID) != 0)
 				return false;
 
 		return true;
