@@ -737,9 +737,9 @@ public partial class GamePlay
 		obj[a][OBJ_X] += speed;
 
 		int lside = obj[a][OBJ_X] - 1024;
-		int rside2 = obj[a][OBJ_X] + 1024;
+		int rside = obj[a][OBJ_X] + 1024;
 
-		if (lside < 0 || rside2 >= map_x_maxcoord) {
+		if (lside < 0 || rside >= map_x_maxcoord) {
 			BounceX(a, speed, 1024);
 			obj[a][OBJ_FLAGS] |= OBJFLAG_HITWALL;
 			return false;
@@ -747,7 +747,7 @@ public partial class GamePlay
 
 		//Test left and right sides
 		int t = GetTileProp(lside, obj[a][OBJ_Y]);
-		int u = GetTileProp(rside2, obj[a][OBJ_Y]);
+		int u = GetTileProp(rside, obj[a][OBJ_Y]);
 		if (((t | u) & TILEPROP_SOLID) != 0) {
 			BounceX(a, speed, 1024);
 			obj[a][OBJ_FLAGS] |= OBJFLAG_HITWALL;
@@ -762,7 +762,7 @@ public partial class GamePlay
 				}
 			}
 			else {
-				if ((GetTileProp(rside2, obj[a][OBJ_Y]+256) & TILEPROP_SOLID) == 0) {
+				if ((GetTileProp(rside, obj[a][OBJ_Y]+256) & TILEPROP_SOLID) == 0) {
 					BounceX(a, speed, 1024);
 					return true;
 				}
