@@ -641,8 +641,7 @@ public partial class GamePlay
 			obj[a][OBJ_Y] = own[OBJ_Y] - offsety;
 		}
 
-		int flip = (obj[a][OBJ_FLAGS] & ~OBJFLAG_XFLIP) | (own[OBJ_FLAGS] & OBJFLAG_XFLIP);
-		obj[a][OBJ_FLAGS] = flip;
+		obj[a][OBJ_FLAGS] = (obj[a][OBJ_FLAGS] & ~OBJFLAG_XFLIP) | (own[OBJ_FLAGS] & OBJFLAG_XFLIP);
 	}
 
 	internal static void SetObjectState(int a, int state, int anim)
@@ -775,11 +774,10 @@ public partial class GamePlay
 	internal static void BounceX(int a, int speed, int width)
 	{
 		int pos = obj[a][OBJ_X] - speed;
-		int m = MASK_FFF;
 		if (speed > 0)
-			pos = (pos & m) | 4095;
+			pos = (pos & MASK_FFF) | 4095;
 		else
-			pos &= m;
+			pos &= MASK_FFF;
 
 		if (speed > 0)
 			pos -= width;
