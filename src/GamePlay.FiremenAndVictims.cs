@@ -10,7 +10,7 @@ public partial class GamePlay
 			obj[a][OBJ_DIR] = 32;
 			if (a == active)
 			{
-				Anim_Start(a, 5);
+				Anim_Start(a, ANIMSEQ_FIREMAN_WAKEUP);
 			}
 		}
 		int keys = GoGoRescue.keys;
@@ -382,13 +382,13 @@ public partial class GamePlay
 		if ((obj[a][OBJ_FLAGS] & OBJFLAG_MOVING) != 0) {
 			switch (obj[a][OBJ_ANIM1_SEQ])
 			{
-				case 1:
+				case ANIMSEQ_FIREMAN_IDLE:
 					ChangeMovement(a, 12);
 					break;
-				case 22:
+				case ANIMSEQ_FIREMAN_CARRY_IDLE:
 					ChangeMovement(a, 22);
 					break;
-				case 9:
+				case ANIMSEQ_FIREMAN_AIM_IDLE:
 					ChangeMovement(a, 9);
 					break;
 			}
@@ -396,13 +396,13 @@ public partial class GamePlay
 		else {
 			switch (obj[a][OBJ_ANIM1_SEQ])
 			{
-				case 13:
+				case ANIMSEQ_FIREMAN_RUN:
 					ChangeMovement(a, 0);
 					break;
-				case 23:
+				case ANIMSEQ_FIREMAN_CARRY_MOVE:
 					ChangeMovement(a, 21);
 					break;
-				case 10:
+				case ANIMSEQ_FIREMAN_AIM_MOVE:
 					ChangeMovement(a, 8);
 					break;
 			}
@@ -541,7 +541,7 @@ public partial class GamePlay
 			case STATE_EXITING:
 				camfocus2_x = obj[a][OBJ_X];
 				camfocus2_y = obj[a][OBJ_Y];
-				if (obj[a][OBJ_ANIM1_SEQ] == 0) {
+				if (obj[a][OBJ_ANIM1_SEQ] == ANIMSEQ_NONE) {
 					SendMessage(a, MSG_DARWIN_EXIT);
 					obj[a][OBJ_FLAGS] |= OBJFLAG_KILL;
 					gameflags &= ~GFLAG_DARWIN_EXITING;
