@@ -138,7 +138,7 @@ public partial class GamePlay
 					MoveFireman(a, keys, true);
 
 					if ((gameflags & GFLAG_DISABLE_AIMING) == 0) {
-						gameLSK = 10;
+						gameLSK = TXT_AIM;
 
 						bool bLeftPressed = (GoGoRescue.dbkeys & GKEY_SELECT) != 0;
 						showBubble(2, active, 1);
@@ -233,7 +233,7 @@ public partial class GamePlay
 					obj[a][OBJ_FLAGS] = (obj[a][OBJ_FLAGS] & ~OBJFLAG_XFLIP) + olddir;
 
 					if ((gameflags & GFLAG_DISABLE_AIM_EXITING) == 0) {
-						gameRSK = 11;
+						gameRSK = TXT_CANCEL_AIM;
 						bool bRightPressed = (GoGoRescue.dbkeys & GKEY_SOFT2) != 0;
 						if (bubbleTapped(4)) bRightPressed = true;
 						if (bRightPressed) {
@@ -259,7 +259,7 @@ public partial class GamePlay
 					}
 
 					if ((gameflags & GFLAG_DISABLE_THROWING) == 0) {
-						gameLSK = 12;
+						gameLSK = TXT_THROW;
 						bool bLeftPressed = (GoGoRescue.dbkeys & GKEY_SELECT) != 0;
 						if (bubbleTapped(3)) bLeftPressed = true;
 
