@@ -9,14 +9,14 @@ public partial class GamePlay
 			return;
 		}
 		int[] array = obj[a];
-		if ((array[9] & 65536) == 0) {
+		if ((array[OBJ_FLAGS] & 65536) == 0) {
 			BoxALApplication.DebugOut(0, "Start Bomb: " + a);
-			array[9] |= 65536;
+			array[OBJ_FLAGS] |= 65536;
 			int num = 1;
-			if (array[30] > 0) {
-				num = array[30];
+			if (array[OBJ_TIMER] > 0) {
+				num = array[OBJ_TIMER];
 			} else {
-				switch (array[0]) {
+				switch (array[OBJ_TYPE]) {
 				case 16:
 					num = 200;
 					break;
@@ -25,18 +25,18 @@ public partial class GamePlay
 					break;
 				}
 			}
-			array[6] = num;
-			array[8] = 0;
+			array[OBJ_DIR] = num;
+			array[OBJ_FRAME] = 0;
 		}
 	}
 
 	internal static void ExplodeBomb(int a) {
 		int[] array = obj[a];
-		if (obj[a][0] != 14) {
-			obj[a][9] |= 1;
+		if (obj[a][OBJ_TYPE] != 14) {
+			obj[a][OBJ_FLAGS] |= 1;
 		}
-		int num = array[4];
-		int num2 = array[5];
+		int num = array[OBJ_X];
+		int num2 = array[OBJ_Y];
 
 		camfocus2_x = num;
 		camfocus2_y = num2;
@@ -72,15 +72,15 @@ public partial class GamePlay
 				}
 			}
 		}
-		for (int num10 = actlist; num10 != -1; num10 = obj[num10][3]) {
+		for (int num10 = actlist; num10 != -1; num10 = obj[num10][OBJ_NEXT]) {
 			if (a != num10
-					&& (obj[num10][9] & OBJFLAG_KILL_BY_BOMB) != 0
-					&& obj[num10][2] < 30) {
-				int num11 = obj[num10][4] - num;
+					&& (obj[num10][OBJ_FLAGS] & OBJFLAG_KILL_BY_BOMB) != 0
+					&& obj[num10][OBJ_STATE] < 30) {
+				int num11 = obj[num10][OBJ_X] - num;
 				if (num11 > -num3 && num11 < num3) {
-					int num12 = obj[num10][5] - num2;
+					int num12 = obj[num10][OBJ_Y] - num2;
 					if (num12 > -num3 && num12 < num3) {
-						switch (obj[num10][0]) {
+						switch (obj[num10][OBJ_TYPE]) {
 						case 10:
 						case 11:
 						case 12:
@@ -93,8 +93,8 @@ public partial class GamePlay
 						case 16:
 						case 17:
 						case 18:
-							obj[num10][9] |= 65536;
-							obj[num10][6] = 0;
+							obj[num10][OBJ_FLAGS] |= 65536;
+							obj[num10][OBJ_DIR] = 0;
 							break;
 						default:
 							UseUpObject(num10);
@@ -110,16 +110,16 @@ public partial class GamePlay
 		int num = 97;
 		int[] array = obj[a];
 
-		while ((GetTileProp(array[4], array[5]) & num) == 0) {
-			obj[a][5] = (array = obj[a])[5] + 256;
-			if (array[5] >= map_y_maxcoord) {
-				obj[a][5] = (array = obj[a])[5] - 256;
+		while ((GetTileProp(array[OBJ_X], array[OBJ_Y]) & num) == 0) {
+			obj[a][OBJ_Y] = (array = obj[a])[OBJ_Y] + 256;
+			if (array[OBJ_Y] >= map_y_maxcoord) {
+				obj[a][OBJ_Y] = (array = obj[a])[OBJ_Y] - 256;
 				return;
 			}
 		}
-		while ((GetTileProp(array[4], array[5]) & num) != 0) {
-			obj[a][5] = (array = obj[a])[5] - 256;
-			if (array[5] < 0) {
+		while ((GetTileProp(array[OBJ_X], array[OBJ_Y]) & num) != 0) {
+			obj[a][OBJ_Y] = (array = obj[a])[OBJ_Y] - 256;
+			if (array[OBJ_Y] < 0) {
 				break;
 			}
 		}
@@ -128,19 +128,19 @@ public partial class GamePlay
 	internal static void SettleObjIgnoreGlass(int a) {
 		int[] array = obj[a];
 
-		while ((GetTileProp(array[4], array[5]) & 1) == 0) {
-			obj[a][5] = (array = obj[a])[5] + 256;
-			if (array[5] >= map_y_maxcoord) {
-				obj[a][5] = (array = obj[a])[5] - 256;
+		while ((GetTileProp(array[OBJ_X], array[OBJ_Y]) & 1) == 0) {
+			obj[a][OBJ_Y] = (array = obj[a])[OBJ_Y] + 256;
+			if (array[OBJ_Y] >= map_y_maxcoord) {
+				obj[a][OBJ_Y] = (array = obj[a])[OBJ_Y] - 256;
 				return;
 			}
 		}
 		bool flag = false;
 		while (!flag) {
-			int tileProp = GetTileProp(array[4], array[5]);
+			int tileProp = GetTileProp(array[OBJ_X], array[OBJ_Y]);
 			if ((tileProp & 1) != 0 && (tileProp & 64) == 0) {
-				obj[a][5] = (array = obj[a])[5] - 256;
-				if (array[5] < 0) {
+				obj[a][OBJ_Y] = (array = obj[a])[OBJ_Y] - 256;
+				if (array[OBJ_Y] < 0) {
 					flag = true;
 				}
 			} else {
@@ -150,16 +150,16 @@ public partial class GamePlay
 	}
 
 	internal static void MoveObjFromWall(int a) {
-		if (obj[a][4] < 1024) {
-			obj[a][4] = 1024;
-		} else if (obj[a][4] >= map_x_maxcoord - 1024) {
-			obj[a][4] = map_x_maxcoord - 1024 - 256;
+		if (obj[a][OBJ_X] < 1024) {
+			obj[a][OBJ_X] = 1024;
+		} else if (obj[a][OBJ_X] >= map_x_maxcoord - 1024) {
+			obj[a][OBJ_X] = map_x_maxcoord - 1024 - 256;
 		}
-		while ((GetTileProp(obj[a][4] - 1024, obj[a][5]) & 1) != 0) {
-			obj[a][4] += 256;
+		while ((GetTileProp(obj[a][OBJ_X] - 1024, obj[a][OBJ_Y]) & 1) != 0) {
+			obj[a][OBJ_X] += 256;
 		}
-		while ((GetTileProp(obj[a][4] + 1024, obj[a][5]) & 1) != 0) {
-			obj[a][4] -= 256;
+		while ((GetTileProp(obj[a][OBJ_X] + 1024, obj[a][OBJ_Y]) & 1) != 0) {
+			obj[a][OBJ_X] -= 256;
 		}
 	}
 
@@ -195,9 +195,9 @@ public partial class GamePlay
 	}
 
 	internal static void SetDoorCollision(int a, int tile) {
-		int num = obj[a][4] >> 12;
-		int num2 = obj[a][5] >> 12;
-		int num3 = obj[a][0];
+		int num = obj[a][OBJ_X] >> 12;
+		int num2 = obj[a][OBJ_Y] >> 12;
+		int num3 = obj[a][OBJ_TYPE];
 		bool flag = num3 == 8 || num3 == 9;
 		tileprops[num][num2] = (short)tile;
 		if (flag) {
@@ -208,8 +208,8 @@ public partial class GamePlay
 	}
 
 	internal static void CheckObjectInRegion(int _ref) {
-		int num = obj[_ref][4] >> 8;
-		int num2 = obj[_ref][5] >> 8;
+		int num = obj[_ref][OBJ_X] >> 8;
+		int num2 = obj[_ref][OBJ_Y] >> 8;
 
 		for (int i = 0; i < 3; i++) {
 			if (region[i][0] != -1 && num >= region[i][0] && num <= region[i][2] && num2 >= region[i][1] && num2 <= region[i][3]) {
@@ -220,8 +220,8 @@ public partial class GamePlay
 	}
 
 	internal static int GetRegion(int _ref) {
-		int num = obj[_ref][4] >> 8;
-		int num2 = obj[_ref][5] >> 8;
+		int num = obj[_ref][OBJ_X] >> 8;
+		int num2 = obj[_ref][OBJ_Y] >> 8;
 
 		for (int i = 0; i < 3; i++) {
 			if (region[i][0] != -1 && num >= region[i][0] && num <= region[i][2] && num2 >= region[i][1] && num2 <= region[i][3]) {
@@ -234,22 +234,22 @@ public partial class GamePlay
 	internal static void SetAllRegions() {
 		int num = actlist;
 		while (num != -1) {
-			obj[num][20] = GetRegion(num);
-			num = obj[num][3];
+			obj[num][_OBJ_REGION] = GetRegion(num);
+			num = obj[num][OBJ_NEXT];
 		}
 	}
 
 	internal static int GetObjRangeSqd(int a, int b) {
-		int num = obj[a][4] - obj[b][4] >> 8;
-		int num2 = obj[a][5] - obj[b][5] >> 8;
+		int num = obj[a][OBJ_X] - obj[b][OBJ_X] >> 8;
+		int num2 = obj[a][OBJ_Y] - obj[b][OBJ_Y] >> 8;
 
 		return num * num + num2 * num2;
 	}
 
 	internal static bool ObjMove(int _ref, int speed, int dir) {
-		int num = obj[_ref][4];
-		int num2 = obj[_ref][5];
-		int coordHSize = Game.obj_props[obj[_ref][0]][0] << 8;
+		int num = obj[_ref][OBJ_X];
+		int num2 = obj[_ref][OBJ_Y];
+		int coordHSize = Game.obj_props[obj[_ref][OBJ_TYPE]][0] << 8;
 		bool result = false;
 
 		if (speed == 0) {
@@ -264,8 +264,8 @@ public partial class GamePlay
 				return true;
 			}
 			speed -= 2048;
-			num = obj[_ref][4];
-			num2 = obj[_ref][5];
+			num = obj[_ref][OBJ_X];
+			num2 = obj[_ref][OBJ_Y];
 		}
 
 		int num3 = Sin(dir) * speed;
@@ -276,16 +276,16 @@ public partial class GamePlay
 		if (num3 > 0) {
 			num5 = num + coordHSize;
 			if (num5 >= map_x_maxcoord) {
-				num = (num5 = obj[_ref][4]);
+				num = (num5 = obj[_ref][OBJ_X]);
 			}
 		} else {
 			num5 = num - coordHSize;
 			if (num5 < 0) {
-				num = (num5 = obj[_ref][4]);
+				num = (num5 = obj[_ref][OBJ_X]);
 			}
 		}
 		if ((GetTileProp(num5, num2) & 1) != 0) {
-			num = obj[_ref][4];
+			num = obj[_ref][OBJ_X];
 			result = true;
 		}
 		num2 += num4 >> 8;
@@ -293,24 +293,24 @@ public partial class GamePlay
 		if (num4 > 0) {
 			num6 = num2 + coordHSize;
 			if (num6 >= map_y_maxcoord) {
-				num2 = (num6 = obj[_ref][5]);
+				num2 = (num6 = obj[_ref][OBJ_Y]);
 			}
 		} else {
 			num6 = num2 - coordHSize;
 			if (num6 < 0) {
-				num2 = (num6 = obj[_ref][5]);
+				num2 = (num6 = obj[_ref][OBJ_Y]);
 			}
 		}
 		if ((GetTileProp(num, num6) & 1) != 0) {
-			num2 = obj[_ref][5];
+			num2 = obj[_ref][OBJ_Y];
 			result = true;
 		}
-		obj[_ref][4] = num;
-		obj[_ref][5] = num2;
+		obj[_ref][OBJ_X] = num;
+		obj[_ref][OBJ_Y] = num2;
 
-		obj[_ref][9] |= 1048576;
+		obj[_ref][OBJ_FLAGS] |= 1048576;
 		if (result) {
-			obj[_ref][9] |= 32768;
+			obj[_ref][OBJ_FLAGS] |= 32768;
 		}
 		return result;
 	}
@@ -336,50 +336,50 @@ public partial class GamePlay
 		int num = actlist;
 
 		while (num != -1) {
-			if ((obj[num][9] & 1024) != 0) {
-				num = obj[num][3];
+			if ((obj[num][OBJ_FLAGS] & 1024) != 0) {
+				num = obj[num][OBJ_NEXT];
 			} else {
-				for (int i = obj[num][3]; i != -1; i = obj[i][3]) {
-					if ((obj[i][9] & 1024) == 0) {
-						int num2 = obj[num][4];
-						int num3 = obj[num][5];
-						int num4 = obj[i][4];
-						int num5 = obj[i][5];
-						int num6 = Game.obj_props[obj[num][0]][0] + Game.obj_props[obj[i][0]][0] << 8;
-						int num7 = Game.obj_props[obj[num][0]][1] << 8;
-						int num8 = Game.obj_props[obj[i][0]][1] << 8;
-						if (obj[num][2] == 8) {
-							int num9 = obj[num][16];
-							num2 = obj[num9][4];
-							num3 = obj[num9][5];
+				for (int i = obj[num][OBJ_NEXT]; i != -1; i = obj[i][OBJ_NEXT]) {
+					if ((obj[i][OBJ_FLAGS] & 1024) == 0) {
+						int num2 = obj[num][OBJ_X];
+						int num3 = obj[num][OBJ_Y];
+						int num4 = obj[i][OBJ_X];
+						int num5 = obj[i][OBJ_Y];
+						int num6 = Game.obj_props[obj[num][OBJ_TYPE]][0] + Game.obj_props[obj[i][OBJ_TYPE]][0] << 8;
+						int num7 = Game.obj_props[obj[num][OBJ_TYPE]][1] << 8;
+						int num8 = Game.obj_props[obj[i][OBJ_TYPE]][1] << 8;
+						if (obj[num][OBJ_STATE] == 8) {
+							int num9 = obj[num][OBJ_CARRY_LINK];
+							num2 = obj[num9][OBJ_X];
+							num3 = obj[num9][OBJ_Y];
 							num6 += 1280;
 						}
-						if (obj[i][2] == 8) {
-							int num10 = obj[i][16];
-							num4 = obj[num10][4];
-							num5 = obj[num10][5];
+						if (obj[i][OBJ_STATE] == 8) {
+							int num10 = obj[i][OBJ_CARRY_LINK];
+							num4 = obj[num10][OBJ_X];
+							num5 = obj[num10][OBJ_Y];
 							num6 += 1280;
 						}
 						int num11 = num2 - num4;
 						if (num11 > -num6 && num11 < num6 && num3 > num5 - num8 && num5 > num3 - num7) {
 							int num12;
 							int num13;
-							if (obj[num][0] < obj[i][0]) {
+							if (obj[num][OBJ_TYPE] < obj[i][OBJ_TYPE]) {
 								num12 = num;
 								num13 = i;
 							} else {
 								num12 = i;
 								num13 = num;
 							}
-							int num14 = obj[num12][0];
+							int num14 = obj[num12][OBJ_TYPE];
 
 							switch (num14) {
 							case 10:
-								if ((obj[num13][9] & 2048) != 0) {
-									if (obj[num12][2] == 0 || obj[num12][2] == 2) {
-										if (obj[num13][2] == 6 && obj[num13][5] < obj[num12][5]) {
+								if ((obj[num13][OBJ_FLAGS] & 2048) != 0) {
+									if (obj[num12][OBJ_STATE] == 0 || obj[num12][OBJ_STATE] == 2) {
+										if (obj[num13][OBJ_STATE] == 6 && obj[num13][OBJ_Y] < obj[num12][OBJ_Y]) {
 											bool flag = true;
-											if (obj[num13][14] == num12 && (obj[num13][9] & 8388608) != 0) {
+											if (obj[num13][OBJ_TARGET] == num12 && (obj[num13][OBJ_FLAGS] & 8388608) != 0) {
 												flag = false;
 											}
 											if (flag) {
@@ -392,7 +392,7 @@ public partial class GamePlay
 													active_dir = 0;
 												}
 												PickupObject(num12, num13);
-												if ((obj[num13][9] & 512) != 0) {
+												if ((obj[num13][OBJ_FLAGS] & 512) != 0) {
 													AddGrunt(num, 166);
 												}
 											}
@@ -401,7 +401,7 @@ public partial class GamePlay
 											if (num15 < 0) {
 												num15 = -num15;
 											}
-											if (num15 <= 512 && (obj[num13][2] == 4 || obj[num13][2] == 0)) {
+											if (num15 <= 512 && (obj[num13][OBJ_STATE] == 4 || obj[num13][OBJ_STATE] == 0)) {
 												dont_climb = true;
 												bool flag2 = (GoGoRescue.dbkeys & 16388) != 0;
 
@@ -417,7 +417,7 @@ public partial class GamePlay
 													} else {
 														PickupObject(num12, num13);
 													}
-													if (obj[num13][0] == 16) {
+													if (obj[num13][OBJ_TYPE] == 16) {
 														StartBombTicking(num13);
 													}
 													GoGoRescue.dbkeys = 0;
@@ -426,51 +426,51 @@ public partial class GamePlay
 										}
 									}
 								}
-								if (obj[num13][0] == 27) {
-									if (obj[num13][2] == 0) {
-										if (obj[num12][2] == 6) {
-											Effects.CreateEffect(7, obj[num12][4], obj[num13][5], 0, 0);
+								if (obj[num13][OBJ_TYPE] == 27) {
+									if (obj[num13][OBJ_STATE] == 0) {
+										if (obj[num12][OBJ_STATE] == 6) {
+											Effects.CreateEffect(7, obj[num12][OBJ_X], obj[num13][OBJ_Y], 0, 0);
 											SetObjectState(num12, 30, 16);
 											SetAnimation(num13, 4);
 										}
-										if (obj[num12][2] == 3) {
-											if (obj[num12][5] > obj[num13][5]) {
-												obj[num12][5] += 768;
+										if (obj[num12][OBJ_STATE] == 3) {
+											if (obj[num12][OBJ_Y] > obj[num13][OBJ_Y]) {
+												obj[num12][OBJ_Y] += 768;
 											} else {
-												obj[num12][5] -= 768;
+												obj[num12][OBJ_Y] -= 768;
 											}
 										}
-										if (obj[num12][2] != 30) {
-											if ((obj[num12][9] & 32) == 0) {
+										if (obj[num12][OBJ_STATE] != 30) {
+											if ((obj[num12][OBJ_FLAGS] & 32) == 0) {
 												MoveSideways(num12, true, -1024);
 											} else {
 												MoveSideways(num12, true, 1024);
 											}
 										}
 									}
-									if (obj[num13][2] == 6) {
-										Effects.CreateEffect(7, obj[num12][4], obj[num13][5], 0, 0);
+									if (obj[num13][OBJ_STATE] == 6) {
+										Effects.CreateEffect(7, obj[num12][OBJ_X], obj[num13][OBJ_Y], 0, 0);
 										SetObjectState(num12, 30, 16);
 									}
 								}
-								if (obj[num13][0] == 26 && (obj[num12][2] == 0 || obj[num12][2] == 4) && num12 == active) {
+								if (obj[num13][OBJ_TYPE] == 26 && (obj[num12][OBJ_STATE] == 0 || obj[num12][OBJ_STATE] == 4) && num12 == active) {
 									bool flag3 = (GoGoRescue.dbkeys & 16388) != 0;
 									showBubble(5, active, 3);
 									if (bubbleTapped(5)) {
 										flag3 = true;
 									}
 									if (flag3) {
-										int num17 = obj[num13][14];
+										int num17 = obj[num13][OBJ_TARGET];
 										if (num17 != -1) {
 											GoGoRescue.dbkeys &= -16389;
-											obj[num12][29] |= 4;
+											obj[num12][OBJ_ANIM1_FLAGS] |= 4;
 											SetObjectState(num13, 19, 1);
-											obj[num13][16] = num12;
+											obj[num13][OBJ_CARRY_LINK] = num12;
 										}
 									}
 								}
-								if (obj[num13][0] == 14) {
-									int num18 = obj[num13][2];
+								if (obj[num13][OBJ_TYPE] == 14) {
+									int num18 = obj[num13][OBJ_STATE];
 									if (num18 == 0 || num18 == 11) {
 										SetObjectState(num12, 30, 18);
 										SetObjectState(num13, 12, 7);
@@ -480,13 +480,13 @@ public partial class GamePlay
 							case 11:
 							case 12:
 							case 13:
-								switch (obj[num13][0]) {
+								switch (obj[num13][OBJ_TYPE]) {
 								case 15:
 								case 19:
-									if (obj[num12][0] == 13
-											&& obj[num12][2] == 0
-											&& obj[num12][17] == 0
-											&& obj[num13][2] == 0) {
+									if (obj[num12][OBJ_TYPE] == 13
+											&& obj[num12][OBJ_STATE] == 0
+											&& obj[num12][OBJ_CARRY_TYPE] == 0
+											&& obj[num13][OBJ_STATE] == 0) {
 										int num19 = num3 - num5;
 
 										if (num19 < 0) {
@@ -498,71 +498,71 @@ public partial class GamePlay
 									}
 									break;
 								case 26:
-									if (obj[num12][0] == 13 && obj[num12][2] == 0 && obj[num12][10] > 6 && obj[num13][2] == 0) {
+									if (obj[num12][OBJ_TYPE] == 13 && obj[num12][OBJ_STATE] == 0 && obj[num12][OBJ_COUNT] > 6 && obj[num13][OBJ_STATE] == 0) {
 										GoGoRescue.dbkeys &= -16389;
-										obj[num12][29] |= 4;
+										obj[num12][OBJ_ANIM1_FLAGS] |= 4;
 										SetObjectState(num13, 19, 1);
-										obj[num13][16] = num12;
+										obj[num13][OBJ_CARRY_LINK] = num12;
 									}
 									break;
 								case 28:
-									if (obj[num12][2] == 0 && obj[num13][2] == 0) {
+									if (obj[num12][OBJ_STATE] == 0 && obj[num13][OBJ_STATE] == 0) {
 										DropObject(num12);
 										SetObjectState(num12, 13, 1);
-										obj[num12][14] = num13;
+										obj[num12][OBJ_TARGET] = num13;
 										if (active != -1) {
-											int num21 = (obj[num12][4] >= obj[active][4]) ? 0 : 32;
-											obj[num12][9] = ((obj[num12][9] & -33) | num21);
+											int num21 = (obj[num12][OBJ_X] >= obj[active][OBJ_X]) ? 0 : 32;
+											obj[num12][OBJ_FLAGS] = ((obj[num12][OBJ_FLAGS] & -33) | num21);
 										}
 										SetObjectState(num13, 13, 1);
 										gameflags |= 32;
 									}
 									break;
 								case 27:
-									if (obj[num13][2] == 0) {
-										if (obj[num12][2] == 0 || obj[num12][2] == 4) {
-											int num22 = obj[num12][4] - obj[num13][4];
-											if ((obj[num12][9] & 32) != 0) {
+									if (obj[num13][OBJ_STATE] == 0) {
+										if (obj[num12][OBJ_STATE] == 0 || obj[num12][OBJ_STATE] == 4) {
+											int num22 = obj[num12][OBJ_X] - obj[num13][OBJ_X];
+											if ((obj[num12][OBJ_FLAGS] & 32) != 0) {
 												num22 = -num22;
 											}
 											if (num22 < 0) {
-												obj[num12][9] ^= 32;
-												if (obj[num12][17] == 0) {
+												obj[num12][OBJ_FLAGS] ^= 32;
+												if (obj[num12][OBJ_CARRY_TYPE] == 0) {
 													SetAnimation(num12, 14);
 												}
 												SetAnimation(num13, 3);
-												if ((obj[num12][9] & 32) != 0) {
-													obj[num13][9] &= -33;
+												if ((obj[num12][OBJ_FLAGS] & 32) != 0) {
+													obj[num13][OBJ_FLAGS] &= -33;
 												} else {
-													obj[num13][9] |= 32;
+													obj[num13][OBJ_FLAGS] |= 32;
 												}
 											}
-										} else if (obj[num12][2] == 3) {
-											if (obj[num12][5] > obj[num13][5]) {
-												obj[num12][6] = 128;
-												obj[num12][5] += 512;
+										} else if (obj[num12][OBJ_STATE] == 3) {
+											if (obj[num12][OBJ_Y] > obj[num13][OBJ_Y]) {
+												obj[num12][OBJ_DIR] = 128;
+												obj[num12][OBJ_Y] += 512;
 											} else {
-												obj[num12][6] = 0;
-												obj[num12][5] -= 512;
+												obj[num12][OBJ_DIR] = 0;
+												obj[num12][OBJ_Y] -= 512;
 											}
-										} else if (obj[num12][2] == 6) {
+										} else if (obj[num12][OBJ_STATE] == 6) {
 											BoxALApplication.DebugOut(0, "Land in Fire!");
-											Effects.CreateEffect(7, obj[num12][4], obj[num13][5], 0, 0);
+											Effects.CreateEffect(7, obj[num12][OBJ_X], obj[num13][OBJ_Y], 0, 0);
 											SetObjectState(num12, 30, 16);
 											SetAnimation(num13, 4);
-											if (obj[num12][14] != -1) {
-												AddGrunt(obj[num12][14], 167);
+											if (obj[num12][OBJ_TARGET] != -1) {
+												AddGrunt(obj[num12][OBJ_TARGET], 167);
 											}
 										}
 									}
-									if (obj[num13][2] == 6) {
-										Effects.CreateEffect(7, obj[num12][4], obj[num13][5], 0, 0);
+									if (obj[num13][OBJ_STATE] == 6) {
+										Effects.CreateEffect(7, obj[num12][OBJ_X], obj[num13][OBJ_Y], 0, 0);
 										SetObjectState(num12, 30, 16);
 									}
 									break;
 								case 14:
 								{
-									int num23 = obj[num13][2];
+									int num23 = obj[num13][OBJ_STATE];
 									if (num23 == 0 || num23 == 11) {
 										SetObjectState(num12, 30, 18);
 										SetObjectState(num13, 12, 7);
@@ -576,12 +576,12 @@ public partial class GamePlay
 							case 5:
 							case 6:
 							{
-								int num24 = obj[num13][0];
-								int num25 = obj[num13][9];
+								int num24 = obj[num13][OBJ_TYPE];
+								int num25 = obj[num13][OBJ_FLAGS];
 
 								if ((num24 == 10 || num24 == 27 || num24 == 14 || (num25 & 2048) != 0)
-										&& (obj[num13][2] != 6 && obj[num13][2] != 7 || (obj[num13][9] & 1<<25) != 0)) {
-									obj[num12][9] |= 1<<16;
+										&& (obj[num13][OBJ_STATE] != 6 && obj[num13][OBJ_STATE] != 7 || (obj[num13][OBJ_FLAGS] & 1<<25) != 0)) {
+									obj[num12][OBJ_FLAGS] |= 1<<16;
 								}
 								break;
 							}
@@ -589,62 +589,62 @@ public partial class GamePlay
 							case 8:
 							case 9:
 							{
-								if (obj[num12][2] == 10) {
-									int num26 = obj[num13][0];
-									int num27 = obj[num13][9];
+								if (obj[num12][OBJ_STATE] == 10) {
+									int num26 = obj[num13][OBJ_TYPE];
+									int num27 = obj[num13][OBJ_FLAGS];
 
 									if ((num26 == 10 || num26 == 14 || (num27 & 2048) != 0)) {
-										obj[num12][9] |= 1<<24;
+										obj[num12][OBJ_FLAGS] |= 1<<24;
 									}
 								}
 								break;
 							}
 							case 15:
-								if (obj[num13][0] == 27 && obj[num13][2] == 0) {
+								if (obj[num13][OBJ_TYPE] == 27 && obj[num13][OBJ_STATE] == 0) {
 									UseUpObject(num12);
 									SetObjectState(num13, 30, 1);
 									GoGoRescue.PlaySFX(20);
 								}
 								break;
 							case 19:
-								if (obj[num13][0] == 25 && obj[num13][2] == 0) {
+								if (obj[num13][OBJ_TYPE] == 25 && obj[num13][OBJ_STATE] == 0) {
 									UseUpObject(num12);
 									SetObjectState(num13, 10, 1);
 									SetDoorCollision(num13, 0);
-									obj[num13][9] |= 1024;
-									obj[trajectory_line][2] = 0;
+									obj[num13][OBJ_FLAGS] |= 1024;
+									obj[trajectory_line][OBJ_STATE] = 0;
 								}
 								break;
 							}
-							if (obj[num13][0] == 22) {
+							if (obj[num13][OBJ_TYPE] == 22) {
 								StartBombTicking(num13);
-								if (obj[num12][0] == 20) {
+								if (obj[num12][OBJ_TYPE] == 20) {
 									addScore(500);
-									int num28 = AddObject(34, obj[num][4], obj[num][5] - 2560);
-									obj[num28][1] = 500;
-									obj[num12][2] = 6;
-									obj[num12][19] = -1280;
-									obj[num12][18] += obj[num12][4] - obj[num13][4] >> 2;
-									if (obj[num12][18] > 0) {
-										if (obj[num12][18] < 512) {
-											obj[num12][18] = 512;
+									int num28 = AddObject(34, obj[num][OBJ_X], obj[num][OBJ_Y] - 2560);
+									obj[num28][OBJ_SUBTYPE] = 500;
+									obj[num12][OBJ_STATE] = 6;
+									obj[num12][OBJ_SPEED_Y] = -1280;
+									obj[num12][OBJ_SPEED_X] += obj[num12][OBJ_X] - obj[num13][OBJ_X] >> 2;
+									if (obj[num12][OBJ_SPEED_X] > 0) {
+										if (obj[num12][OBJ_SPEED_X] < 512) {
+											obj[num12][OBJ_SPEED_X] = 512;
 										}
-									} else if (obj[num12][18] > -512) {
-										obj[num12][18] = -512;
+									} else if (obj[num12][OBJ_SPEED_X] > -512) {
+										obj[num12][OBJ_SPEED_X] = -512;
 									}
 								}
-							} else if (obj[num13][0] == 21 && obj[num13][2] != 30) {
+							} else if (obj[num13][OBJ_TYPE] == 21 && obj[num13][OBJ_STATE] != 30) {
 								SetObjectState(num13, 30, 1);
-								obj[num13][9] |= 1024;
-								int num29 = AddObject(34, obj[num][4], obj[num][5] - 2560);
-								obj[num29][1] = coin_value;
+								obj[num13][OBJ_FLAGS] |= 1024;
+								int num29 = AddObject(34, obj[num][OBJ_X], obj[num][OBJ_Y] - 2560);
+								obj[num29][OBJ_SUBTYPE] = coin_value;
 								addScore(coin_value);
 								coin_value += 10;
 							}
 						}
 					}
 				}
-				num = obj[num][3];
+				num = obj[num][OBJ_NEXT];
 			}
 		}
 	}
@@ -657,7 +657,7 @@ public partial class GamePlay
 			if (i == 21) {
 				Effects.DrawAll(g, scrollx, scrolly);
 			}
-			for (int j = bucket_sort[i]; j != -1; j = obj[j][12]) {
+			for (int j = bucket_sort[i]; j != -1; j = obj[j][OBJ_BUCKETLIST]) {
 				SetGameWindow();
 				DisplayObject(j);
 			}
@@ -667,22 +667,22 @@ public partial class GamePlay
 
 	internal static void DisplayObject(int a) {
 		try {
-			int num = obj[a][9];
+			int num = obj[a][OBJ_FLAGS];
 
 			if ((num & 1) != 0) {
 				return;
 			}
-			if ((obj[a][29] & 128) != 0) {
+			if ((obj[a][OBJ_ANIM1_FLAGS] & 128) != 0) {
 				return;
 			}
-			int num2 = (obj[a][4] >> 8) - sx;
-			int num3 = (obj[a][5] >> 8) - sy;
+			int num2 = (obj[a][OBJ_X] >> 8) - sx;
+			int num3 = (obj[a][OBJ_Y] >> 8) - sy;
 			int num4 = (num & 32) != 0 ? 512 : 0;
 
 			if ((num & 256) != 0) {
 				Anim_Draw(a, num2, num3, num4);
 			} else {
-				switch (obj[a][0]) {
+				switch (obj[a][OBJ_TYPE]) {
 				case 29:
 					if (GoGoRescue.image[25] == null) {
 						g.setColor(-16146722);
@@ -691,11 +691,11 @@ public partial class GamePlay
 						g.setColor(630494);
 						g.fillRect(0, num3, canvas_width, canvas_height - num3);
 						int elementCount = GoGoRescue.image[25].getElementCount();
-						int num5 = obj[a][8] + 1;
+						int num5 = obj[a][OBJ_FRAME] + 1;
 						if (num5 >= elementCount) {
 							num5 = 0;
 						}
-						obj[a][8] = num5;
+						obj[a][OBJ_FRAME] = num5;
 						for (int k = 0; k < canvas_width; k += 32) {
 							GoGoRescue.image[25].drawimage(g, k, num3, num5, 0);
 						}
@@ -714,11 +714,11 @@ public partial class GamePlay
 						}
 						int elementCount2 = GoGoRescue.image[26].getElementCount();
 						int height = GoGoRescue.image[26].getHeight();
-						int num7 = obj[a][8] + 1;
+						int num7 = obj[a][OBJ_FRAME] + 1;
 						if (num7 >= elementCount2) {
 							num7 = 0;
 						}
-						obj[a][8] = num7;
+						obj[a][OBJ_FRAME] = num7;
 						for (int l = 0; l < canvas_height; l += height) {
 							GoGoRescue.image[26].drawimage(g, num6, l, num7, 0);
 						}
@@ -727,32 +727,32 @@ public partial class GamePlay
 				case 31:
 					break;
 				case 33:
-					GoGoRescue.hfont[1].drawString(g, BoxFont.Substring(scream, obj[a][8], obj[a][8] + 1), num2, num3, 33);
+					GoGoRescue.hfont[1].drawString(g, BoxFont.Substring(scream, obj[a][OBJ_FRAME], obj[a][OBJ_FRAME] + 1), num2, num3, 33);
 					break;
 				case 34:
-					GoGoRescue.hfont[1].drawString(g, string.Concat(obj[a][1]), num2, num3, 33);
+					GoGoRescue.hfont[1].drawString(g, string.Concat(obj[a][OBJ_SUBTYPE]), num2, num3, 33);
 					break;
 				case 32:
-					obj[a][5] -= 256;
-					obj[a][4] += 64;
-					int num8 = obj[a][8];
+					obj[a][OBJ_Y] -= 256;
+					obj[a][OBJ_X] += 64;
+					int num8 = obj[a][OBJ_FRAME];
 					GoGoRescue.hfont[0].drawString(g, tempString[num8], num2, num3, 36, false);
-					obj[a][10]++;
-					if (obj[a][10] >= 8) {
-						obj[a][9] |= 1;
+					obj[a][OBJ_COUNT]++;
+					if (obj[a][OBJ_COUNT] >= 8) {
+						obj[a][OBJ_FLAGS] |= 1;
 						tempString_deallocate(num8);
 					}
 					break;
 				case 1:
-					if (obj[a][2] != 0) {
+					if (obj[a][OBJ_STATE] != 0) {
 						int num9 = -cycle & 3;
-						int num10 = obj[trajectory_line][4];
-						int num11 = obj[trajectory_line][5];
-						int num12 = obj[trajectory_line][18];
-						int num13 = obj[trajectory_line][19];
-						int num14 = obj[trajectory_line][9];
-						int num15 = obj[trajectory_line][10];
-						obj[trajectory_line][11] = obj[trajectory_line][5];
+						int num10 = obj[trajectory_line][OBJ_X];
+						int num11 = obj[trajectory_line][OBJ_Y];
+						int num12 = obj[trajectory_line][OBJ_SPEED_X];
+						int num13 = obj[trajectory_line][OBJ_SPEED_Y];
+						int num14 = obj[trajectory_line][OBJ_FLAGS];
+						int num15 = obj[trajectory_line][OBJ_COUNT];
+						obj[trajectory_line][OBJ_MAX_Y] = obj[trajectory_line][OBJ_Y];
 						throw_result = 0;
 						bool flag = false;
 						int num16 = 0;
@@ -763,16 +763,16 @@ public partial class GamePlay
 							if ((num9++ & 3) == 0) {
 								DrawTrajectoryDot(num16 <= num15);
 							}
-							if (obj[trajectory_line][2] == 5) {
-								if (num16 > obj[trajectory_line][8] && num16 <= num15) {
+							if (obj[trajectory_line][OBJ_STATE] == 5) {
+								if (num16 > obj[trajectory_line][OBJ_FRAME] && num16 <= num15) {
 									int num17 = -1;
 									if (!flag2) {
 										flag = true;
-										obj[trajectory_line][1] = throw_result;
+										obj[trajectory_line][OBJ_SUBTYPE] = throw_result;
 									} else {
 										int num18 = -1;
 										bool flag3 = false;
-										int num19 = obj[trajectory_line][17];
+										int num19 = obj[trajectory_line][OBJ_CARRY_TYPE];
 										if (num19 == 19) {
 											num18 = 25;
 										} else if (num19 == 15) {
@@ -781,35 +781,35 @@ public partial class GamePlay
 											flag3 = true;
 											num18 = 27;
 										}
-										int num20 = obj[a][4];
-										int num21 = obj[a][5];
+										int num20 = obj[a][OBJ_X];
+										int num21 = obj[a][OBJ_Y];
 										int num22 = Game.obj_props[num19][0];
 										int num23 = Game.obj_props[num19][1];
-										for (int j = actlist; j != -1; j = obj[j][3]) {
+										for (int j = actlist; j != -1; j = obj[j][OBJ_NEXT]) {
 											int[] array = obj[j];
-											int num24 = array[0];
+											int num24 = array[OBJ_TYPE];
 											if (flag3 && (num24 == 30 || num24 == 29)) {
 												if (num24 == 29) {
-													if (num21 > array[5]) {
+													if (num21 > array[OBJ_Y]) {
 														throw_result = 9;
 														flag = true;
 													}
-												} else if (num24 == 30 && num20 < array[4]) {
+												} else if (num24 == 30 && num20 < array[OBJ_X]) {
 													throw_result = 9;
 													flag = true;
 												}
 											}
-											if ((array[9] & 1024) == 0) {
+											if ((array[OBJ_FLAGS] & 1024) == 0) {
 												if (num24 == 10 || num24 == num18) {
-													int num25 = array[4];
-													int num26 = array[5];
+													int num25 = array[OBJ_X];
+													int num26 = array[OBJ_Y];
 													int num27 = num22 + Game.obj_props[num24][0] << 8;
 													int num28 = num20 - num25;
 													if (num28 > -num27 && num28 < num27 && num26 > num21 - num23) {
 														int num29 = Game.obj_props[num24][1] << 8;
 														if (num21 > num26 - num29) {
 															if (num24 == 10) {
-																if (j == obj[trajectory_line][14] || (array[2] != 0 && array[2] != 2 && array[2] != 15)) {
+																if (j == obj[trajectory_line][OBJ_TARGET] || (array[OBJ_STATE] != 0 && array[OBJ_STATE] != 2 && array[OBJ_STATE] != 15)) {
 																	continue;
 																}
 																throw_result = 4;
@@ -827,25 +827,25 @@ public partial class GamePlay
 											}
 										}
 									}
-									obj[trajectory_line][8] = num16;
+									obj[trajectory_line][OBJ_FRAME] = num16;
 									if (flag) {
-										obj[trajectory_line][1] = throw_result;
-										obj[trajectory_line][10] = num16;
-										obj[trajectory_line][2] = 10;
+										obj[trajectory_line][OBJ_SUBTYPE] = throw_result;
+										obj[trajectory_line][OBJ_COUNT] = num16;
+										obj[trajectory_line][OBJ_STATE] = 10;
 										throw_target = num17;
 										if (throw_target != -1) {
-											throw_targetState = obj[num17][2];
+											throw_targetState = obj[num17][OBJ_STATE];
 										}
 									}
 								}
 							} else if (num16 >= num15) {
-								throw_result = obj[trajectory_line][1];
+								throw_result = obj[trajectory_line][OBJ_SUBTYPE];
 
 								if (throw_result != 0) {
-									int num30 = (obj[trajectory_line][4] >> 8) - scrollx;
-									int num31 = (obj[trajectory_line][5] >> 8) - scrolly;
-									aimend_x = obj[trajectory_line][4];
-									aimend_y = obj[trajectory_line][5];
+									int num30 = (obj[trajectory_line][OBJ_X] >> 8) - scrollx;
+									int num31 = (obj[trajectory_line][OBJ_Y] >> 8) - scrolly;
+									aimend_x = obj[trajectory_line][OBJ_X];
+									aimend_y = obj[trajectory_line][OBJ_Y];
 									int num32 = cycle >> 2 & 1;
 
 									if (throw_result >= 8) {
@@ -855,8 +855,8 @@ public partial class GamePlay
 									} else {
 										DrawTrajectoryDot(true);
 									}
-									if (throw_target != -1 && obj[throw_target][2] != throw_targetState) {
-										obj[trajectory_line][2] = 0;
+									if (throw_target != -1 && obj[throw_target][OBJ_STATE] != throw_targetState) {
+										obj[trajectory_line][OBJ_STATE] = 0;
 									}
 								}
 								flag = true;
@@ -868,19 +868,19 @@ public partial class GamePlay
 								flag = true;
 							}
 						}
-						obj[trajectory_line][4] = num10;
-						obj[trajectory_line][5] = num11;
-						obj[trajectory_line][18] = num12;
-						obj[trajectory_line][19] = num13;
-						obj[trajectory_line][9] = num14;
+						obj[trajectory_line][OBJ_X] = num10;
+						obj[trajectory_line][OBJ_Y] = num11;
+						obj[trajectory_line][OBJ_SPEED_X] = num12;
+						obj[trajectory_line][OBJ_SPEED_Y] = num13;
+						obj[trajectory_line][OBJ_FLAGS] = num14;
 					}
 					break;
 				}
 			}
-			if ((obj[a][9] & (1<<3)) != 0) {
+			if ((obj[a][OBJ_FLAGS] & (1<<3)) != 0) {
 				int num33;
 				int num34;
-				switch (obj[a][0]) {
+				switch (obj[a][OBJ_TYPE]) {
 				case 7:
 					num33 = num2 + 1;
 					num34 = num3 - 41;
@@ -898,7 +898,7 @@ public partial class GamePlay
 					num34 = num3 + 7;
 					break;
 				}
-				GoGoRescue.image[56].draw(g, num33, num34, obj[a][8], 0);
+				GoGoRescue.image[56].draw(g, num33, num34, obj[a][OBJ_FRAME], 0);
 			}
 		} catch (Exception ex) {
 			BoxALApplication.DebugOut(0, "DisplayObject:" + ex);
@@ -918,14 +918,14 @@ public partial class GamePlay
 		if (tcAiming) {
 			int num = 0;
 
-			if ((obj[active][9] & 32) == 0) {
+			if ((obj[active][OBJ_FLAGS] & 32) == 0) {
 				num = 512;
 			}
-			int num4 = (obj[active][4] >> 8) - sx;
-			int num5 = (obj[active][5] >> 8) - sy;
+			int num4 = (obj[active][OBJ_X] >> 8) - sx;
+			int num5 = (obj[active][OBJ_Y] >> 8) - sy;
 
 			GoGoRescue.image[59].draw(g, num4, num5 - 16, 0, num);
-			int num6 = obj[active][6];
+			int num6 = obj[active][OBJ_DIR];
 
 			if (num6 > 64) {
 				num6 = 128 - num6;
