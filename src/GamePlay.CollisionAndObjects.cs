@@ -9,18 +9,18 @@ public partial class GamePlay
 			return;
 		}
 		int[] array = obj[a];
-		if ((array[OBJ_FLAGS] & 65536) == 0) {
+		if ((array[OBJ_FLAGS] & OBJFLAG_ACTIVATED) == 0) {
 			BoxALApplication.DebugOut(0, "Start Bomb: " + a);
-			array[OBJ_FLAGS] |= 65536;
+			array[OBJ_FLAGS] |= OBJFLAG_ACTIVATED;
 			int num = 1;
 			if (array[OBJ_TIMER] > 0) {
 				num = array[OBJ_TIMER];
 			} else {
 				switch (array[OBJ_TYPE]) {
-				case 16:
+				case OBJTYPE_BOMB:
 					num = 200;
 					break;
-				case 17:
+				case OBJTYPE_BOMB_STICKY:
 					num = 60;
 					break;
 				}
@@ -32,8 +32,8 @@ public partial class GamePlay
 
 	internal static void ExplodeBomb(int a) {
 		int[] array = obj[a];
-		if (obj[a][OBJ_TYPE] != 14) {
-			obj[a][OBJ_FLAGS] |= 1;
+		if (obj[a][OBJ_TYPE] != OBJTYPE_ROBOT) {
+			obj[a][OBJ_FLAGS] |= OBJFLAG_KILL;
 		}
 		int num = array[OBJ_X];
 		int num2 = array[OBJ_Y];
@@ -75,25 +75,25 @@ public partial class GamePlay
 		for (int num10 = actlist; num10 != -1; num10 = obj[num10][OBJ_NEXT]) {
 			if (a != num10
 					&& (obj[num10][OBJ_FLAGS] & OBJFLAG_KILL_BY_BOMB) != 0
-					&& obj[num10][OBJ_STATE] < 30) {
+					&& obj[num10][OBJ_STATE] < STATE_DEAD) {
 				int num11 = obj[num10][OBJ_X] - num;
 				if (num11 > -num3 && num11 < num3) {
 					int num12 = obj[num10][OBJ_Y] - num2;
 					if (num12 > -num3 && num12 < num3) {
 						switch (obj[num10][OBJ_TYPE]) {
-						case 10:
-						case 11:
-						case 12:
-						case 13:
-							SetObjectState(num10, 30, 16);
+						case OBJTYPE_FIREMAN:
+						case OBJTYPE_TWONK:
+						case OBJTYPE_SCREEB:
+						case OBJTYPE_FUNZEE:
+							SetObjectState(num10, STATE_DEAD, 16);
 							break;
-						case 14:
-							SetObjectState(num10, 30, 1);
+						case OBJTYPE_ROBOT:
+							SetObjectState(num10, STATE_DEAD, 1);
 							break;
-						case 16:
-						case 17:
-						case 18:
-							obj[num10][OBJ_FLAGS] |= 65536;
+						case OBJTYPE_BOMB:
+						case OBJTYPE_BOMB_STICKY:
+						case OBJTYPE_CHEMICALS:
+							obj[num10][OBJ_FLAGS] |= OBJFLAG_ACTIVATED;
 							obj[num10][OBJ_DIR] = 0;
 							break;
 						default:
@@ -198,7 +198,7 @@ public partial class GamePlay
 		int num = obj[a][OBJ_X] >> 12;
 		int num2 = obj[a][OBJ_Y] >> 12;
 		int num3 = obj[a][OBJ_TYPE];
-		bool flag = num3 == 8 || num3 == 9;
+		bool flag = num3 == OBJTYPE_SECURITY_SHUTTER_HORI || num3 == OBJTYPE_SECURITY_SHUTTER_HORI_R;
 		tileprops[num][num2] = (short)tile;
 		if (flag) {
 			tileprops[num - 1][num2] = (short)tile;
@@ -308,9 +308,9 @@ public partial class GamePlay
 		obj[_ref][OBJ_X] = num;
 		obj[_ref][OBJ_Y] = num2;
 
-		obj[_ref][OBJ_FLAGS] |= 1048576;
+		obj[_ref][OBJ_FLAGS] |= OBJFLAG_MOVING;
 		if (result) {
-			obj[_ref][OBJ_FLAGS] |= 32768;
+			obj[_ref][OBJ_FLAGS] |= OBJFLAG_HITWALL;
 		}
 		return result;
 	}
@@ -336,11 +336,11 @@ public partial class GamePlay
 		int num = actlist;
 
 		while (num != -1) {
-			if ((obj[num][OBJ_FLAGS] & 1024) != 0) {
+			if ((obj[num][OBJ_FLAGS] & OBJFLAG_NOCOL) != 0) {
 				num = obj[num][OBJ_NEXT];
 			} else {
 				for (int i = obj[num][OBJ_NEXT]; i != -1; i = obj[i][OBJ_NEXT]) {
-					if ((obj[i][OBJ_FLAGS] & 1024) == 0) {
+					if ((obj[i][OBJ_FLAGS] & OBJFLAG_NOCOL) == 0) {
 						int num2 = obj[num][OBJ_X];
 						int num3 = obj[num][OBJ_Y];
 						int num4 = obj[i][OBJ_X];
@@ -348,13 +348,13 @@ public partial class GamePlay
 						int num6 = Game.obj_props[obj[num][OBJ_TYPE]][0] + Game.obj_props[obj[i][OBJ_TYPE]][0] << 8;
 						int num7 = Game.obj_props[obj[num][OBJ_TYPE]][1] << 8;
 						int num8 = Game.obj_props[obj[i][OBJ_TYPE]][1] << 8;
-						if (obj[num][OBJ_STATE] == 8) {
+						if (obj[num][OBJ_STATE] == STATE_CARRIED) {
 							int num9 = obj[num][OBJ_CARRY_LINK];
 							num2 = obj[num9][OBJ_X];
 							num3 = obj[num9][OBJ_Y];
 							num6 += 1280;
 						}
-						if (obj[i][OBJ_STATE] == 8) {
+						if (obj[i][OBJ_STATE] == STATE_CARRIED) {
 							int num10 = obj[i][OBJ_CARRY_LINK];
 							num4 = obj[num10][OBJ_X];
 							num5 = obj[num10][OBJ_Y];
@@ -374,12 +374,12 @@ public partial class GamePlay
 							int num14 = obj[num12][OBJ_TYPE];
 
 							switch (num14) {
-							case 10:
-								if ((obj[num13][OBJ_FLAGS] & 2048) != 0) {
-									if (obj[num12][OBJ_STATE] == 0 || obj[num12][OBJ_STATE] == 2) {
-										if (obj[num13][OBJ_STATE] == 6 && obj[num13][OBJ_Y] < obj[num12][OBJ_Y]) {
+							case OBJTYPE_FIREMAN:
+								if ((obj[num13][OBJ_FLAGS] & OBJFLAG_CAN_PICKUP) != 0) {
+									if (obj[num12][OBJ_STATE] == STATE_NORMAL || obj[num12][OBJ_STATE] == STATE_SLEEPING) {
+										if (obj[num13][OBJ_STATE] == STATE_FLYING && obj[num13][OBJ_Y] < obj[num12][OBJ_Y]) {
 											bool flag = true;
-											if (obj[num13][OBJ_TARGET] == num12 && (obj[num13][OBJ_FLAGS] & 8388608) != 0) {
+											if (obj[num13][OBJ_TARGET] == num12 && (obj[num13][OBJ_FLAGS] & OBJFLAG_DONT_CATCH_ME) != 0) {
 												flag = false;
 											}
 											if (flag) {
@@ -392,7 +392,7 @@ public partial class GamePlay
 													active_dir = 0;
 												}
 												PickupObject(num12, num13);
-												if ((obj[num13][OBJ_FLAGS] & 512) != 0) {
+												if ((obj[num13][OBJ_FLAGS] & OBJFLAG_DARWIN) != 0) {
 													AddGrunt(num, 166);
 												}
 											}
@@ -401,7 +401,7 @@ public partial class GamePlay
 											if (num15 < 0) {
 												num15 = -num15;
 											}
-											if (num15 <= 512 && (obj[num13][OBJ_STATE] == 4 || obj[num13][OBJ_STATE] == 0)) {
+											if (num15 <= 512 && (obj[num13][OBJ_STATE] == STATE_CARRYING || obj[num13][OBJ_STATE] == STATE_NORMAL)) {
 												dont_climb = true;
 												bool flag2 = (GoGoRescue.dbkeys & 16388) != 0;
 
@@ -417,7 +417,7 @@ public partial class GamePlay
 													} else {
 														PickupObject(num12, num13);
 													}
-													if (obj[num13][OBJ_TYPE] == 16) {
+													if (obj[num13][OBJ_TYPE] == OBJTYPE_BOMB) {
 														StartBombTicking(num13);
 													}
 													GoGoRescue.dbkeys = 0;
@@ -426,34 +426,34 @@ public partial class GamePlay
 										}
 									}
 								}
-								if (obj[num13][OBJ_TYPE] == 27) {
-									if (obj[num13][OBJ_STATE] == 0) {
-										if (obj[num12][OBJ_STATE] == 6) {
+								if (obj[num13][OBJ_TYPE] == OBJTYPE_FIRE) {
+									if (obj[num13][OBJ_STATE] == STATE_NORMAL) {
+										if (obj[num12][OBJ_STATE] == STATE_FLYING) {
 											Effects.CreateEffect(7, obj[num12][OBJ_X], obj[num13][OBJ_Y], 0, 0);
-											SetObjectState(num12, 30, 16);
+											SetObjectState(num12, STATE_DEAD, 16);
 											SetAnimation(num13, 4);
 										}
-										if (obj[num12][OBJ_STATE] == 3) {
+										if (obj[num12][OBJ_STATE] == STATE_CLIMBING) {
 											if (obj[num12][OBJ_Y] > obj[num13][OBJ_Y]) {
 												obj[num12][OBJ_Y] += 768;
 											} else {
 												obj[num12][OBJ_Y] -= 768;
 											}
 										}
-										if (obj[num12][OBJ_STATE] != 30) {
-											if ((obj[num12][OBJ_FLAGS] & 32) == 0) {
+										if (obj[num12][OBJ_STATE] != STATE_DEAD) {
+											if ((obj[num12][OBJ_FLAGS] & OBJFLAG_XFLIP) == 0) {
 												MoveSideways(num12, true, -1024);
 											} else {
 												MoveSideways(num12, true, 1024);
 											}
 										}
 									}
-									if (obj[num13][OBJ_STATE] == 6) {
+									if (obj[num13][OBJ_STATE] == STATE_FLYING) {
 										Effects.CreateEffect(7, obj[num12][OBJ_X], obj[num13][OBJ_Y], 0, 0);
-										SetObjectState(num12, 30, 16);
+										SetObjectState(num12, STATE_DEAD, 16);
 									}
 								}
-								if (obj[num13][OBJ_TYPE] == 26 && (obj[num12][OBJ_STATE] == 0 || obj[num12][OBJ_STATE] == 4) && num12 == active) {
+								if (obj[num13][OBJ_TYPE] == OBJTYPE_TELEPORTER && (obj[num12][OBJ_STATE] == STATE_NORMAL || obj[num12][OBJ_STATE] == STATE_CARRYING) && num12 == active) {
 									bool flag3 = (GoGoRescue.dbkeys & 16388) != 0;
 									showBubble(5, active, 3);
 									if (bubbleTapped(5)) {
@@ -463,30 +463,30 @@ public partial class GamePlay
 										int num17 = obj[num13][OBJ_TARGET];
 										if (num17 != -1) {
 											GoGoRescue.dbkeys &= -16389;
-											obj[num12][OBJ_ANIM1_FLAGS] |= 4;
-											SetObjectState(num13, 19, 1);
+											obj[num12][OBJ_ANIM1_FLAGS] |= ANIMFLAG_FREEZE_MOVEMENT;
+											SetObjectState(num13, STATE_TELEPORT_FROM, 1);
 											obj[num13][OBJ_CARRY_LINK] = num12;
 										}
 									}
 								}
-								if (obj[num13][OBJ_TYPE] == 14) {
+								if (obj[num13][OBJ_TYPE] == OBJTYPE_ROBOT) {
 									int num18 = obj[num13][OBJ_STATE];
-									if (num18 == 0 || num18 == 11) {
-										SetObjectState(num12, 30, 18);
-										SetObjectState(num13, 12, 7);
+									if (num18 == STATE_NORMAL || num18 == STATE_CHASING) {
+										SetObjectState(num12, STATE_DEAD, 18);
+										SetObjectState(num13, STATE_ATTACKING, 7);
 									}
 								}
 								break;
-							case 11:
-							case 12:
-							case 13:
+							case OBJTYPE_TWONK:
+							case OBJTYPE_SCREEB:
+							case OBJTYPE_FUNZEE:
 								switch (obj[num13][OBJ_TYPE]) {
-								case 15:
-								case 19:
-									if (obj[num12][OBJ_TYPE] == 13
-											&& obj[num12][OBJ_STATE] == 0
+								case OBJTYPE_EXTINGUISHER:
+								case OBJTYPE_DOOR_KEY:
+									if (obj[num12][OBJ_TYPE] == OBJTYPE_FUNZEE
+											&& obj[num12][OBJ_STATE] == STATE_NORMAL
 											&& obj[num12][OBJ_CARRY_TYPE] == 0
-											&& obj[num13][OBJ_STATE] == 0) {
+											&& obj[num13][OBJ_STATE] == STATE_NORMAL) {
 										int num19 = num3 - num5;
 
 										if (num19 < 0) {
@@ -497,47 +497,47 @@ public partial class GamePlay
 										}
 									}
 									break;
-								case 26:
-									if (obj[num12][OBJ_TYPE] == 13 && obj[num12][OBJ_STATE] == 0 && obj[num12][OBJ_COUNT] > 6 && obj[num13][OBJ_STATE] == 0) {
+								case OBJTYPE_TELEPORTER:
+									if (obj[num12][OBJ_TYPE] == OBJTYPE_FUNZEE && obj[num12][OBJ_STATE] == STATE_NORMAL && obj[num12][OBJ_COUNT] > 6 && obj[num13][OBJ_STATE] == STATE_NORMAL) {
 										GoGoRescue.dbkeys &= -16389;
-										obj[num12][OBJ_ANIM1_FLAGS] |= 4;
-										SetObjectState(num13, 19, 1);
+										obj[num12][OBJ_ANIM1_FLAGS] |= ANIMFLAG_FREEZE_MOVEMENT;
+										SetObjectState(num13, STATE_TELEPORT_FROM, 1);
 										obj[num13][OBJ_CARRY_LINK] = num12;
 									}
 									break;
-								case 28:
-									if (obj[num12][OBJ_STATE] == 0 && obj[num13][OBJ_STATE] == 0) {
+								case OBJTYPE_EXIT:
+									if (obj[num12][OBJ_STATE] == STATE_NORMAL && obj[num13][OBJ_STATE] == STATE_NORMAL) {
 										DropObject(num12);
-										SetObjectState(num12, 13, 1);
+										SetObjectState(num12, STATE_EXITING, 1);
 										obj[num12][OBJ_TARGET] = num13;
 										if (active != -1) {
-											int num21 = (obj[num12][OBJ_X] >= obj[active][OBJ_X]) ? 0 : 32;
-											obj[num12][OBJ_FLAGS] = ((obj[num12][OBJ_FLAGS] & -33) | num21);
+											int num21 = (obj[num12][OBJ_X] >= obj[active][OBJ_X]) ? 0 : OBJFLAG_XFLIP;
+											obj[num12][OBJ_FLAGS] = ((obj[num12][OBJ_FLAGS] & ~OBJFLAG_XFLIP) | num21);
 										}
-										SetObjectState(num13, 13, 1);
-										gameflags |= 32;
+										SetObjectState(num13, STATE_EXITING, 1);
+										gameflags |= GFLAG_DARWIN_EXITING;
 									}
 									break;
-								case 27:
-									if (obj[num13][OBJ_STATE] == 0) {
-										if (obj[num12][OBJ_STATE] == 0 || obj[num12][OBJ_STATE] == 4) {
+								case OBJTYPE_FIRE:
+									if (obj[num13][OBJ_STATE] == STATE_NORMAL) {
+										if (obj[num12][OBJ_STATE] == STATE_NORMAL || obj[num12][OBJ_STATE] == STATE_CARRYING) {
 											int num22 = obj[num12][OBJ_X] - obj[num13][OBJ_X];
-											if ((obj[num12][OBJ_FLAGS] & 32) != 0) {
+											if ((obj[num12][OBJ_FLAGS] & OBJFLAG_XFLIP) != 0) {
 												num22 = -num22;
 											}
 											if (num22 < 0) {
-												obj[num12][OBJ_FLAGS] ^= 32;
+												obj[num12][OBJ_FLAGS] ^= OBJFLAG_XFLIP;
 												if (obj[num12][OBJ_CARRY_TYPE] == 0) {
 													SetAnimation(num12, 14);
 												}
 												SetAnimation(num13, 3);
-												if ((obj[num12][OBJ_FLAGS] & 32) != 0) {
-													obj[num13][OBJ_FLAGS] &= -33;
+												if ((obj[num12][OBJ_FLAGS] & OBJFLAG_XFLIP) != 0) {
+													obj[num13][OBJ_FLAGS] &= ~OBJFLAG_XFLIP;
 												} else {
-													obj[num13][OBJ_FLAGS] |= 32;
+													obj[num13][OBJ_FLAGS] |= OBJFLAG_XFLIP;
 												}
 											}
-										} else if (obj[num12][OBJ_STATE] == 3) {
+										} else if (obj[num12][OBJ_STATE] == STATE_CLIMBING) {
 											if (obj[num12][OBJ_Y] > obj[num13][OBJ_Y]) {
 												obj[num12][OBJ_DIR] = 128;
 												obj[num12][OBJ_Y] += 512;
@@ -545,84 +545,84 @@ public partial class GamePlay
 												obj[num12][OBJ_DIR] = 0;
 												obj[num12][OBJ_Y] -= 512;
 											}
-										} else if (obj[num12][OBJ_STATE] == 6) {
+										} else if (obj[num12][OBJ_STATE] == STATE_FLYING) {
 											BoxALApplication.DebugOut(0, "Land in Fire!");
 											Effects.CreateEffect(7, obj[num12][OBJ_X], obj[num13][OBJ_Y], 0, 0);
-											SetObjectState(num12, 30, 16);
+											SetObjectState(num12, STATE_DEAD, 16);
 											SetAnimation(num13, 4);
 											if (obj[num12][OBJ_TARGET] != -1) {
 												AddGrunt(obj[num12][OBJ_TARGET], 167);
 											}
 										}
 									}
-									if (obj[num13][OBJ_STATE] == 6) {
+									if (obj[num13][OBJ_STATE] == STATE_FLYING) {
 										Effects.CreateEffect(7, obj[num12][OBJ_X], obj[num13][OBJ_Y], 0, 0);
-										SetObjectState(num12, 30, 16);
+										SetObjectState(num12, STATE_DEAD, 16);
 									}
 									break;
-								case 14:
+								case OBJTYPE_ROBOT:
 								{
 									int num23 = obj[num13][OBJ_STATE];
-									if (num23 == 0 || num23 == 11) {
-										SetObjectState(num12, 30, 18);
-										SetObjectState(num13, 12, 7);
+									if (num23 == STATE_NORMAL || num23 == STATE_CHASING) {
+										SetObjectState(num12, STATE_DEAD, 18);
+										SetObjectState(num13, STATE_ATTACKING, 7);
 									}
 									break;
 								}
 								}
 								break;
-							case 3:
-							case 4:
-							case 5:
-							case 6:
+							case OBJTYPE_SWITCH_HOLD:
+							case OBJTYPE_SWITCH_SINGLE:
+							case OBJTYPE_SWITCH_TIMED:
+							case OBJTYPE_SWITCH_TOGGLE:
 							{
 								int num24 = obj[num13][OBJ_TYPE];
 								int num25 = obj[num13][OBJ_FLAGS];
 
-								if ((num24 == 10 || num24 == 27 || num24 == 14 || (num25 & 2048) != 0)
-										&& (obj[num13][OBJ_STATE] != 6 && obj[num13][OBJ_STATE] != 7 || (obj[num13][OBJ_FLAGS] & 1<<25) != 0)) {
-									obj[num12][OBJ_FLAGS] |= 1<<16;
+								if ((num24 == OBJTYPE_FIREMAN || num24 == OBJTYPE_FIRE || num24 == OBJTYPE_ROBOT || (num25 & OBJFLAG_CAN_PICKUP) != 0)
+										&& (obj[num13][OBJ_STATE] != STATE_FLYING && obj[num13][OBJ_STATE] != STATE_DROPPED || (obj[num13][OBJ_FLAGS] & OBJFLAG_BOUNCED) != 0)) {
+									obj[num12][OBJ_FLAGS] |= OBJFLAG_ACTIVATED;
 								}
 								break;
 							}
-							case 7:
-							case 8:
-							case 9:
+							case OBJTYPE_SECURITY_SHUTTER_VERT:
+							case OBJTYPE_SECURITY_SHUTTER_HORI:
+							case OBJTYPE_SECURITY_SHUTTER_HORI_R:
 							{
-								if (obj[num12][OBJ_STATE] == 10) {
+								if (obj[num12][OBJ_STATE] == STATE_ACTIVATED) {
 									int num26 = obj[num13][OBJ_TYPE];
 									int num27 = obj[num13][OBJ_FLAGS];
 
-									if ((num26 == 10 || num26 == 14 || (num27 & 2048) != 0)) {
-										obj[num12][OBJ_FLAGS] |= 1<<24;
+									if ((num26 == OBJTYPE_FIREMAN || num26 == OBJTYPE_ROBOT || (num27 & OBJFLAG_CAN_PICKUP) != 0)) {
+										obj[num12][OBJ_FLAGS] |= OBJFLAG_STILL_IN_RANGE;
 									}
 								}
 								break;
 							}
-							case 15:
-								if (obj[num13][OBJ_TYPE] == 27 && obj[num13][OBJ_STATE] == 0) {
+							case OBJTYPE_EXTINGUISHER:
+								if (obj[num13][OBJ_TYPE] == OBJTYPE_FIRE && obj[num13][OBJ_STATE] == STATE_NORMAL) {
 									UseUpObject(num12);
-									SetObjectState(num13, 30, 1);
+									SetObjectState(num13, STATE_DEAD, 1);
 									GoGoRescue.PlaySFX(20);
 								}
 								break;
-							case 19:
-								if (obj[num13][OBJ_TYPE] == 25 && obj[num13][OBJ_STATE] == 0) {
+							case OBJTYPE_DOOR_KEY:
+								if (obj[num13][OBJ_TYPE] == OBJTYPE_DOOR && obj[num13][OBJ_STATE] == STATE_NORMAL) {
 									UseUpObject(num12);
-									SetObjectState(num13, 10, 1);
+									SetObjectState(num13, STATE_ACTIVATED, 1);
 									SetDoorCollision(num13, 0);
-									obj[num13][OBJ_FLAGS] |= 1024;
+									obj[num13][OBJ_FLAGS] |= OBJFLAG_NOCOL;
 									obj[trajectory_line][OBJ_STATE] = 0;
 								}
 								break;
 							}
-							if (obj[num13][OBJ_TYPE] == 22) {
+							if (obj[num13][OBJ_TYPE] == OBJTYPE_MINE) {
 								StartBombTicking(num13);
-								if (obj[num12][OBJ_TYPE] == 20) {
+								if (obj[num12][OBJ_TYPE] == OBJTYPE_PACHINKO) {
 									addScore(500);
-									int num28 = AddObject(34, obj[num][OBJ_X], obj[num][OBJ_Y] - 2560);
+									int num28 = AddObject(OBJTYPE_EFFECT_DIGITS, obj[num][OBJ_X], obj[num][OBJ_Y] - 2560);
 									obj[num28][OBJ_SUBTYPE] = 500;
-									obj[num12][OBJ_STATE] = 6;
+									obj[num12][OBJ_STATE] = STATE_FLYING;
 									obj[num12][OBJ_SPEED_Y] = -1280;
 									obj[num12][OBJ_SPEED_X] += obj[num12][OBJ_X] - obj[num13][OBJ_X] >> 2;
 									if (obj[num12][OBJ_SPEED_X] > 0) {
@@ -633,10 +633,10 @@ public partial class GamePlay
 										obj[num12][OBJ_SPEED_X] = -512;
 									}
 								}
-							} else if (obj[num13][OBJ_TYPE] == 21 && obj[num13][OBJ_STATE] != 30) {
-								SetObjectState(num13, 30, 1);
-								obj[num13][OBJ_FLAGS] |= 1024;
-								int num29 = AddObject(34, obj[num][OBJ_X], obj[num][OBJ_Y] - 2560);
+							} else if (obj[num13][OBJ_TYPE] == OBJTYPE_COIN && obj[num13][OBJ_STATE] != STATE_DEAD) {
+								SetObjectState(num13, STATE_DEAD, 1);
+								obj[num13][OBJ_FLAGS] |= OBJFLAG_NOCOL;
+								int num29 = AddObject(OBJTYPE_EFFECT_DIGITS, obj[num][OBJ_X], obj[num][OBJ_Y] - 2560);
 								obj[num29][OBJ_SUBTYPE] = coin_value;
 								addScore(coin_value);
 								coin_value += 10;
@@ -669,21 +669,21 @@ public partial class GamePlay
 		try {
 			int num = obj[a][OBJ_FLAGS];
 
-			if ((num & 1) != 0) {
+			if ((num & OBJFLAG_KILL) != 0) {
 				return;
 			}
-			if ((obj[a][OBJ_ANIM1_FLAGS] & 128) != 0) {
+			if ((obj[a][OBJ_ANIM1_FLAGS] & ANIMFLAG_INVISIBLE) != 0) {
 				return;
 			}
 			int num2 = (obj[a][OBJ_X] >> 8) - sx;
 			int num3 = (obj[a][OBJ_Y] >> 8) - sy;
-			int num4 = (num & 32) != 0 ? 512 : 0;
+			int num4 = (num & OBJFLAG_XFLIP) != 0 ? 512 : 0;
 
-			if ((num & 256) != 0) {
+			if ((num & OBJFLAG_USE_ANIMS) != 0) {
 				Anim_Draw(a, num2, num3, num4);
 			} else {
 				switch (obj[a][OBJ_TYPE]) {
-				case 29:
+				case OBJTYPE_HAZARD_WATER:
 					if (GoGoRescue.image[25] == null) {
 						g.setColor(-16146722);
 						g.fillRect(0, num3, canvas_width, canvas_height - num3);
@@ -701,7 +701,7 @@ public partial class GamePlay
 						}
 					}
 					break;
-				case 30:
+				case OBJTYPE_HAZARD_FIRE:
 					if (GoGoRescue.image[26] == null) {
 						g.setColor(-829904);
 						g.fillRect(0, 0, num2, canvas_height);
@@ -724,26 +724,26 @@ public partial class GamePlay
 						}
 					}
 					break;
-				case 31:
+				case OBJTYPE_EFFECT_ZZ:
 					break;
-				case 33:
+				case OBJTYPE_EFFECT_LETTER:
 					GoGoRescue.hfont[1].drawString(g, BoxFont.Substring(scream, obj[a][OBJ_FRAME], obj[a][OBJ_FRAME] + 1), num2, num3, 33);
 					break;
-				case 34:
+				case OBJTYPE_EFFECT_DIGITS:
 					GoGoRescue.hfont[1].drawString(g, string.Concat(obj[a][OBJ_SUBTYPE]), num2, num3, 33);
 					break;
-				case 32:
+				case OBJTYPE_EFFECT_TXT:
 					obj[a][OBJ_Y] -= 256;
 					obj[a][OBJ_X] += 64;
 					int num8 = obj[a][OBJ_FRAME];
 					GoGoRescue.hfont[0].drawString(g, tempString[num8], num2, num3, 36, false);
 					obj[a][OBJ_COUNT]++;
 					if (obj[a][OBJ_COUNT] >= 8) {
-						obj[a][OBJ_FLAGS] |= 1;
+						obj[a][OBJ_FLAGS] |= OBJFLAG_KILL;
 						tempString_deallocate(num8);
 					}
 					break;
-				case 1:
+				case OBJTYPE_TRAJ_LINE:
 					if (obj[a][OBJ_STATE] != 0) {
 						int num9 = -cycle & 3;
 						int num10 = obj[trajectory_line][OBJ_X];
@@ -763,7 +763,7 @@ public partial class GamePlay
 							if ((num9++ & 3) == 0) {
 								DrawTrajectoryDot(num16 <= num15);
 							}
-							if (obj[trajectory_line][OBJ_STATE] == 5) {
+							if (obj[trajectory_line][OBJ_STATE] == STATE_AIMING) {
 								if (num16 > obj[trajectory_line][OBJ_FRAME] && num16 <= num15) {
 									int num17 = -1;
 									if (!flag2) {
@@ -773,13 +773,13 @@ public partial class GamePlay
 										int num18 = -1;
 										bool flag3 = false;
 										int num19 = obj[trajectory_line][OBJ_CARRY_TYPE];
-										if (num19 == 19) {
-											num18 = 25;
-										} else if (num19 == 15) {
-											num18 = 27;
-										} else if ((Game.obj_props[num19][6] & 512) != 0) {
+										if (num19 == OBJTYPE_DOOR_KEY) {
+											num18 = OBJTYPE_DOOR;
+										} else if (num19 == OBJTYPE_EXTINGUISHER) {
+											num18 = OBJTYPE_FIRE;
+										} else if ((Game.obj_props[num19][6] & OBJFLAG_DARWIN) != 0) {
 											flag3 = true;
-											num18 = 27;
+											num18 = OBJTYPE_FIRE;
 										}
 										int num20 = obj[a][OBJ_X];
 										int num21 = obj[a][OBJ_Y];
@@ -788,19 +788,19 @@ public partial class GamePlay
 										for (int j = actlist; j != -1; j = obj[j][OBJ_NEXT]) {
 											int[] array = obj[j];
 											int num24 = array[OBJ_TYPE];
-											if (flag3 && (num24 == 30 || num24 == 29)) {
-												if (num24 == 29) {
+											if (flag3 && (num24 == OBJTYPE_HAZARD_FIRE || num24 == OBJTYPE_HAZARD_WATER)) {
+												if (num24 == OBJTYPE_HAZARD_WATER) {
 													if (num21 > array[OBJ_Y]) {
 														throw_result = 9;
 														flag = true;
 													}
-												} else if (num24 == 30 && num20 < array[OBJ_X]) {
+												} else if (num24 == OBJTYPE_HAZARD_FIRE && num20 < array[OBJ_X]) {
 													throw_result = 9;
 													flag = true;
 												}
 											}
-											if ((array[OBJ_FLAGS] & 1024) == 0) {
-												if (num24 == 10 || num24 == num18) {
+											if ((array[OBJ_FLAGS] & OBJFLAG_NOCOL) == 0) {
+												if (num24 == OBJTYPE_FIREMAN || num24 == num18) {
 													int num25 = array[OBJ_X];
 													int num26 = array[OBJ_Y];
 													int num27 = num22 + Game.obj_props[num24][0] << 8;
@@ -808,12 +808,12 @@ public partial class GamePlay
 													if (num28 > -num27 && num28 < num27 && num26 > num21 - num23) {
 														int num29 = Game.obj_props[num24][1] << 8;
 														if (num21 > num26 - num29) {
-															if (num24 == 10) {
-																if (j == obj[trajectory_line][OBJ_TARGET] || (array[OBJ_STATE] != 0 && array[OBJ_STATE] != 2 && array[OBJ_STATE] != 15)) {
+															if (num24 == OBJTYPE_FIREMAN) {
+																if (j == obj[trajectory_line][OBJ_TARGET] || (array[OBJ_STATE] != STATE_NORMAL && array[OBJ_STATE] != STATE_SLEEPING && array[OBJ_STATE] != STATE_COMATOSE)) {
 																	continue;
 																}
 																throw_result = 4;
-															} else if ((Game.obj_props[num19][6] & 512) != 0) {
+															} else if ((Game.obj_props[num19][6] & OBJFLAG_DARWIN) != 0) {
 																throw_result = 9;
 															} else {
 																throw_result = 5;
@@ -877,19 +877,19 @@ public partial class GamePlay
 					break;
 				}
 			}
-			if ((obj[a][OBJ_FLAGS] & (1<<3)) != 0) {
+			if ((obj[a][OBJ_FLAGS] & OBJFLAG_DRAW_ID) != 0) {
 				int num33;
 				int num34;
 				switch (obj[a][OBJ_TYPE]) {
-				case 7:
+				case OBJTYPE_SECURITY_SHUTTER_VERT:
 					num33 = num2 + 1;
 					num34 = num3 - 41;
 					break;
-				case 8:
+				case OBJTYPE_SECURITY_SHUTTER_HORI:
 					num33 = num2 - 26;
 					num34 = num3 - 8;
 					break;
-				case 9:
+				case OBJTYPE_SECURITY_SHUTTER_HORI_R:
 					num33 = num2 + 27;
 					num34 = num3 - 8;
 					break;
@@ -918,7 +918,7 @@ public partial class GamePlay
 		if (tcAiming) {
 			int num = 0;
 
-			if ((obj[active][OBJ_FLAGS] & 32) == 0) {
+			if ((obj[active][OBJ_FLAGS] & OBJFLAG_XFLIP) == 0) {
 				num = 512;
 			}
 			int num4 = (obj[active][OBJ_X] >> 8) - sx;
