@@ -249,7 +249,7 @@ public partial class GamePlay
 	internal static bool ObjMove(int _ref, int speed, int dir) {
 		int num = obj[_ref][OBJ_X];
 		int num2 = obj[_ref][OBJ_Y];
-		int coordHSize = Game.obj_props[obj[_ref][OBJ_TYPE]][0] << 8;
+		int coordHSize = Game.obj_props[obj[_ref][OBJ_TYPE]][OBJPROP_SIZE] << 8;
 		bool result = false;
 
 		if (speed == 0) {
@@ -345,9 +345,9 @@ public partial class GamePlay
 						int num3 = obj[num][OBJ_Y];
 						int num4 = obj[i][OBJ_X];
 						int num5 = obj[i][OBJ_Y];
-						int num6 = Game.obj_props[obj[num][OBJ_TYPE]][0] + Game.obj_props[obj[i][OBJ_TYPE]][0] << 8;
-						int num7 = Game.obj_props[obj[num][OBJ_TYPE]][1] << 8;
-						int num8 = Game.obj_props[obj[i][OBJ_TYPE]][1] << 8;
+						int num6 = Game.obj_props[obj[num][OBJ_TYPE]][OBJPROP_SIZE] + Game.obj_props[obj[i][OBJ_TYPE]][OBJPROP_SIZE] << 8;
+						int num7 = Game.obj_props[obj[num][OBJ_TYPE]][OBJPROP_HEIGHT] << 8;
+						int num8 = Game.obj_props[obj[i][OBJ_TYPE]][OBJPROP_HEIGHT] << 8;
 						if (obj[num][OBJ_STATE] == STATE_CARRIED) {
 							int num9 = obj[num][OBJ_CARRY_LINK];
 							num2 = obj[num9][OBJ_X];
@@ -777,14 +777,14 @@ public partial class GamePlay
 											num18 = OBJTYPE_DOOR;
 										} else if (num19 == OBJTYPE_EXTINGUISHER) {
 											num18 = OBJTYPE_FIRE;
-										} else if ((Game.obj_props[num19][6] & OBJFLAG_DARWIN) != 0) {
+										} else if ((Game.obj_props[num19][OBJPROP_FLAGS] & OBJFLAG_DARWIN) != 0) {
 											flag3 = true;
 											num18 = OBJTYPE_FIRE;
 										}
 										int num20 = obj[a][OBJ_X];
 										int num21 = obj[a][OBJ_Y];
-										int num22 = Game.obj_props[num19][0];
-										int num23 = Game.obj_props[num19][1];
+										int num22 = Game.obj_props[num19][OBJPROP_SIZE];
+										int num23 = Game.obj_props[num19][OBJPROP_HEIGHT];
 										for (int j = actlist; j != -1; j = obj[j][OBJ_NEXT]) {
 											int[] array = obj[j];
 											int num24 = array[OBJ_TYPE];
@@ -803,17 +803,17 @@ public partial class GamePlay
 												if (num24 == OBJTYPE_FIREMAN || num24 == num18) {
 													int num25 = array[OBJ_X];
 													int num26 = array[OBJ_Y];
-													int num27 = num22 + Game.obj_props[num24][0] << 8;
+													int num27 = num22 + Game.obj_props[num24][OBJPROP_SIZE] << 8;
 													int num28 = num20 - num25;
 													if (num28 > -num27 && num28 < num27 && num26 > num21 - num23) {
-														int num29 = Game.obj_props[num24][1] << 8;
+														int num29 = Game.obj_props[num24][OBJPROP_HEIGHT] << 8;
 														if (num21 > num26 - num29) {
 															if (num24 == OBJTYPE_FIREMAN) {
 																if (j == obj[trajectory_line][OBJ_TARGET] || (array[OBJ_STATE] != STATE_NORMAL && array[OBJ_STATE] != STATE_SLEEPING && array[OBJ_STATE] != STATE_COMATOSE)) {
 																	continue;
 																}
 																throw_result = 4;
-															} else if ((Game.obj_props[num19][6] & OBJFLAG_DARWIN) != 0) {
+															} else if ((Game.obj_props[num19][OBJPROP_FLAGS] & OBJFLAG_DARWIN) != 0) {
 																throw_result = 9;
 															} else {
 																throw_result = 5;
