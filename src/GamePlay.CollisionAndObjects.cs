@@ -59,7 +59,7 @@ public partial class GamePlay
 			if (i >= 0 && i < map_y_size) {
 				for (int j = num4; j <= num5; j++) {
 					int num7 = tileprops[j][i];
-					int num8 = num7 & 2144;
+					int num8 = num7 & (TILEPROP_WOOD | TILEPROP_GLASS | TILEPROP_CRACKABLE);
 
 					if (num8 != 0) {
 						int num9 = mapinfo[j][i];
@@ -107,7 +107,7 @@ public partial class GamePlay
 	}
 
 	internal static void SettleObj(int a) {
-		int num = 97;
+		int num = TILEPROP_SOLID | TILEPROP_WOOD | TILEPROP_GLASS;
 		int[] array = obj[a];
 
 		while ((GetTileProp(array[OBJ_X], array[OBJ_Y]) & num) == 0) {
@@ -128,7 +128,7 @@ public partial class GamePlay
 	internal static void SettleObjIgnoreGlass(int a) {
 		int[] array = obj[a];
 
-		while ((GetTileProp(array[OBJ_X], array[OBJ_Y]) & 1) == 0) {
+		while ((GetTileProp(array[OBJ_X], array[OBJ_Y]) & TILEPROP_SOLID) == 0) {
 			obj[a][OBJ_Y] = (array = obj[a])[OBJ_Y] + 256;
 			if (array[OBJ_Y] >= map_y_maxcoord) {
 				obj[a][OBJ_Y] = (array = obj[a])[OBJ_Y] - 256;
@@ -138,7 +138,7 @@ public partial class GamePlay
 		bool flag = false;
 		while (!flag) {
 			int tileProp = GetTileProp(array[OBJ_X], array[OBJ_Y]);
-			if ((tileProp & 1) != 0 && (tileProp & 64) == 0) {
+			if ((tileProp & TILEPROP_SOLID) != 0 && (tileProp & TILEPROP_GLASS) == 0) {
 				obj[a][OBJ_Y] = (array = obj[a])[OBJ_Y] - 256;
 				if (array[OBJ_Y] < 0) {
 					flag = true;
@@ -155,10 +155,10 @@ public partial class GamePlay
 		} else if (obj[a][OBJ_X] >= map_x_maxcoord - 1024) {
 			obj[a][OBJ_X] = map_x_maxcoord - 1024 - 256;
 		}
-		while ((GetTileProp(obj[a][OBJ_X] - 1024, obj[a][OBJ_Y]) & 1) != 0) {
+		while ((GetTileProp(obj[a][OBJ_X] - 1024, obj[a][OBJ_Y]) & TILEPROP_SOLID) != 0) {
 			obj[a][OBJ_X] += 256;
 		}
-		while ((GetTileProp(obj[a][OBJ_X] + 1024, obj[a][OBJ_Y]) & 1) != 0) {
+		while ((GetTileProp(obj[a][OBJ_X] + 1024, obj[a][OBJ_Y]) & TILEPROP_SOLID) != 0) {
 			obj[a][OBJ_X] -= 256;
 		}
 	}
@@ -284,7 +284,7 @@ public partial class GamePlay
 				num = (num5 = obj[_ref][OBJ_X]);
 			}
 		}
-		if ((GetTileProp(num5, num2) & 1) != 0) {
+		if ((GetTileProp(num5, num2) & TILEPROP_SOLID) != 0) {
 			num = obj[_ref][OBJ_X];
 			result = true;
 		}
@@ -301,7 +301,7 @@ public partial class GamePlay
 				num2 = (num6 = obj[_ref][OBJ_Y]);
 			}
 		}
-		if ((GetTileProp(num, num6) & 1) != 0) {
+		if ((GetTileProp(num, num6) & TILEPROP_SOLID) != 0) {
 			num2 = obj[_ref][OBJ_Y];
 			result = true;
 		}
