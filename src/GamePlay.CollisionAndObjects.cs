@@ -214,7 +214,7 @@ public partial class GamePlay
 		for (int i = 0; i < 3; i++) {
 			if (region[i][0] != -1 && num >= region[i][0] && num <= region[i][2] && num2 >= region[i][1] && num2 <= region[i][3]) {
 				region[i][0] = -1;
-				SendMessage(_ref, 256 << i);
+				SendMessage(_ref, MSG_REGION0 << i);
 			}
 		}
 	}
