@@ -8,15 +8,15 @@ public partial class GamePlay
 		if (cycle < 4) {
 			return;
 		}
-		int[] array = obj[a];
-		if ((array[OBJ_FLAGS] & OBJFLAG_ACTIVATED) == 0) {
+		int[] o = obj[a];
+		if ((o[OBJ_FLAGS] & OBJFLAG_ACTIVATED) == 0) {
 			BoxALApplication.DebugOut(0, "Start Bomb: " + a);
-			array[OBJ_FLAGS] |= OBJFLAG_ACTIVATED;
+			o[OBJ_FLAGS] |= OBJFLAG_ACTIVATED;
 			int num = 1;
-			if (array[OBJ_TIMER] > 0) {
-				num = array[OBJ_TIMER];
+			if (o[OBJ_TIMER] > 0) {
+				num = o[OBJ_TIMER];
 			} else {
-				switch (array[OBJ_TYPE]) {
+				switch (o[OBJ_TYPE]) {
 				case OBJTYPE_BOMB:
 					num = 200;
 					break;
@@ -25,18 +25,18 @@ public partial class GamePlay
 					break;
 				}
 			}
-			array[OBJ_DIR] = num;
-			array[OBJ_FRAME] = 0;
+			o[OBJ_DIR] = num;
+			o[OBJ_FRAME] = 0;
 		}
 	}
 
 	internal static void ExplodeBomb(int a) {
-		int[] array = obj[a];
+		int[] o = obj[a];
 		if (obj[a][OBJ_TYPE] != OBJTYPE_ROBOT) {
 			obj[a][OBJ_FLAGS] |= OBJFLAG_KILL;
 		}
-		int num = array[OBJ_X];
-		int num2 = array[OBJ_Y];
+		int num = o[OBJ_X];
+		int num2 = o[OBJ_Y];
 
 		camfocus2_x = num;
 		camfocus2_y = num2;
@@ -108,39 +108,39 @@ public partial class GamePlay
 
 	internal static void SettleObj(int a) {
 		int num = TILEPROP_SOLID | TILEPROP_WOOD | TILEPROP_GLASS;
-		int[] array = obj[a];
+		int[] o = obj[a];
 
-		while ((GetTileProp(array[OBJ_X], array[OBJ_Y]) & num) == 0) {
-			obj[a][OBJ_Y] = (array = obj[a])[OBJ_Y] + 256;
-			if (array[OBJ_Y] >= map_y_maxcoord) {
-				obj[a][OBJ_Y] = (array = obj[a])[OBJ_Y] - 256;
+		while ((GetTileProp(o[OBJ_X], o[OBJ_Y]) & num) == 0) {
+			obj[a][OBJ_Y] = (o = obj[a])[OBJ_Y] + 256;
+			if (o[OBJ_Y] >= map_y_maxcoord) {
+				obj[a][OBJ_Y] = (o = obj[a])[OBJ_Y] - 256;
 				return;
 			}
 		}
-		while ((GetTileProp(array[OBJ_X], array[OBJ_Y]) & num) != 0) {
-			obj[a][OBJ_Y] = (array = obj[a])[OBJ_Y] - 256;
-			if (array[OBJ_Y] < 0) {
+		while ((GetTileProp(o[OBJ_X], o[OBJ_Y]) & num) != 0) {
+			obj[a][OBJ_Y] = (o = obj[a])[OBJ_Y] - 256;
+			if (o[OBJ_Y] < 0) {
 				break;
 			}
 		}
 	}
 
 	internal static void SettleObjIgnoreGlass(int a) {
-		int[] array = obj[a];
+		int[] o = obj[a];
 
-		while ((GetTileProp(array[OBJ_X], array[OBJ_Y]) & TILEPROP_SOLID) == 0) {
-			obj[a][OBJ_Y] = (array = obj[a])[OBJ_Y] + 256;
-			if (array[OBJ_Y] >= map_y_maxcoord) {
-				obj[a][OBJ_Y] = (array = obj[a])[OBJ_Y] - 256;
+		while ((GetTileProp(o[OBJ_X], o[OBJ_Y]) & TILEPROP_SOLID) == 0) {
+			obj[a][OBJ_Y] = (o = obj[a])[OBJ_Y] + 256;
+			if (o[OBJ_Y] >= map_y_maxcoord) {
+				obj[a][OBJ_Y] = (o = obj[a])[OBJ_Y] - 256;
 				return;
 			}
 		}
 		bool flag = false;
 		while (!flag) {
-			int tileProp = GetTileProp(array[OBJ_X], array[OBJ_Y]);
+			int tileProp = GetTileProp(o[OBJ_X], o[OBJ_Y]);
 			if ((tileProp & TILEPROP_SOLID) != 0 && (tileProp & TILEPROP_GLASS) == 0) {
-				obj[a][OBJ_Y] = (array = obj[a])[OBJ_Y] - 256;
-				if (array[OBJ_Y] < 0) {
+				obj[a][OBJ_Y] = (o = obj[a])[OBJ_Y] - 256;
+				if (o[OBJ_Y] < 0) {
 					flag = true;
 				}
 			} else {
@@ -786,30 +786,30 @@ public partial class GamePlay
 										int num22 = Game.obj_props[num19][OBJPROP_SIZE];
 										int num23 = Game.obj_props[num19][OBJPROP_HEIGHT];
 										for (int j = actlist; j != -1; j = obj[j][OBJ_NEXT]) {
-											int[] array = obj[j];
-											int num24 = array[OBJ_TYPE];
+											int[] o = obj[j];
+											int num24 = o[OBJ_TYPE];
 											if (flag3 && (num24 == OBJTYPE_HAZARD_FIRE || num24 == OBJTYPE_HAZARD_WATER)) {
 												if (num24 == OBJTYPE_HAZARD_WATER) {
-													if (num21 > array[OBJ_Y]) {
+													if (num21 > o[OBJ_Y]) {
 														throw_result = 9;
 														flag = true;
 													}
-												} else if (num24 == OBJTYPE_HAZARD_FIRE && num20 < array[OBJ_X]) {
+												} else if (num24 == OBJTYPE_HAZARD_FIRE && num20 < o[OBJ_X]) {
 													throw_result = 9;
 													flag = true;
 												}
 											}
-											if ((array[OBJ_FLAGS] & OBJFLAG_NOCOL) == 0) {
+											if ((o[OBJ_FLAGS] & OBJFLAG_NOCOL) == 0) {
 												if (num24 == OBJTYPE_FIREMAN || num24 == num18) {
-													int num25 = array[OBJ_X];
-													int num26 = array[OBJ_Y];
+													int num25 = o[OBJ_X];
+													int num26 = o[OBJ_Y];
 													int num27 = num22 + Game.obj_props[num24][OBJPROP_SIZE] << 8;
 													int num28 = num20 - num25;
 													if (num28 > -num27 && num28 < num27 && num26 > num21 - num23) {
 														int num29 = Game.obj_props[num24][OBJPROP_HEIGHT] << 8;
 														if (num21 > num26 - num29) {
 															if (num24 == OBJTYPE_FIREMAN) {
-																if (j == obj[trajectory_line][OBJ_TARGET] || (array[OBJ_STATE] != STATE_NORMAL && array[OBJ_STATE] != STATE_SLEEPING && array[OBJ_STATE] != STATE_COMATOSE)) {
+																if (j == obj[trajectory_line][OBJ_TARGET] || (o[OBJ_STATE] != STATE_NORMAL && o[OBJ_STATE] != STATE_SLEEPING && o[OBJ_STATE] != STATE_COMATOSE)) {
 																	continue;
 																}
 																throw_result = 4;
