@@ -111,14 +111,14 @@ public partial class GamePlay
 		int[] o = obj[a];
 
 		while ((GetTileProp(o[OBJ_X], o[OBJ_Y]) & num) == 0) {
-			obj[a][OBJ_Y] = (o = obj[a])[OBJ_Y] + 256;
+			o[OBJ_Y] += 256;
 			if (o[OBJ_Y] >= map_y_maxcoord) {
-				obj[a][OBJ_Y] = (o = obj[a])[OBJ_Y] - 256;
+				o[OBJ_Y] -= 256;
 				return;
 			}
 		}
 		while ((GetTileProp(o[OBJ_X], o[OBJ_Y]) & num) != 0) {
-			obj[a][OBJ_Y] = (o = obj[a])[OBJ_Y] - 256;
+			o[OBJ_Y] -= 256;
 			if (o[OBJ_Y] < 0) {
 				break;
 			}
@@ -129,9 +129,9 @@ public partial class GamePlay
 		int[] o = obj[a];
 
 		while ((GetTileProp(o[OBJ_X], o[OBJ_Y]) & TILEPROP_SOLID) == 0) {
-			obj[a][OBJ_Y] = (o = obj[a])[OBJ_Y] + 256;
+			o[OBJ_Y] += 256;
 			if (o[OBJ_Y] >= map_y_maxcoord) {
-				obj[a][OBJ_Y] = (o = obj[a])[OBJ_Y] - 256;
+				o[OBJ_Y] -= 256;
 				return;
 			}
 		}
@@ -139,7 +139,7 @@ public partial class GamePlay
 		while (!flag) {
 			int tileProp = GetTileProp(o[OBJ_X], o[OBJ_Y]);
 			if ((tileProp & TILEPROP_SOLID) != 0 && (tileProp & TILEPROP_GLASS) == 0) {
-				obj[a][OBJ_Y] = (o = obj[a])[OBJ_Y] - 256;
+				o[OBJ_Y] -= 256;
 				if (o[OBJ_Y] < 0) {
 					flag = true;
 				}
