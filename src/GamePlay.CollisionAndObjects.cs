@@ -197,10 +197,10 @@ public partial class GamePlay
 	internal static void SetDoorCollision(int a, int tile) {
 		int num = obj[a][OBJ_X] >> 12;
 		int num2 = obj[a][OBJ_Y] >> 12;
-		int num3 = obj[a][OBJ_TYPE];
-		bool flag = num3 == OBJTYPE_SECURITY_SHUTTER_HORI || num3 == OBJTYPE_SECURITY_SHUTTER_HORI_R;
+		int type = obj[a][OBJ_TYPE];
+		bool horizontal = type == OBJTYPE_SECURITY_SHUTTER_HORI || type == OBJTYPE_SECURITY_SHUTTER_HORI_R;
 		tileprops[num][num2] = (short)tile;
-		if (flag) {
+		if (horizontal) {
 			tileprops[num - 1][num2] = (short)tile;
 		} else {
 			tileprops[num][num2 - 1] = (short)tile;
@@ -667,9 +667,9 @@ public partial class GamePlay
 
 	internal static void DisplayObject(int a) {
 		try {
-			int num = obj[a][OBJ_FLAGS];
+			int flags = obj[a][OBJ_FLAGS];
 
-			if ((num & OBJFLAG_KILL) != 0) {
+			if ((flags & OBJFLAG_KILL) != 0) {
 				return;
 			}
 			if ((obj[a][OBJ_ANIM1_FLAGS] & ANIMFLAG_INVISIBLE) != 0) {
@@ -677,9 +677,9 @@ public partial class GamePlay
 			}
 			int num2 = (obj[a][OBJ_X] >> 8) - sx;
 			int num3 = (obj[a][OBJ_Y] >> 8) - sy;
-			int num4 = (num & OBJFLAG_XFLIP) != 0 ? 512 : 0;
+			int num4 = (flags & OBJFLAG_XFLIP) != 0 ? 512 : 0;
 
-			if ((num & OBJFLAG_USE_ANIMS) != 0) {
+			if ((flags & OBJFLAG_USE_ANIMS) != 0) {
 				Anim_Draw(a, num2, num3, num4);
 			} else {
 				switch (obj[a][OBJ_TYPE]) {
