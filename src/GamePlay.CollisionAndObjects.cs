@@ -387,7 +387,7 @@ public partial class GamePlay
 												if (num12 == active) {
 													dont_climb = true;
 												}
-												if ((GoGoRescue.keys & 1392655) == 0) {
+												if ((GoGoRescue.keys & GKEY_ANY_DIR) == 0) {
 													active = num12;
 													active_dir = 0;
 												}
@@ -403,7 +403,7 @@ public partial class GamePlay
 											}
 											if (num15 <= 512 && (obj[num13][OBJ_STATE] == STATE_CARRYING || obj[num13][OBJ_STATE] == STATE_NORMAL)) {
 												dont_climb = true;
-												bool flag2 = (GoGoRescue.dbkeys & 16388) != 0;
+												bool flag2 = (GoGoRescue.dbkeys & GKEY_DIR_UP) != 0;
 
 												showBubble(0, active, 1);
 												if (bubbleTapped(0)) {
@@ -454,7 +454,7 @@ public partial class GamePlay
 									}
 								}
 								if (obj[num13][OBJ_TYPE] == OBJTYPE_TELEPORTER && (obj[num12][OBJ_STATE] == STATE_NORMAL || obj[num12][OBJ_STATE] == STATE_CARRYING) && num12 == active) {
-									bool flag3 = (GoGoRescue.dbkeys & 16388) != 0;
+									bool flag3 = (GoGoRescue.dbkeys & GKEY_DIR_UP) != 0;
 									showBubble(5, active, 3);
 									if (bubbleTapped(5)) {
 										flag3 = true;
@@ -462,7 +462,7 @@ public partial class GamePlay
 									if (flag3) {
 										int num17 = obj[num13][OBJ_TARGET];
 										if (num17 != -1) {
-											GoGoRescue.dbkeys &= -16389;
+											GoGoRescue.dbkeys &= ~GKEY_DIR_UP;
 											obj[num12][OBJ_ANIM1_FLAGS] |= ANIMFLAG_FREEZE_MOVEMENT;
 											SetObjectState(num13, STATE_TELEPORT_FROM, 1);
 											obj[num13][OBJ_CARRY_LINK] = num12;
@@ -499,7 +499,7 @@ public partial class GamePlay
 									break;
 								case OBJTYPE_TELEPORTER:
 									if (obj[num12][OBJ_TYPE] == OBJTYPE_FUNZEE && obj[num12][OBJ_STATE] == STATE_NORMAL && obj[num12][OBJ_COUNT] > 6 && obj[num13][OBJ_STATE] == STATE_NORMAL) {
-										GoGoRescue.dbkeys &= -16389;
+										GoGoRescue.dbkeys &= ~GKEY_DIR_UP;
 										obj[num12][OBJ_ANIM1_FLAGS] |= ANIMFLAG_FREEZE_MOVEMENT;
 										SetObjectState(num13, STATE_TELEPORT_FROM, 1);
 										obj[num13][OBJ_CARRY_LINK] = num12;
