@@ -374,11 +374,11 @@ public partial class GamePlay
 						// also drop what's on top of you
 						int idx = DropObject(outer);
 						SetObjectState(idx, GoGoRescue.STATE_FLYING, 2);
-						obj[idx][18] = 0;
-						obj[idx][19] = - 256;
+						obj[idx][OBJ_SPEED_X] = 0;
+						obj[idx][OBJ_SPEED_Y] = - 256;
 					}
 					SetObjectState(outer, GoGoRescue.STATE_FLYING, 2);
-					obj[outer][18] = obj[outer][19] = 0;
+					obj[outer][OBJ_SPEED_X] = obj[outer][OBJ_SPEED_Y] = 0;
 
 					if(obj[outer][GoGoRescue.OBJ_TYPE] == 16)
 					{

@@ -68,7 +68,7 @@ public partial class GamePlay
             {
                 continue;
             }
-            if ((Game.obj_props[obj[a][OBJ_TYPE]][6] & 256) != 0)
+            if ((Game.obj_props[obj[a][OBJ_TYPE]][OBJPROP_FLAGS] & OBJFLAG_USE_ANIMS) != 0)
             {
                 Anim_Update(a);
             }
@@ -156,7 +156,7 @@ public partial class GamePlay
                         {
                             obj[a][OBJ_COUNT] = 0;
                             SetObjectState(a, STATE_RUN_OFF, 6);
-                            obj[a][19] = 0;
+                            obj[a][OBJ_SPEED_Y] = 0;
                             break;
                         }
                         if ((obj[a][OBJ_FLAGS] & OBJFLAG_HITWALL) != 0)
@@ -200,8 +200,8 @@ public partial class GamePlay
                         if (obj[a][OBJ_COUNT]++ >= 16)
                         {
                             SetObjectState(a, STATE_FLYING, 2);
-                            obj[a][19] = 0;
-                            obj[a][18] = 0;
+                            obj[a][OBJ_SPEED_Y] = 0;
+                            obj[a][OBJ_SPEED_X] = 0;
                         }
                         break;
                     }
@@ -210,7 +210,7 @@ public partial class GamePlay
                     {
                         if (!ProgressThrow(a))
                         {
-                            int depth = obj[a][OBJ_Y] - obj[a][11];
+                            int depth = obj[a][OBJ_Y] - obj[a][OBJ_MAX_Y];
                             if (depth > DEATH_DROP)
                             {//death
                                 SetObjectState(a, STATE_DEAD, 1);
@@ -227,10 +227,10 @@ public partial class GamePlay
                     {
                         camfocus2_x = obj[a][OBJ_X];
                         camfocus2_y = obj[a][OBJ_Y];
-                        if ((obj[a][29] & 16) != 0)
+                        if ((obj[a][OBJ_ANIM1_FLAGS] & 16) != 0)
                         {
-                            obj[a][18] = 0;
-                            obj[a][19] = -2048;
+                            obj[a][OBJ_SPEED_X] = 0;
+                            obj[a][OBJ_SPEED_Y] = -2048;
                             obj[a][OBJ_STATE] = STATE_DEAD_REMOVAL;
                             ExplodeBomb(a);
                         }
@@ -239,8 +239,8 @@ public partial class GamePlay
 
                     case STATE_DEAD_REMOVAL:
                     {
-                        obj[a][OBJ_Y] += obj[a][19];
-                        obj[a][19] += 0x100;
+                        obj[a][OBJ_Y] += obj[a][OBJ_SPEED_Y];
+                        obj[a][OBJ_SPEED_Y] += 0x100;
                         if (((obj[a][OBJ_Y] >> 8) - scrolly) > canvas_height * 3 / 2)
                         {
                             obj[a][OBJ_FLAGS] |= OBJFLAG_KILL;
@@ -291,12 +291,12 @@ public partial class GamePlay
                     {
                         camfocus2_x = obj[a][OBJ_X];
                         camfocus2_y = obj[a][OBJ_Y];
-                        MoveSideways(a, false, obj[a][18]);
+                        MoveSideways(a, false, obj[a][OBJ_SPEED_X]);
                         if ((( GetTileProp(obj[a][OBJ_X], obj[a][OBJ_Y] + 256) ) & 1) != 0)
                         {
                             obj[a][OBJ_COUNT] = 0;
                             SetObjectState(a, 6, 2);
-                            obj[a][19] = 0;
+                            obj[a][OBJ_SPEED_Y] = 0;
                             break;
                         }
                         if ((obj[a][OBJ_FLAGS] & OBJFLAG_HITWALL) == 0)
@@ -305,7 +305,7 @@ public partial class GamePlay
                         }
                         obj[a][OBJ_FLAGS] &= ~OBJFLAG_HITWALL;
                         obj[a][OBJ_FLAGS] ^= OBJFLAG_XFLIP;
-                        obj[a][18] = -obj[a][18];
+                        obj[a][OBJ_SPEED_X] = -obj[a][OBJ_SPEED_X];
                     }
                     break;
                 case 16:
@@ -345,7 +345,7 @@ public partial class GamePlay
                     }
                     break;
                 case OBJTYPE_DOOR:
-                    if (obj[a][OBJ_STATE] != STATE_ACTIVATED  ||  obj[a][22] != 0)
+                    if (obj[a][OBJ_STATE] != STATE_ACTIVATED  ||  obj[a][OBJ_ANIM1_SEQ] != 0)
                     {
                         break;
                     }
@@ -355,21 +355,21 @@ public partial class GamePlay
                 case OBJTYPE_TELEPORTER:
                     if (obj[a][OBJ_STATE] == STATE_TELEPORT_FROM)
                     {
-                        if ((obj[a][29] & ANIMFLAG_TRIGGER) == 0)
+                        if ((obj[a][OBJ_ANIM1_FLAGS] & ANIMFLAG_TRIGGER) == 0)
                         {
                             break;
                         }
-                        obj[a][29] &= ~ANIMFLAG_TRIGGER;
+                        obj[a][OBJ_ANIM1_FLAGS] &= ~ANIMFLAG_TRIGGER;
                         SetObjectState(a, STATE_NORMAL, 0);
                         int other = obj[a][OBJ_TARGET];
                         int obj2appear = obj[a][16];
                         SetObjectState(other, STATE_TELEPORT_TO, 1);
                         obj[other][16] = obj2appear;
-                        obj[obj2appear][29] |= ANIMFLAG_INVISIBLE;
-                        int p = obj[obj2appear][16];
+                        obj[obj2appear][OBJ_ANIM1_FLAGS] |= ANIMFLAG_INVISIBLE;
+                        int p = obj[obj2appear][OBJ_CARRY_LINK];
                         if (p != -1)
                         {
-                            obj[p][29] |= ANIMFLAG_INVISIBLE;
+                            obj[p][OBJ_ANIM1_FLAGS] |= ANIMFLAG_INVISIBLE;
                         }
                         int dx = 1 << 10;
                         Effects.CreateSmokeRand(obj[a][OBJ_X] + dx, obj[a][OBJ_Y] - dx);
@@ -385,21 +385,21 @@ public partial class GamePlay
                             camfocus2_x = obj[a][OBJ_X];
                             camfocus2_y = obj[a][OBJ_Y];
                         }
-                        if ((obj[a][29] & ANIMFLAG_TRIGGER) == 0)
+                        if ((obj[a][OBJ_ANIM1_FLAGS] & ANIMFLAG_TRIGGER) == 0)
                         {
                             break;
                         }
-                        obj[a][29] &= ~ANIMFLAG_TRIGGER;
+                        obj[a][OBJ_ANIM1_FLAGS] &= ~ANIMFLAG_TRIGGER;
                         SetObjectState(a, STATE_NORMAL, 0);
                         obj[pt][OBJ_COUNT] = 0;
                         obj[pt][OBJ_X] = obj[a][OBJ_X];
                         obj[pt][OBJ_Y] = obj[a][OBJ_Y];
                         SettleObj(pt);
-                        obj[pt][29] &= ~(ANIMFLAG_INVISIBLE | 4);
-                        int pt2 = obj[pt][16];
+                        obj[pt][OBJ_ANIM1_FLAGS] &= ~(ANIMFLAG_INVISIBLE | 4);
+                        int pt2 = obj[pt][OBJ_CARRY_LINK];
                         if (pt2 != -1)
                         {
-                            obj[pt2][29] &= ~ANIMFLAG_INVISIBLE;
+                            obj[pt2][OBJ_ANIM1_FLAGS] &= ~ANIMFLAG_INVISIBLE;
                         }
 
                         int dx = 1 << 10;
@@ -439,9 +439,9 @@ public partial class GamePlay
                         else if (obj[a][OBJ_TYPE] == OBJTYPE_SWITCH_TIMED)
                         {
                             int amt = 32;
-                            if (obj[a][30] > 0)
+                            if (obj[a][OBJ_TIMER] > 0)
                             {
-                                amt = obj[a][30];
+                                amt = obj[a][OBJ_TIMER];
                             }
                             obj[a][OBJ_COUNT] = amt;
                             obj[a][6] = -1;
@@ -498,7 +498,7 @@ public partial class GamePlay
                 case OBJTYPE_FIRE:
                     if (obj[a][OBJ_STATE] == 30)
                     {
-                        if (obj[a][22] != 0)
+                        if (obj[a][OBJ_ANIM1_SEQ] != 0)
                         {
                             break;
                         }
@@ -514,7 +514,7 @@ public partial class GamePlay
                         SetObjectState(a, 0, 0);
                         break;
                     }
-                    if (obj[a][22] != 214)
+                    if (obj[a][OBJ_ANIM1_SEQ] != 214)
                     {
                         break;
                     }
@@ -527,7 +527,7 @@ public partial class GamePlay
                     obj[a][OBJ_COUNT] = (16 + rnd[(rndi++) & 0xff]) & 31;
                     break;
                 case OBJTYPE_COIN:
-                    if (obj[a][OBJ_STATE] != 30  ||  obj[a][22] != 0)
+                    if (obj[a][OBJ_STATE] != 30  ||  obj[a][OBJ_ANIM1_SEQ] != 0)
                     {
                         break;
                     }
@@ -561,7 +561,7 @@ public partial class GamePlay
                     }
                     else
                     {
-                        obj[a][OBJ_Y] -= obj[a][7];
+                        obj[a][OBJ_Y] -= obj[a][OBJ_SPEED];
                     }
 
                     for (int darwin = actlist; darwin != -1; darwin = obj[darwin][OBJ_NEXT])
@@ -621,7 +621,7 @@ public partial class GamePlay
                     }
                     else
                     {
-                        obj[a][OBJ_X] += obj[a][7];
+                        obj[a][OBJ_X] += obj[a][OBJ_SPEED];
                     }
 
                     for (int darwin = actlist; darwin != -1; darwin = obj[darwin][OBJ_NEXT])
@@ -665,7 +665,7 @@ public partial class GamePlay
                             obj[a][OBJ_STATE] = STATE_AIMING;
                             obj[a][OBJ_TARGET] = active;
                             obj[a][OBJ_DIR] = 99999;   // forces the trajectory to be recomputed below
-                            obj[a][17] = obj[active][17];
+                            obj[a][OBJ_CARRY_TYPE] = obj[active][OBJ_CARRY_TYPE];
                         }
                     }
                     else if (obj[a][OBJ_TARGET] != active  ||  obj[active][OBJ_STATE] != STATE_AIMING)
