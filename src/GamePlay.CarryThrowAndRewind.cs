@@ -1120,9 +1120,9 @@ public partial class GamePlay
             // per platform vars
             for (i = 0; i < num_platforms; i++)
             {
-                dos.writeInt(platforms[i][0]);
+                dos.writeInt(platforms[i][PLATFORM_TYPE]);
                 // No xpos, ypos
-                dos.writeInt(platforms[i][6]);
+                dos.writeInt(platforms[i][PLATFORM_TIMER]);
             }
             ret = boa.toByteArray();
             boa.Close();
@@ -1178,11 +1178,11 @@ public partial class GamePlay
             // per platform vars
             for (i = 0; i < num_platforms; i++)
             {
-                v = platforms[i][0];
-                platforms[i][0] = bos.readInt();
-                if (platforms[i][0] != v)
+                v = platforms[i][PLATFORM_TYPE];
+                platforms[i][PLATFORM_TYPE] = bos.readInt();
+                if (platforms[i][PLATFORM_TYPE] != v)
                 {
-                    if ((platforms[i][0] & Game.PLAT_RAISE) == 0)
+                    if ((platforms[i][PLATFORM_TYPE] & Game.PLAT_RAISE) == 0)
                     {
                         ModifyPlatformTiles(i, true);
                     }
@@ -1192,7 +1192,7 @@ public partial class GamePlay
                     }
                 }
 
-                platforms[i][6] = bos.readInt();
+                platforms[i][PLATFORM_TIMER] = bos.readInt();
             }
             bas.Close();
         }

@@ -93,7 +93,7 @@ public partial class GamePlay
 				int platform = tileprops[x][y] & (2048  |  64  |  32);
 				if(mapinfo[x][y] == - 1 && platform != 0)
 				{
-					platforms[num_platforms][0] = platform | 0x01; // reset platform
+					platforms[num_platforms][PLATFORM_TYPE] = platform | 0x01; // reset platform
 					if((platform & 0x0020) != 0)
 					{
 						Game.RequestGFX(46); // MELTING (LARGE TILE) PLATFORMS
@@ -109,8 +109,8 @@ public partial class GamePlay
 						Game.RequestGFX(45); // large floor platform
 					}
 
-					platforms[num_platforms][1] = x;
-					platforms[num_platforms][2] = y;
+					platforms[num_platforms][PLATFORM_X] = x;
+					platforms[num_platforms][PLATFORM_Y] = y;
 					//scan for width
 					int w = 0;
 					while((x + w < map_x_size) && ((tileprops[x + w][y] & platform) != 0))
@@ -120,7 +120,7 @@ public partial class GamePlay
 					}
 
 
-					platforms[num_platforms][3] = w;
+					platforms[num_platforms][PLATFORM_XS] = w;
 					// fill in
 					int h = 0;
 					while((y + h < map_y_size) && ((tileprops[x][y + h] & platform) != 0))
@@ -129,13 +129,13 @@ public partial class GamePlay
 						   mapinfo[x + i][y + h] = (sbyte) num_platforms;
 						h++;
 					}
-					platforms[num_platforms][4] = h;
+					platforms[num_platforms][PLATFORM_YS] = h;
 
 					// count of objects standing on the platform
-					platforms[num_platforms][5] = 0;
+					platforms[num_platforms][PLATFORM_COUNT] = 0;
 
 					// melting platforms
-					platforms[num_platforms][6] = 0;
+					platforms[num_platforms][PLATFORM_TIMER] = 0;
 
 					// check above me
 					if(y > 0)
@@ -152,9 +152,9 @@ public partial class GamePlay
 							for(int i = 0; i < w; i++)
 							   mapinfo[x + i][y - 1] = (sbyte) num_platforms;
 							// add the junction property
-							platforms[num_platforms][0] |= 0x0008;
-							platforms[num_platforms][2]--;
-							platforms[num_platforms][4]++;
+							platforms[num_platforms][PLATFORM_TYPE] |= 0x0008;
+							platforms[num_platforms][PLATFORM_Y]--;
+							platforms[num_platforms][PLATFORM_YS]++;
 						}
 					}
 					num_platforms++;
@@ -184,7 +184,7 @@ public partial class GamePlay
 	{
 		for(int i = 0; i < num_platforms; i++)
 		{
-			platforms[i][5] = 0;
+			platforms[i][PLATFORM_COUNT] = 0;
 		}
 	}
 
@@ -197,7 +197,7 @@ public partial class GamePlay
 		int at = GetTileInfo(obj[idx][(int)GoGoRescue.OBJ_X], obj[idx][(int)GoGoRescue.OBJ_Y] + 256);
 
 		if((at & 0x0080) == 0)
-			platforms[at][5]++;
+			platforms[at][PLATFORM_COUNT]++;
 	}
 
 
@@ -205,21 +205,21 @@ public partial class GamePlay
 	{
 		for(int i = 0; i < num_platforms; i++)
 		{
-			if((platforms[i][0] & (0x01  |  0x20)) == (0x01  |  0x20)) //platform & melting
+			if((platforms[i][PLATFORM_TYPE] & (0x01  |  0x20)) == (0x01  |  0x20)) //platform & melting
 			{
-				if(platforms[i][5] >= 2 && platforms[i][6] == 0)
+				if(platforms[i][PLATFORM_COUNT] >= 2 && platforms[i][PLATFORM_TIMER] == 0)
 				{
 					//2 or more objects standing on it
-					platforms[i][6] = 1; //start the melt
+					platforms[i][PLATFORM_TIMER] = 1; //start the melt
 				}
 
-				if(platforms[i][6] > 0) //it's melting
+				if(platforms[i][PLATFORM_TIMER] > 0) //it's melting
 				{
-					platforms[i][6]++;
-					if(platforms[i][6] >= 16) //melted
+					platforms[i][PLATFORM_TIMER]++;
+					if(platforms[i][PLATFORM_TIMER] >= 16) //melted
 					{
 						ModifyPlatformTiles(i, true);
-						platforms[i][0] &= ~0x0001; // platform disabled
+						platforms[i][PLATFORM_TYPE] &= ~0x0001; // platform disabled
 						CreateDebris(i, 0, 0, 32);
 					}
 					else
@@ -238,13 +238,13 @@ public partial class GamePlay
 			return false;
 
 		int index =  mapinfo [x >> 12][y >> 12];
-		if(((index & 0x0080) == 0) &&(platforms[index][0] & 0x40) != 0)
+		if(((index & 0x0080) == 0) &&(platforms[index][PLATFORM_TYPE] & 0x40) != 0)
 		{
 			Effects.CreateEffect(0, x, y, 0, 0);
 			CreateDebris(index, x, y, 0x0040);
 			GoGoRescue.PlaySFX(22); // glass break
 			ModifyPlatformTiles(index, true);
-			platforms[index][0] &= ~0x0001; // platform disabled
+			platforms[index][PLATFORM_TYPE] &= ~0x0001; // platform disabled
 			return true;
 		}
 
@@ -253,10 +253,10 @@ public partial class GamePlay
 
 	internal static void  CreateDebris(int plat, int x, int y, int type)
 	{
-		int plat_x1 = platforms[plat][1];
-		int plat_y1 = platforms[plat][2];
-		int plat_x2 = plat_x1 + platforms[plat][3];
-		int plat_y2 = plat_y1 + platforms[plat][4];
+		int plat_x1 = platforms[plat][PLATFORM_X];
+		int plat_y1 = platforms[plat][PLATFORM_Y];
+		int plat_x2 = plat_x1 + platforms[plat][PLATFORM_XS];
+		int plat_y2 = plat_y1 + platforms[plat][PLATFORM_YS];
 
 		int glass, glass_runs, dust, dust_runs;
 
@@ -312,14 +312,14 @@ public partial class GamePlay
 	internal static void  ModifyPlatformTiles(int plat, bool is_clear)
 	{
 		int x, y;
-		short flags = (short) platforms[plat][0];
-		short setflags =(short)((platforms[plat][0] &(0x20  |  0x40  |  0x800))|0x01);
+		short flags = (short) platforms[plat][PLATFORM_TYPE];
+		short setflags =(short)((platforms[plat][PLATFORM_TYPE] &(0x20  |  0x40  |  0x800))|0x01);
 		short checkflags = (0x01  |  0x08  |  0x20  |  0x40  |  0x800);
 
-		int ox = platforms[plat][1];
-		int oy = platforms[plat][2];
+		int ox = platforms[plat][PLATFORM_X];
+		int oy = platforms[plat][PLATFORM_Y];
 
-		for(y = 0; y < platforms[plat][4]; y++)
+		for(y = 0; y < platforms[plat][PLATFORM_YS]; y++)
 		{
 			short newflags = setflags;
 			if((y == 0) && (flags & 0x0008) != 0)
@@ -328,7 +328,7 @@ public partial class GamePlay
 				newflags = 0x0008;
 			}
 
-			for(x = 0; x < platforms[plat][3]; x++)
+			for(x = 0; x < platforms[plat][PLATFORM_XS]; x++)
 			{
 				if(is_clear)
 				{
