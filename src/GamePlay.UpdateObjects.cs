@@ -43,7 +43,7 @@ public partial class GamePlay
                 if (obj[a][OBJ_TYPE] == OBJTYPE_FIREMAN  &&  a != active)
                 {
                     int state = obj[a][OBJ_STATE];
-                    if (state < STATE_DEAD  &&  state != 15)
+                    if (state < STATE_DEAD  &&  state != STATE_COMATOSE)
                     {
                         int dx = GoGoRescue.tapX - (obj[a][OBJ_X] >> 8) + scrollx;
                         int dy = GoGoRescue.tapY - (obj[a][OBJ_Y] >> 8) + scrolly;
@@ -74,7 +74,7 @@ public partial class GamePlay
             }
             obj[a][OBJ_FLAGS] = obj[a][OBJ_FLAGS] & (~OBJFLAG_BOUNCED);
 
-            if (obj[a][OBJ_STATE] == 8)
+            if (obj[a][OBJ_STATE] == STATE_CARRIED)
             {
                 UpdateCarriedObject(a);
             }
@@ -82,7 +82,7 @@ public partial class GamePlay
             {
                 if ((obj[a][OBJ_FLAGS] & OBJFLAG_DONT_CATCH_ME) != 0)
                 {
-                    if (obj[a][OBJ_STATE] != 6)
+                    if (obj[a][OBJ_STATE] != STATE_FLYING)
                     {
                         obj[a][OBJ_FLAGS] &= ~OBJFLAG_DONT_CATCH_ME;
                     }
@@ -227,7 +227,7 @@ public partial class GamePlay
                     {
                         camfocus2_x = obj[a][OBJ_X];
                         camfocus2_y = obj[a][OBJ_Y];
-                        if ((obj[a][OBJ_ANIM1_FLAGS] & 16) != 0)
+                        if ((obj[a][OBJ_ANIM1_FLAGS] & ANIMFLAG_DEATH_REMOVAL) != 0)
                         {
                             obj[a][OBJ_SPEED_X] = 0;
                             obj[a][OBJ_SPEED_Y] = -2048;
@@ -259,7 +259,7 @@ public partial class GamePlay
                     break;
                 case OBJTYPE_EXTINGUISHER:
                 case OBJTYPE_DOOR_KEY:
-                    if (obj[a][OBJ_STATE] == 6  ||  obj[a][OBJ_STATE] == 7)
+                    if (obj[a][OBJ_STATE] == STATE_FLYING  ||  obj[a][OBJ_STATE] == STATE_DROPPED)
                     {
                         camfocus2_x = obj[a][OBJ_X];
                         camfocus2_y = obj[a][OBJ_Y];
@@ -275,7 +275,7 @@ public partial class GamePlay
                     break;
 
                 case OBJTYPE_PACHINKO:
-                    if (obj[a][OBJ_STATE] == 6  ||  obj[a][OBJ_STATE] == 7)
+                    if (obj[a][OBJ_STATE] == STATE_FLYING  ||  obj[a][OBJ_STATE] == STATE_DROPPED)
                     {
                         camfocus2_x = obj[a][OBJ_X];
                         camfocus2_y = obj[a][OBJ_Y];
@@ -295,7 +295,7 @@ public partial class GamePlay
                         if ((( GetTileProp(obj[a][OBJ_X], obj[a][OBJ_Y] + 256) ) & 1) != 0)
                         {
                             obj[a][OBJ_COUNT] = 0;
-                            SetObjectState(a, 6, 2);
+                            SetObjectState(a, STATE_FLYING, 2);
                             obj[a][OBJ_SPEED_Y] = 0;
                             break;
                         }
@@ -308,11 +308,11 @@ public partial class GamePlay
                         obj[a][OBJ_SPEED_X] = -obj[a][OBJ_SPEED_X];
                     }
                     break;
-                case 16:
-                case 17:
-                case 18:
-                case 22:
-                    if (obj[a][OBJ_STATE] == 6  ||  obj[a][OBJ_STATE] == 7)
+                case OBJTYPE_BOMB:
+                case OBJTYPE_BOMB_STICKY:
+                case OBJTYPE_CHEMICALS:
+                case OBJTYPE_MINE:
+                    if (obj[a][OBJ_STATE] == STATE_FLYING  ||  obj[a][OBJ_STATE] == STATE_DROPPED)
                     {
                         camfocus2_x = obj[a][OBJ_X];
                         camfocus2_y = obj[a][OBJ_Y];
@@ -320,7 +320,7 @@ public partial class GamePlay
 
                         if (!ProgressThrow(a))
                         {
-                            if (obj[a][OBJ_TYPE] == 17  &&  obj[a][OBJ_STATE] != 7)
+                            if (obj[a][OBJ_TYPE] == OBJTYPE_BOMB_STICKY  &&  obj[a][OBJ_STATE] != STATE_DROPPED)
                             {
                                 StartBombTicking(a);
                             }
@@ -329,17 +329,17 @@ public partial class GamePlay
                                 MoveObjFromWall(a);
                             }
 
-                            if ((obj[a][OBJ_FLAGS] & 65536) != 0)
+                            if ((obj[a][OBJ_FLAGS] & OBJFLAG_ACTIVATED) != 0)
                             {
-                                SetObjectState(a, 0, 12);
+                                SetObjectState(a, STATE_NORMAL, 12);
                             }
                             else
                             {
-                                SetObjectState(a, 0, 0);
+                                SetObjectState(a, STATE_NORMAL, 0);
                             }
                         }
                     }
-                    if (obj[a][OBJ_STATE] == 30)
+                    if (obj[a][OBJ_STATE] == STATE_DEAD)
                     {
                         obj[a][OBJ_FLAGS] |= OBJFLAG_KILL;
                     }
@@ -395,7 +395,7 @@ public partial class GamePlay
                         obj[pt][OBJ_X] = obj[a][OBJ_X];
                         obj[pt][OBJ_Y] = obj[a][OBJ_Y];
                         SettleObj(pt);
-                        obj[pt][OBJ_ANIM1_FLAGS] &= ~(ANIMFLAG_INVISIBLE | 4);
+                        obj[pt][OBJ_ANIM1_FLAGS] &= ~(ANIMFLAG_INVISIBLE | ANIMFLAG_FREEZE_MOVEMENT);
                         int pt2 = obj[pt][OBJ_CARRY_LINK];
                         if (pt2 != -1)
                         {
@@ -496,7 +496,7 @@ public partial class GamePlay
                     break;
                 }
                 case OBJTYPE_FIRE:
-                    if (obj[a][OBJ_STATE] == 30)
+                    if (obj[a][OBJ_STATE] == STATE_DEAD)
                     {
                         if (obj[a][OBJ_ANIM1_SEQ] != 0)
                         {
@@ -505,16 +505,16 @@ public partial class GamePlay
                         obj[a][OBJ_FLAGS] |= OBJFLAG_KILL;
                         break;
                     }
-                    if (obj[a][OBJ_STATE] == 6)
+                    if (obj[a][OBJ_STATE] == STATE_FLYING)
                     {
                         if (!Check_flying(a, false))
                         {
                             break;
                         }
-                        SetObjectState(a, 0, 0);
+                        SetObjectState(a, STATE_NORMAL, 0);
                         break;
                     }
-                    if (obj[a][OBJ_ANIM1_SEQ] != 214)
+                    if (obj[a][OBJ_ANIM1_SEQ] != ANIMSEQ_FIRE_IDLE)
                     {
                         break;
                     }
@@ -527,7 +527,7 @@ public partial class GamePlay
                     obj[a][OBJ_COUNT] = (16 + rnd[(rndi++) & 0xff]) & 31;
                     break;
                 case OBJTYPE_COIN:
-                    if (obj[a][OBJ_STATE] != 30  ||  obj[a][OBJ_ANIM1_SEQ] != 0)
+                    if (obj[a][OBJ_STATE] != STATE_DEAD  ||  obj[a][OBJ_ANIM1_SEQ] != 0)
                     {
                         break;
                     }
@@ -540,7 +540,7 @@ public partial class GamePlay
                         obj[a][OBJ_FLAGS] |= OBJFLAG_KILL;
                     }
                     break;
-                case 33:
+                case OBJTYPE_EFFECT_LETTER:
                     obj[a][OBJ_Y] -= 256;
                     if (++obj[a][OBJ_COUNT] >= 8)
                     {
@@ -566,7 +566,7 @@ public partial class GamePlay
 
                     for (int darwin = actlist; darwin != -1; darwin = obj[darwin][OBJ_NEXT])
                     {
-                        if ((obj[darwin][OBJ_FLAGS] & 1024) != 0  ||  obj[darwin][OBJ_Y] <= obj[a][OBJ_Y])
+                        if ((obj[darwin][OBJ_FLAGS] & OBJFLAG_NOCOL) != 0  ||  obj[darwin][OBJ_Y] <= obj[a][OBJ_Y])
                         {
                             continue;
                         }
@@ -575,7 +575,7 @@ public partial class GamePlay
                         case OBJTYPE_ROBOT:
                             continue;
                         case OBJTYPE_FIREMAN:
-                            if (obj[darwin][OBJ_STATE] == 6)
+                            if (obj[darwin][OBJ_STATE] == STATE_FLYING)
                             {
                                 GoGoRescue.PlaySFX(SFX_WATER_SPLASH);
                             }
@@ -585,18 +585,18 @@ public partial class GamePlay
                         case OBJTYPE_TWONK:
                         case OBJTYPE_SCREEB:
                         case OBJTYPE_FUNZEE:
-                            if (obj[darwin][OBJ_STATE] == 6)
+                            if (obj[darwin][OBJ_STATE] == STATE_FLYING)
                             {
                                 GoGoRescue.PlaySFX(SFX_WATER_SPLASH);
                             }
                             SetObjectState(darwin, STATE_DEAD, 17);
                             continue;
-                        case 15:
-                            if (obj[darwin][OBJ_STATE] == 6)
+                        case OBJTYPE_EXTINGUISHER:
+                            if (obj[darwin][OBJ_STATE] == STATE_FLYING)
                             {
                                 GoGoRescue.PlaySFX(SFX_WATER_SPLASH);
                             }
-                            obj[darwin][OBJ_STATE] = 0;
+                            obj[darwin][OBJ_STATE] = STATE_NORMAL;
                             obj[darwin][OBJ_Y] = obj[a][OBJ_Y];
                             continue;
                         case OBJTYPE_FIRE:
@@ -626,7 +626,7 @@ public partial class GamePlay
 
                     for (int darwin = actlist; darwin != -1; darwin = obj[darwin][OBJ_NEXT])
                     {
-                        if ((obj[darwin][OBJ_FLAGS] & 1024) != 0  ||  obj[darwin][OBJ_X] >= obj[a][OBJ_X])
+                        if ((obj[darwin][OBJ_FLAGS] & OBJFLAG_NOCOL) != 0  ||  obj[darwin][OBJ_X] >= obj[a][OBJ_X])
                         {
                             continue;
                         }
@@ -650,11 +650,11 @@ public partial class GamePlay
                     }
                     break;
                 case OBJTYPE_EXIT:
-                    if (obj[a][OBJ_STATE] != 13 || (gameflags & GFLAG_DARWIN_EXITING) != 0 || GetAnimation(a) != 0)
+                    if (obj[a][OBJ_STATE] != STATE_EXITING || (gameflags & GFLAG_DARWIN_EXITING) != 0 || GetAnimation(a) != 0)
                     {
                         break;
                     }
-                    obj[a][OBJ_STATE] = 0;
+                    obj[a][OBJ_STATE] = STATE_NORMAL;
                     break;
                 case OBJTYPE_TRAJ_LINE:
                     if (obj[a][OBJ_STATE] == 0)
@@ -753,10 +753,10 @@ public partial class GamePlay
             if ((obj[a][OBJ_FLAGS] & OBJFLAG_ACTIVATED) != 0)
             {
                 int b = obj[a][OBJ_TYPE];
-                if (b == 16 ||
-                    b == 17 ||
-                    b == 18 ||
-                    b == 22)
+                if (b == OBJTYPE_BOMB ||
+                    b == OBJTYPE_BOMB_STICKY ||
+                    b == OBJTYPE_CHEMICALS ||
+                    b == OBJTYPE_MINE)
                 {
                         obj[a][6] -= 1;
                    if (obj[a][6] <= 0)
