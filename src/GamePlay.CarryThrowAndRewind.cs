@@ -65,12 +65,12 @@ public partial class GamePlay
             bub = bub & unchecked((int)0xffffd0ff) | BUBSTATE_SELECTED | 0x10000;
             cycle = 0;
         }
-        else if (shown && (bub & CARRY_HEIGHT_OBJ) == 0)
+        else if (shown && (bub & (BUBSTATE_APPEAR | BUBSTATE_IS_ON | BUBSTATE_SELECTED)) == 0)
         {
             bub = bub & unchecked((int)0xffffd0ff) | BUBSTATE_APPEAR;
             cycle = 0;
         }
-        else if (!shown && (bub & THROW_OFFSET) != 0)
+        else if (!shown && (bub & (BUBSTATE_APPEAR | BUBSTATE_IS_ON)) != 0)
         {
             bub = bub & unchecked((int)0xffffd0ff) | BUBSTATE_VANISH;
             cycle = 0;

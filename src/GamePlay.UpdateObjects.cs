@@ -553,7 +553,7 @@ public partial class GamePlay
                         obj[a][OBJ_FLAGS] |= OBJFLAG_SETUP;
                         obj[a][OBJ_X] = 0;
 
-                        obj[a][OBJ_Y] = map_y_maxcoord + CARRY_HEIGHT_DARWIN;
+                        obj[a][OBJ_Y] = map_y_maxcoord + 5120;
                     }
                     if (obj[a][OBJ_Y] > (obj[a][OBJ_DIR] << 8))
                     {

@@ -611,7 +611,7 @@ public partial class GamePlay
 
     internal static void drawCompletion()
     {
-        int intensity = THROW_OFFSET;
+        int intensity = 192 << 4;
         int rs = 64 << 4;
         int bs = 128 << 4;
 
