@@ -6,7 +6,7 @@ public partial class GamePlay
     static internal void checkBubble(int id)
     {
         int bub = bubbleState[id];
-        int za = (bubbleState[id] & 32768) >> 1;
+        int za = (bubbleState[id] & BUBFLAG_SHOWME) >> 1;
         bub = (bub & unchecked((int)0xffff0fff)) | za;
 
         if (!bLookAround && (bub & BUBFLAG_SHOWNLAST) != 0)
@@ -62,7 +62,7 @@ public partial class GamePlay
 
         if (activated)
         {
-            bub = bub & unchecked((int)0xffffd0ff) | BUBSTATE_SELECTED | 0x10000;
+            bub = bub & unchecked((int)0xffffd0ff) | BUBSTATE_SELECTED | BUBFLAG_DO_SELECT;
             cycle = 0;
         }
         else if (shown && (bub & (BUBSTATE_APPEAR | BUBSTATE_IS_ON | BUBSTATE_SELECTED)) == 0)
@@ -127,17 +127,17 @@ public partial class GamePlay
         // Finally, draw the bubble with or without its icon
         if (f >= 0)
         {
-            GoGoRescue.image[131].draw(g, x, y, f, 0);
+            GoGoRescue.image[GFX_TOUCH_BUBBLE].draw(g, x, y, f, 0);
 
             // Now an icon frame, if any.
             if (f < 5)
             {
                 int tr = 0;
-                if (active != -1 && (obj[active][OBJ_FLAGS] & 32) != 0)
+                if (active != -1 && (obj[active][OBJ_FLAGS] & OBJFLAG_XFLIP) != 0)
                 {
                     tr = 0x200; // mirrored
                 }
-                GoGoRescue.image[57].draw(g, x, y, x1, tr);
+                GoGoRescue.image[GFX_TOUCH_ICONS].draw(g, x, y, x1, tr);
             }
         }
     }
@@ -193,7 +193,7 @@ public partial class GamePlay
         obj[n][OBJ_SPEED_Y] = (Cos(ai) * s) >> 3;
 
         // Now factor in the direction the firemen are facing
-        if ((obj[a][OBJ_FLAGS] & 32) != 0)
+        if ((obj[a][OBJ_FLAGS] & OBJFLAG_XFLIP) != 0)
         {
             obj[n][OBJ_SPEED_X] = -obj[n][OBJ_SPEED_X];
         }
@@ -226,14 +226,14 @@ public partial class GamePlay
         // Bounce and disappear depending on tile value
         flags = GetTileProp(obj[n][OBJ_X], obj[n][OBJ_Y]);
 
-        if (obj[n][OBJ_TYPE] == 1
-            && ((flags & 64) != 0))
+        if (obj[n][OBJ_TYPE] == OBJTYPE_TRAJ_LINE
+            && ((flags & TILEPROP_GLASS) != 0))
         {
             // Dangerous zone
             return true;
         }
 
-        if ((obj[n][OBJ_FLAGS] & 128) != 0 && CheckBreakingGlass(obj[n][OBJ_X], obj[n][OBJ_Y]))
+        if ((obj[n][OBJ_FLAGS] & OBJFLAG_CAN_BREAK_GLASS) != 0 && CheckBreakingGlass(obj[n][OBJ_X], obj[n][OBJ_Y]))
         {
             flags = 0;
 
@@ -243,22 +243,22 @@ public partial class GamePlay
                 StartBombTicking(n);
                 return false;
             }
-            else if (obj[n][OBJ_TYPE] == 1 && obj[n][OBJ_CARRY_TYPE] == OBJTYPE_CHEMICALS)
+            else if (obj[n][OBJ_TYPE] == OBJTYPE_TRAJ_LINE && obj[n][OBJ_CARRY_TYPE] == OBJTYPE_CHEMICALS)
             {
                 throw_result = 5;
                 return false;
             }
         }
 
-        if ((flags & 1) != 0)
+        if ((flags & TILEPROP_SOLID) != 0)
         {
             // Gotta bounce the other way
             BounceX(n, obj[n][OBJ_SPEED_X], 0);
             obj[n][OBJ_SPEED_X] = -obj[n][OBJ_SPEED_X];
             if (obj[n][OBJ_SPEED_X] < 0)
-                obj[n][OBJ_FLAGS] |= 0x20;
+                obj[n][OBJ_FLAGS] |= OBJFLAG_XFLIP;
             else
-                obj[n][OBJ_FLAGS] &= ~0x20;
+                obj[n][OBJ_FLAGS] &= ~OBJFLAG_XFLIP;
 
             // -bounce. Other stuff
             if (obj[n][OBJ_TYPE] == OBJTYPE_BOMB_STICKY)
@@ -273,7 +273,7 @@ public partial class GamePlay
                 return false;
             }
 
-            if (obj[n][OBJ_TYPE] == 1)
+            if (obj[n][OBJ_TYPE] == OBJTYPE_TRAJ_LINE)
             {
                 int carried = obj[n][OBJ_CARRY_TYPE];
                 if (carried == OBJTYPE_BOMB_STICKY || carried == OBJTYPE_CHEMICALS)
@@ -316,7 +316,7 @@ public partial class GamePlay
         }
 
         obj[a][OBJ_STATE] = STATE_DEAD;
-        obj[a][OBJ_FLAGS] |= 0x401;
+        obj[a][OBJ_FLAGS] |= OBJFLAG_NOCOL | OBJFLAG_KILL;
     }
 
     static internal int DropObject(int a)
@@ -470,14 +470,14 @@ public partial class GamePlay
         g.setColor(0);
         g.fillRect(0, 0, canvas_width, canvas_height);
 
-        int w = GoGoRescue.image[62].getWidth();
-        int h = GoGoRescue.image[62].getHeight();
+        int w = GoGoRescue.image[GFX_MAP_BACK].getWidth();
+        int h = GoGoRescue.image[GFX_MAP_BACK].getHeight();
         g.setClip(-x, -y, mini_scroll_w, mini_scroll_h);
         for (j = 0; j < mini_scroll_h; j += h)
         {
             for (i = 0; i < mini_scroll_w; i += w)
             {
-                GoGoRescue.image[62].drawimage(g, i - x, j - y, 0);
+                GoGoRescue.image[GFX_MAP_BACK].drawimage(g, i - x, j - y, 0);
             }
         }
 
@@ -490,21 +490,21 @@ public partial class GamePlay
             {
                 t = tileprops[i][j];
                 pos = -1;
-                if ((t & 0x1000 /*TILE_INVISIBLE*/) == 0)
+                if ((t & TILEPROP_NOTONMINIMAP) == 0)
                 {
-                    if ((t & 64) != 0)
+                    if ((t & TILEPROP_GLASS) != 0)
                         pos = 0;
-                    else if ((t & 2048) != 0)
+                    else if ((t & TILEPROP_CRACKABLE) != 0)
                         pos = 1;
-                    else if ((t & 32) != 0)
+                    else if ((t & TILEPROP_WOOD) != 0)
                         pos = 2;
-                    else if ((t & 1) != 0)
+                    else if ((t & TILEPROP_SOLID) != 0)
                         pos = lmp;
                 }
                 if (pos >= 0)
-                    GoGoRescue.image[61].drawimage(g, i * 8 - x, j * 8 - y, pos, 0);
-                if ((t & 16) != 0)
-                    GoGoRescue.image[61].drawimage(g, i * 8 - x, j * 8 - y, lmp2, 0);
+                    GoGoRescue.image[GFX_MINITILES].drawimage(g, i * 8 - x, j * 8 - y, pos, 0);
+                if ((t & TILEPROP_CLIMABLE) != 0)
+                    GoGoRescue.image[GFX_MINITILES].drawimage(g, i * 8 - x, j * 8 - y, lmp2, 0);
             }
         }
 
@@ -609,24 +609,24 @@ public partial class GamePlay
                 }
 
                 // Put a marble in
-                GoGoRescue.image[90].draw(g, x, rb_y, frame, 0);
+                GoGoRescue.image[GFX_RB_BARS].draw(g, x, rb_y, frame, 0);
             }
 
             // Clock at the left
             int cs = rb_w + (rb_bw * 3 >> 1);
-            GoGoRescue.image[89].draw(g, canvas_midx - cs, rb_y, 0, 0);
+            GoGoRescue.image[GFX_RB_CLOCK].draw(g, canvas_midx - cs, rb_y, 0, 0);
 
 
             // Musical note guy at the right
             int tr = (cycle >> 2) & 3;
             if (killed_victims > 0)
             {
-                GoGoRescue.image[91].draw(g, canvas_midx + cs, rb_y, tr, 0);
+                GoGoRescue.image[GFX_RB_DEATH].draw(g, canvas_midx + cs, rb_y, tr, 0);
             }
 
             // Little pointer
             x = canvas_midx - rb_w + rb_bw * (max_rollbacks - mini_rollback) + (rb_bw >> 1);
-            GoGoRescue.image[88].draw(g, x, rb_y - (rb_bh >> 1) - ((cycle >> 1) & 1), 0, 0);
+            GoGoRescue.image[GFX_RB_ARROW].draw(g, x, rb_y - (rb_bh >> 1) - ((cycle >> 1) & 1), 0, 0);
 
             if (mini_when != null)
             {
@@ -674,7 +674,7 @@ public partial class GamePlay
         // No tasks
         for (int i = 0; i < 9; i++)
         {
-            tasks[i][0] = 0;
+            tasks[i][TASK_NUM_CONDITIONS] = 0;
         }
     }
 
@@ -683,10 +683,10 @@ public partial class GamePlay
 
         overlay_time = BoxALApplication.timeInMillis();
         oldgamemode = gamemode;
-        gamemode = /*GMODE_ORANGE_SCREEN*/2;
-        spt_waitevent = 8;
+        gamemode = GMODE_OVERLAY;
+        spt_waitevent = EVENT_READOVERLAY;
         p.ResetKeys();
-        Menus.initCaption(overlay_text, posFlag | 8 | 16);
+        Menus.initCaption(overlay_text, posFlag | CAPTION_PANEL | CAPTION_CONTINUE);
         GoGoRescue.clearButton(0);
         GoGoRescue.showButton(0, canvas_midx - 21, Menus.cap_y + Menus.cap_h);
     }
@@ -1229,10 +1229,10 @@ public partial class GamePlay
 
         // Now retrieve graphics
 
-        Game.RequestMapGFX(11, IMG_BLOCKS_00 + map_block);
-        Game.RequestMapGFX(12, IMG_FLOORS_00 + map_floor); // bit different
-        Game.RequestMapGFX(13, IMG_LADDERS_00 + map_ladder); // bit different	
-        Game.RequestMapGFX(9, IMG_BACKGROUND_00 + map_district); // the neighbour blocks
+        Game.RequestMapGFX(GFX_BLOCKS, IMG_BLOCKS_00 + map_block);
+        Game.RequestMapGFX(GFX_FLOORS, IMG_FLOORS_00 + map_floor); // bit different
+        Game.RequestMapGFX(GFX_LADDERS, IMG_LADDERS_00 + map_ladder); // bit different	
+        Game.RequestMapGFX(GFX_BACKGROUND, IMG_BACKGROUND_00 + map_district); // the neighbour blocks
 
         o = map_district;
 

@@ -257,7 +257,7 @@ public partial class GamePlay
     internal static void InitLevelTune()
     {
         int song = Island.district + 2 - 1;
-        if ((level_flags & 0x40000) != 0)
+        if ((level_flags & LEVEL_DANGER) != 0)
             song = 7;
         else if ((level_flags & LEVEL_PANIC) != 0)
             song = 8;
@@ -325,7 +325,7 @@ public partial class GamePlay
         if ((level_flags & LEVEL_TUTORIAL) != 0)
         {
             earnedLevel = 1;
-            titleStr = 76;
+            titleStr = TXT_TUTORIAL_COMPLETE;
             str2 = 0;
             str3 = TXT_WON_ROSETTE;
         }
@@ -431,7 +431,7 @@ public partial class GamePlay
             if (oldLevel >= 1)
             {
                 fstr1 = TXT_LEVEND_ALREADYROSETTE + oldLevel - 1; //you already have a
-                if ((level_flags & 0x40000) != 0)
+                if ((level_flags & LEVEL_DANGER) != 0)
                 {
                     if (oldLevel == 2)
                     {
@@ -945,13 +945,13 @@ public partial class GamePlay
                 if (GoGoRescue.bPtrTouching && GoGoRescue.movedX == 0 && GoGoRescue.movedY == 0)
                 {
                     if ((BoxALApplication.pointerX <= pointerMargin))
-                        cursor_keys |= 1;
+                        cursor_keys |= GKEY_LEFT;
                     if (BoxALApplication.pointerX >= canvas_width - pointerMargin)
-                        cursor_keys |= 2;
+                        cursor_keys |= GKEY_RIGHT;
                     if (BoxALApplication.pointerY <= pointerMargin)
-                        cursor_keys |= 4;
+                        cursor_keys |= GKEY_UP;
                     if (BoxALApplication.pointerY >= canvas_height - pointerMargin)
-                        cursor_keys |= 8;
+                        cursor_keys |= GKEY_DOWN;
                 }
                 if (scrolly > scroll_miny)
                 {
@@ -1041,7 +1041,7 @@ public partial class GamePlay
                         level_time--;
                         if (level_time == 0)
                         {
-                            LeaveGame(3, false);
+                            LeaveGame(QUITYPE_COMPLETE, false);
                         }
                     }
                     else
