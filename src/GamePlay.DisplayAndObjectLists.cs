@@ -20,12 +20,12 @@ public partial class GamePlay
 				// correct render priority, to show deadman below others
 				bucket_min = MAX_NUM_BUCKETS - 2;
 			}
-			else if (obj[i][OBJ_STATE] == 8)
+			else if (obj[i][OBJ_STATE] == STATE_CARRIED)
 			{
 				// this could be done also by determining the actual object number,
 				// but this seem to work OK as well
 				j = obj[i][OBJ_CARRY_LINK];
-				bucket_min = Game.obj_props[obj[j][OBJ_TYPE]][2];
+				bucket_min = Game.obj_props[obj[j][OBJ_TYPE]][OBJPROP_DRAW];
 
 				if ((obj[i][OBJ_ANIM1_FLAGS] & ANIMFLAG_BEHIND) != 0)
 				{
@@ -38,7 +38,7 @@ public partial class GamePlay
 			}
 			else
 			{
-				bucket_min = Game.obj_props[obj[i][OBJ_TYPE]][2];
+				bucket_min = Game.obj_props[obj[i][OBJ_TYPE]][OBJPROP_DRAW];
 			}
 
 			obj[i][OBJ_BUCKETLIST] = bucket_sort[bucket_min];
@@ -457,7 +457,7 @@ public partial class GamePlay
 	{
 		if (active != -1)
 		{
-			active_dir = ((obj[active][OBJ_FLAGS] & 32) != 0) ? -1 : 1;
+			active_dir = ((obj[active][OBJ_FLAGS] & OBJFLAG_XFLIP) != 0) ? -1 : 1;
 
 			int xx = (obj[active][OBJ_X] >> 8) + active_dir * (canvas_width >> 3);
 			int yy = (obj[active][OBJ_Y] >> 8) - 16;
@@ -496,7 +496,7 @@ public partial class GamePlay
 		if (str >= 0)
 		{
 			tempString[str] = GoGoRescue.hfont[0].getFromString(BoxALApplication.dictionary(txt));
-			i = AddObject(32, obj[a][OBJ_X] - 0x400, obj[a][OBJ_Y] - CARRY_HEIGHT_DARWIN);
+			i = AddObject(OBJTYPE_EFFECT_TXT, obj[a][OBJ_X] - 0x400, obj[a][OBJ_Y] - CARRY_HEIGHT_DARWIN);
 			obj[i][OBJ_FRAME] = str;
 		}
 	}

@@ -242,7 +242,7 @@ public partial class GamePlay
 		{
 			Effects.CreateEffect(0, x, y, 0, 0);
 			CreateDebris(index, x, y, 0x0040);
-			GoGoRescue.PlaySFX(22); // glass break
+			GoGoRescue.PlaySFX(SFX_GLASS_BREAK); // glass break
 			ModifyPlatformTiles(index, true);
 			platforms[index][PLATFORM_TYPE] &= ~0x0001; // platform disabled
 			return true;
@@ -367,7 +367,7 @@ public partial class GamePlay
 		{
 			if(((obj[outer][GoGoRescue.OBJ_FLAGS] & OBJFLAG_CAN_FALL) != 0) && ((GetTileProp(obj[outer][GoGoRescue.OBJ_X], obj[outer][GoGoRescue.OBJ_Y] + 256) & 0x01) == 0) && ((obj[outer][GoGoRescue.OBJ_TYPE] == 0) ||(obj[outer][GoGoRescue.OBJ_TYPE] == 2) ||(obj[outer][GoGoRescue.OBJ_TYPE] == 4) ||(obj[outer][GoGoRescue.OBJ_TYPE] == 5)))
 			{
-				if (!((obj[outer][(int)GoGoRescue.OBJ_TYPE] == GoGoRescue.OBJTYPE_BOMB) && ((obj[outer][(int)GoGoRescue.OBJ_FLAGS] & 0x00010000) != 0)))
+				if (!((obj[outer][(int)GoGoRescue.OBJ_TYPE] == GoGoRescue.OBJTYPE_BOMB) && ((obj[outer][(int)GoGoRescue.OBJ_FLAGS] & OBJFLAG_ACTIVATED) != 0)))
 				{
 					if(((obj[outer][GoGoRescue.OBJ_TYPE] == 4) ||(obj[outer][GoGoRescue.OBJ_TYPE] == 5)))
 					{
@@ -380,7 +380,7 @@ public partial class GamePlay
 					SetObjectState(outer, GoGoRescue.STATE_FLYING, 2);
 					obj[outer][OBJ_SPEED_X] = obj[outer][OBJ_SPEED_Y] = 0;
 
-					if(obj[outer][GoGoRescue.OBJ_TYPE] == 16)
+					if(obj[outer][GoGoRescue.OBJ_TYPE] == OBJTYPE_BOMB)
 					{
 						StartBombTicking(outer);
 					}
@@ -508,11 +508,11 @@ public partial class GamePlay
 
 		int anim_flags = obj[index][(int)GoGoRescue.OBJ_ANIM1_FLAGS];
 
-		if((anim_flags & 32) != 0)
+		if((anim_flags & ANIMFLAG_SMOKE_TRAIL) != 0)
 			Effects.CreateSmokeRand(obj[index][(int)GoGoRescue.OBJ_X], obj[index][(int)GoGoRescue.OBJ_Y]);
-		if((anim_flags & 64) != 0)
+		if((anim_flags & ANIMFLAG_EXPLOSION) != 0)
 		{
-			obj[index][(int)GoGoRescue.OBJ_ANIM1_FLAGS] &= ~64;
+			obj[index][(int)GoGoRescue.OBJ_ANIM1_FLAGS] &= ~ANIMFLAG_EXPLOSION;
 			Effects.CreateEffect(7, obj[index][(int)GoGoRescue.OBJ_X], obj[index][(int)GoGoRescue.OBJ_Y], 0, 0);
 			GoGoRescue.PlaySFX(19); // bomb fuse
 		}
@@ -524,10 +524,10 @@ public partial class GamePlay
 		{
 			if (obj[index][(int)GoGoRescue.OBJ_ANIM1_SEQ] != 0)
 		{
-			bool mirror = !((obj[index][(int)GoGoRescue.OBJ_ANIM1_FLAGS]  &  1) == 0);
+			bool mirror = !((obj[index][(int)GoGoRescue.OBJ_ANIM1_FLAGS]  &  ANIMFLAG_XFLIP) == 0);
 			int xoff = (int) obj[index][(int)GoGoRescue.OBJ_ANIM1_XOFF];
 			int yoff = (int) obj[index][(int)GoGoRescue.OBJ_ANIM1_YOFF];
-			if((obj[index][(int)GoGoRescue.OBJ_FLAGS]  &  32) == 0)
+			if((obj[index][(int)GoGoRescue.OBJ_FLAGS]  &  OBJFLAG_XFLIP) == 0)
 				xoff = - xoff;
 
 			if(mirror)
