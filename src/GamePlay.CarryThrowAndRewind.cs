@@ -1327,12 +1327,12 @@ public partial class GamePlay
         // Max scroll coordinates
         e = (map_x_maxpix - canvas_width) >> 1;
 
-        int wounds = 24;
+        int maxUnscrolled = 24;
 
         if (e < 0)
             e = 0;
-        if (e > wounds)
-            e = wounds; // max amount not scrolled (for both sets)
+        if (e > maxUnscrolled)
+            e = maxUnscrolled; // max amount not scrolled (for both sets)
 
         scroll_minx = e;
         scroll_maxx = map_x_maxpix - canvas_width - e;

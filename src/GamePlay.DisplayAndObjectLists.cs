@@ -544,14 +544,14 @@ public partial class GamePlay
 			}
 		}
 
-		int angle;
+		int next;
 
-		angle = obj[i][OBJ_NEXT];
+		next = obj[i][OBJ_NEXT];
 		for (int j = 0; j < NUM_OBJVARS; j++)
 		{
 			obj[i][j] = 0;
 		}
-		obj[i][OBJ_NEXT] = angle;
+		obj[i][OBJ_NEXT] = next;
 		obj[i][OBJ_TYPE] = type;
 		obj[i][OBJ_X] = x;
 		obj[i][OBJ_Y] = y;

@@ -565,8 +565,8 @@ public partial class GamePlay
                 }
                 if (completeLights < titleLen << 1)
                 {
-                    int heroineX = completeLights * titleWidth / (titleLen << 1) + canvas_midx - (titleWidth >> 1);
-                    Effects.CreateSmokeRand(heroineX << 8, lc_gap_y + 64 << 8);
+                    int smokeX = completeLights * titleWidth / (titleLen << 1) + canvas_midx - (titleWidth >> 1);
+                    Effects.CreateSmokeRand(smokeX << 8, lc_gap_y + 64 << 8);
                 }
                 if (completeLights > (titleLen + titleBounceLen) << 1 && completeLights > 19)
                 {
