@@ -743,7 +743,7 @@ public partial class GamePlay
             return;
         BoxALApplication.DebugOut(0, "Message: " + _ref + ", " + mess);
         obj[_ref][OBJ_MSG_SENT] |= mess;
-        messages[id][(int)Game.MQ_TURN_ONCE] |= (short)mess;
+        messages[id][Game.MQ_TURN_ONCE] |= (short)mess;
 
         last_obj_x = obj[_ref][OBJ_X];
         last_obj_y = obj[_ref][OBJ_Y];
@@ -797,7 +797,7 @@ public partial class GamePlay
         // Nothing? OK, lets add to the messages
         if (send)
         {
-            messages[id][(int)Game.MQ_TEST_MSGS] |= (short)mess;
+            messages[id][Game.MQ_TEST_MSGS] |= (short)mess;
         }
 
         // Now test the tasks.

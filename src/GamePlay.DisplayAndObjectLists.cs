@@ -94,7 +94,7 @@ public partial class GamePlay
 
 				if (!eis0 && !eis1)
 				{
-                    GoGoRescue.image[GoGoRescue.GFX_BACKGROUND].drawimage(g, offset_x, y, (int)bgdtiles[tileindex_x_aside][index_y_aside], HTOPLEFT);
+                    GoGoRescue.image[GoGoRescue.GFX_BACKGROUND].drawimage(g, offset_x, y, bgdtiles[tileindex_x_aside][index_y_aside], HTOPLEFT);
 				}
 
 				// main tileset

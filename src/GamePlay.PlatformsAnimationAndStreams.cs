@@ -190,11 +190,11 @@ public partial class GamePlay
 
 	internal static void  IncPlatformCounts(int idx)
 	{
-		int type = obj[idx][(int)GoGoRescue.OBJ_TYPE];
+		int type = obj[idx][GoGoRescue.OBJ_TYPE];
 		if(type == GoGoRescue.OBJTYPE_NONE ||(type >= GoGoRescue.OBJTYPE_EFFECT_ZZ))
 			return ;
 
-		int at = GetTileInfo(obj[idx][(int)GoGoRescue.OBJ_X], obj[idx][(int)GoGoRescue.OBJ_Y] + 256);
+		int at = GetTileInfo(obj[idx][GoGoRescue.OBJ_X], obj[idx][GoGoRescue.OBJ_Y] + 256);
 
 		if((at & 0x0080) == 0)
 			platforms[at][PLATFORM_COUNT]++;
@@ -367,7 +367,7 @@ public partial class GamePlay
 		{
 			if(((obj[outer][GoGoRescue.OBJ_FLAGS] & OBJFLAG_CAN_FALL) != 0) && ((GetTileProp(obj[outer][GoGoRescue.OBJ_X], obj[outer][GoGoRescue.OBJ_Y] + 256) & 0x01) == 0) && ((obj[outer][GoGoRescue.OBJ_TYPE] == 0) ||(obj[outer][GoGoRescue.OBJ_TYPE] == 2) ||(obj[outer][GoGoRescue.OBJ_TYPE] == 4) ||(obj[outer][GoGoRescue.OBJ_TYPE] == 5)))
 			{
-				if (!((obj[outer][(int)GoGoRescue.OBJ_TYPE] == GoGoRescue.OBJTYPE_BOMB) && ((obj[outer][(int)GoGoRescue.OBJ_FLAGS] & OBJFLAG_ACTIVATED) != 0)))
+				if (!((obj[outer][GoGoRescue.OBJ_TYPE] == GoGoRescue.OBJTYPE_BOMB) && ((obj[outer][GoGoRescue.OBJ_FLAGS] & OBJFLAG_ACTIVATED) != 0)))
 				{
 					if(((obj[outer][GoGoRescue.OBJ_TYPE] == 4) ||(obj[outer][GoGoRescue.OBJ_TYPE] == 5)))
 					{
@@ -506,14 +506,14 @@ public partial class GamePlay
 			}
 		}
 
-		int anim_flags = obj[index][(int)GoGoRescue.OBJ_ANIM1_FLAGS];
+		int anim_flags = obj[index][GoGoRescue.OBJ_ANIM1_FLAGS];
 
 		if((anim_flags & ANIMFLAG_SMOKE_TRAIL) != 0)
-			Effects.CreateSmokeRand(obj[index][(int)GoGoRescue.OBJ_X], obj[index][(int)GoGoRescue.OBJ_Y]);
+			Effects.CreateSmokeRand(obj[index][GoGoRescue.OBJ_X], obj[index][GoGoRescue.OBJ_Y]);
 		if((anim_flags & ANIMFLAG_EXPLOSION) != 0)
 		{
-			obj[index][(int)GoGoRescue.OBJ_ANIM1_FLAGS] &= ~ANIMFLAG_EXPLOSION;
-			Effects.CreateEffect(7, obj[index][(int)GoGoRescue.OBJ_X], obj[index][(int)GoGoRescue.OBJ_Y], 0, 0);
+			obj[index][GoGoRescue.OBJ_ANIM1_FLAGS] &= ~ANIMFLAG_EXPLOSION;
+			Effects.CreateEffect(7, obj[index][GoGoRescue.OBJ_X], obj[index][GoGoRescue.OBJ_Y], 0, 0);
 			GoGoRescue.PlaySFX(19); // bomb fuse
 		}
 	}
@@ -522,21 +522,21 @@ public partial class GamePlay
 	{	
 		try
 		{
-			if (obj[index][(int)GoGoRescue.OBJ_ANIM1_SEQ] != 0)
+			if (obj[index][GoGoRescue.OBJ_ANIM1_SEQ] != 0)
 		{
-			bool mirror = !((obj[index][(int)GoGoRescue.OBJ_ANIM1_FLAGS]  &  ANIMFLAG_XFLIP) == 0);
-			int xoff = (int) obj[index][(int)GoGoRescue.OBJ_ANIM1_XOFF];
-			int yoff = (int) obj[index][(int)GoGoRescue.OBJ_ANIM1_YOFF];
-			if((obj[index][(int)GoGoRescue.OBJ_FLAGS]  &  OBJFLAG_XFLIP) == 0)
+			bool mirror = !((obj[index][GoGoRescue.OBJ_ANIM1_FLAGS]  &  ANIMFLAG_XFLIP) == 0);
+			int xoff = obj[index][GoGoRescue.OBJ_ANIM1_XOFF];
+			int yoff = obj[index][GoGoRescue.OBJ_ANIM1_YOFF];
+			if((obj[index][GoGoRescue.OBJ_FLAGS]  &  OBJFLAG_XFLIP) == 0)
 				xoff = - xoff;
 
 			if(mirror)
 			{
-				GoGoRescue.image[(int)obj[index][(int)GoGoRescue.OBJ_ANIM1_GFX]].drawimage(g, x - xoff, y + yoff,(int) obj[index][(int)GoGoRescue.OBJ_ANIM1_FRAME], flags ^ 0x00000200);
+				GoGoRescue.image[obj[index][GoGoRescue.OBJ_ANIM1_GFX]].drawimage(g, x - xoff, y + yoff,obj[index][GoGoRescue.OBJ_ANIM1_FRAME], flags ^ 0x00000200);
 			}
 			else
 			{
-				GoGoRescue.image[(int)obj[index][(int)GoGoRescue.OBJ_ANIM1_GFX]].drawimage(g, x + xoff, y + yoff,(int) obj[index][(int)GoGoRescue.OBJ_ANIM1_FRAME], flags);
+				GoGoRescue.image[obj[index][GoGoRescue.OBJ_ANIM1_GFX]].drawimage(g, x + xoff, y + yoff,obj[index][GoGoRescue.OBJ_ANIM1_FRAME], flags);
 			}
 		}
 		}
