@@ -598,9 +598,9 @@ public class Graphics
         
         switch (gfxRAMPixFormat)
         {
-            case Graphics.TYPE_USHORT_1555_ARGB:
+            case FORMAT_555:
                 return (ushort)((ored << 11) + (ogreen << 6) + (oblue << 1));
-            case Graphics.TYPE_USHORT_4444_ARGB:
+            case FORMAT_565:
                 return (ushort)((ored << 12) + (ogreen << 7) + (oblue << 1));
 
         }
@@ -616,9 +616,9 @@ public class Graphics
 
         switch (gfxRAMPixFormat)
         {
-            case Graphics.TYPE_USHORT_1555_ARGB:
+            case FORMAT_555:
                 return (ushort)((ored << 10) + (ogreen << 5) + (oblue));
-            case Graphics.TYPE_USHORT_4444_ARGB:
+            case FORMAT_565:
                 return (ushort)((ored << 11) + (ogreen << 6) + (oblue));
 
         }
@@ -633,8 +633,8 @@ public class Graphics
                           int y_begin, int width, int height, int manipulation,
                           int format)
     {
-        bool mirror_left = (manipulation & 512) > 0;
-        bool mirror_vertical = (manipulation & 1024) > 0;
+        bool mirror_left = (manipulation & BoxImage.XFLIP) > 0;
+        bool mirror_vertical = (manipulation & BoxImage.YFLIP) > 0;
 
         if (DRAW_TO_RAM)
         {
@@ -907,9 +907,9 @@ public class Graphics
 
 
         if ((anchor & BOTTOM) > 0) y -= h;
-        if ((anchor & 2) > 0) y -= img.getHeight() >> 1;
-        if ((anchor & 8) > 0) x -= w;
-        if ((anchor & 1) > 0) x -= w >> 1;
+        if ((anchor & VCENTER) > 0) y -= img.getHeight() >> 1;
+        if ((anchor & RIGHT) > 0) x -= w;
+        if ((anchor & HCENTER) > 0) x -= w >> 1;
 
         ushort[] pixels = img.pixelbuffer;
 
@@ -928,7 +928,7 @@ public class Graphics
             target <<= DRAW_USING_POINTER;
             target += gfxRAMPointer;
 
-            if (img.imageUnderlyingType == 3)
+            if (img.imageUnderlyingType == Image.IMAGE_UNDERLYING_TYPE_ENCODED_PIXARRAY)
             {
                 if (xmax >= xmin && ymax >= ymin)
                 {

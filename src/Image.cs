@@ -163,11 +163,11 @@ internal class Image {
 
 
 	public static Image createRGBImage_withflip(short [] pixdata, int width, int height, int flipflags) {
-		if( (flipflags & 2048) >0)	flipflags ^= 3584;
+		if( (flipflags & BoxImage.ROTATE180) >0)	flipflags ^= 3584;
 		int tryimagewidth = width;
 		int tryimageheight = height;
 		int z = 0;
-		if( (flipflags & 4096)>0 )
+		if( (flipflags & BoxImage.ROTATE90)>0 )
 		{
 			short [] tempflipbuffer = new short [pixdata.Length];
 			tryimagewidth = height;
@@ -192,16 +192,16 @@ internal class Image {
 			case BoxALForm.RENDER_TYPE_DIRECT_TO_VIDEO_RAM:
 			case BoxALForm.RENDER_TYPE_DIRECT_TO_GDI_BUFFER_IMAGE:
 			case BoxALForm.RENDER_TYPE_DIRECT_TO_MEMORY_BUFFER:
-				geno2 = makeAsEncodedPixArray(pixdata, tryimagewidth, tryimageheight, ((flipflags & 512)>0), ((flipflags & 1024)>0) );
+				geno2 = makeAsEncodedPixArray(pixdata, tryimagewidth, tryimageheight, ((flipflags & BoxImage.XFLIP)>0), ((flipflags & BoxImage.YFLIP)>0) );
 				geno2.imageUnderlyingType = IMAGE_UNDERLYING_TYPE_ENCODED_PIXARRAY;
 				break;
 			default: {
 				switch (ImageMaker) {
 					case USE_SET_PIX:
-						geno2 = makeUsingSetPix( pixdata, tryimagewidth, tryimageheight, ((flipflags & 512)>0), ((flipflags & 1024)>0) );
+						geno2 = makeUsingSetPix( pixdata, tryimagewidth, tryimageheight, ((flipflags & BoxImage.XFLIP)>0), ((flipflags & BoxImage.YFLIP)>0) );
 						break;
 					case USE_BMP_MAKER: {
-						geno2 = makeUsingBMP32( pixdata, tryimagewidth, tryimageheight, ((flipflags & 512)>0), ((flipflags & 1024)>0) );
+						geno2 = makeUsingBMP32( pixdata, tryimagewidth, tryimageheight, ((flipflags & BoxImage.XFLIP)>0), ((flipflags & BoxImage.YFLIP)>0) );
 						System.Drawing.Bitmap oldbitmap = geno2.jsharp_bitmap;
 						geno2.jsharp_bitmap = new System.Drawing.Bitmap(oldbitmap);
 						oldbitmap.Dispose();
