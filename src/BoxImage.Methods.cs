@@ -253,10 +253,10 @@ public partial class BoxImage : imagelabels {
 
 	public void setFrameBufferAsImage(int value)
 	{
-		boximage_info[4] =(short)-value;
+		boximage_info[BOXIMAGE_INFO_BUFFER_SIZE] =(short)-value;
 		midpimage = new Image[value];
 		makeframebuffer(value, 0);
-		boximage_bools[1] = true;
+		boximage_bools[boximage_bools_RTD_MIDPIMAGE] = true;
 	}
 
 	internal void setDrawDebug(int value)
@@ -314,7 +314,7 @@ public partial class BoxImage : imagelabels {
 
 	public int getElementCount()
 	{
-		return boximage_info[0];
+		return boximage_info[BOXIMAGE_INFO_NUMBER_OF_ELEMENTS];
 	}
 
    internal int Width
@@ -350,15 +350,15 @@ public partial class BoxImage : imagelabels {
 	{
        switch (BoxALForm.render_type)
        {
-           case 0:
-           case 4:
-           case 5:
-           case 6:
+           case BoxALForm.RENDER_TYPE_GDI:
+           case BoxALForm.RENDER_TYPE_GDI_FROM_BUFFER:
+           case BoxALForm.RENDER_TYPE_DIRECT3DPIXARRAY:
+           case BoxALForm.RENDER_TYPE_DIRECT3DTEXTURES:
                return true;
 
            default:
-            case 1:
-            case 3:
+            case BoxALForm.RENDER_TYPE_DIRECT_TO_GDI_BUFFER_IMAGE:
+            case BoxALForm.RENDER_TYPE_DIRECT_TO_VIDEO_RAM:
                 return true;
        }
 	}
@@ -367,12 +367,12 @@ public partial class BoxImage : imagelabels {
    {
        switch (BoxALForm.render_type)
        {
-           case 6:
+           case BoxALForm.RENDER_TYPE_DIRECT3DTEXTURES:
                return true;
            
-           case 0:
-           case 4:
-           case 5:
+           case BoxALForm.RENDER_TYPE_GDI:
+           case BoxALForm.RENDER_TYPE_GDI_FROM_BUFFER:
+           case BoxALForm.RENDER_TYPE_DIRECT3DPIXARRAY:
                return (flags & FORCE_USE_MIDP_IMAGE) > 0;
 
            default:
@@ -1179,14 +1179,14 @@ public partial class BoxImage : imagelabels {
 
 		if ((imageFlags & 6144) > 0) {
 			switch (imageFlags & 6144) {
-				case 4096:
+				case ROTATE90:
 					transpose = true;
 					break;
-				case 0x0800:
+				case ROTATE180:
 					flipx =! flipx;
 					flipy =! flipy;
 					break;
-				case 6144:
+				case ROTATE270:
 					flipx =! flipx;
 					flipy =! flipy;
 					transpose = true;
@@ -1198,7 +1198,7 @@ public partial class BoxImage : imagelabels {
 			flipx = !flipx;
 		}
 
-		if ((imageFlags & 1024) > 0) {
+		if ((imageFlags & YFLIP) > 0) {
 			flipy = !flipy;
 		}
 
@@ -1927,22 +1927,22 @@ public partial class BoxImage : imagelabels {
 			//second set flags
 			int m3_dimage_pack_0 =boximage_info[BOXIMAGE_INFO_FLAGS_APPLIED];
 
-			if((m3_dimage_pack_0 & 0x1000)>0)
+			if((m3_dimage_pack_0 & ROTATE90)>0)
 			{
 				rotate_90=!rotate_90;
 			}
 
-			if((m3_dimage_pack_0&512)>0)
+			if((m3_dimage_pack_0&XFLIP)>0)
 			{
 				flip_x=!flip_x;
 			}
 
-			if((m3_dimage_pack_0&1024)>0)
+			if((m3_dimage_pack_0&YFLIP)>0)
 			{
 				flip_y=!flip_y;
 			}
 
-			if((m3_dimage_pack_0&2048)>0)
+			if((m3_dimage_pack_0&ROTATE180)>0)
 			{
 				flip_x=!flip_x;
 				flip_y=!flip_y;
@@ -2245,7 +2245,7 @@ public partial class BoxImage : imagelabels {
 
 		if (draw_midp_image == true) {
 			if (image != null) {
-				g.drawImage(image, xDrawPosition, yDrawPosition, 20);
+				g.drawImage(image, xDrawPosition, yDrawPosition, Graphics.TOP | Graphics.LEFT);
 			}
 		}
 		else if (pixelData != null) {
@@ -2286,7 +2286,7 @@ public partial class BoxImage : imagelabels {
 		int start_element = 0;
 
 		if ((flags & XYFLIP) != 0) {
-			start_element = boximage_info[((flags & XYFLIP) >> 9) + 7];
+			start_element = boximage_info[((flags & XYFLIP) >> FLIPFLAGSBITSHIFT) + 7];
 		}
 
 		return start_element;
@@ -2653,9 +2653,9 @@ public partial class BoxImage : imagelabels {
 				lastcount = -2147483647;
 			}
 			else {
-				if (palleteCacheExtendedData[counter][0] < lastcount) {
+				if (palleteCacheExtendedData[counter][PAL_CACHE_EX_DATA_WHEN_USED] < lastcount) {
 					oldest_cache_counter_found = true;
-					lastcount = palleteCacheExtendedData[counter][0];
+					lastcount = palleteCacheExtendedData[counter][PAL_CACHE_EX_DATA_WHEN_USED];
 				}
 			}
 
@@ -2665,21 +2665,21 @@ public partial class BoxImage : imagelabels {
 		}
 
 		if (palleteCacheExtendedData[palcache2bUpdate] == null) {
-			palleteCacheExtendedData[palcache2bUpdate] = new int[6];
+			palleteCacheExtendedData[palcache2bUpdate] = new int[PAL_CACHE_EX_DATA_SIZE];
 		}
 
-		palleteCacheExtendedData[palcache2bUpdate][0] = PalleteCacheCounter; //we keep track of how many times this has been used
-		palleteCacheExtendedData[palcache2bUpdate][5] = pal_number;
-		palleteCacheExtendedData[palcache2bUpdate][1] = red_xform;
-		palleteCacheExtendedData[palcache2bUpdate][2] = green_xform;
-		palleteCacheExtendedData[palcache2bUpdate][3] = blue_xform;
+		palleteCacheExtendedData[palcache2bUpdate][PAL_CACHE_EX_DATA_WHEN_USED] = PalleteCacheCounter; //we keep track of how many times this has been used
+		palleteCacheExtendedData[palcache2bUpdate][PAL_CACHE_EX_DATA_PAL_NUM] = pal_number;
+		palleteCacheExtendedData[palcache2bUpdate][PAL_CACHE_EX_DATA_RED] = red_xform;
+		palleteCacheExtendedData[palcache2bUpdate][PAL_CACHE_EX_DATA_GREEN] = green_xform;
+		palleteCacheExtendedData[palcache2bUpdate][PAL_CACHE_EX_DATA_BLUE] = blue_xform;
 		sbyte something  =0;
 		if((xform_mod_flags & BOXIMAGE_FLAGS_MASK_COLOUR_XFORMS  ) != 0)
 		{
              something=-128;
          }
 		something +=(sbyte) ((alpha_xform >> 3)	& 127);
-		palleteCacheExtendedData[palcache2bUpdate][4] = something;
+		palleteCacheExtendedData[palcache2bUpdate][PAL_CACHE_EX_DATA_ALPHA_AND_FLAG] = something;
 		palleteCache[palcache2bUpdate] = palete_to_make;
 		newPalCacheHint = palcache2bUpdate;
 
@@ -2711,19 +2711,19 @@ public partial class BoxImage : imagelabels {
 			return false;
 		}
 
-		if (exdata[5] != pal_num) {
+		if (exdata[PAL_CACHE_EX_DATA_PAL_NUM] != pal_num) {
 			return false;
 		}
 
-		if (exdata[1] != xform_red_mod) {
+		if (exdata[PAL_CACHE_EX_DATA_RED] != xform_red_mod) {
 			return false;
 		}
 
-		if (exdata[2] != xform_green_mod) {
+		if (exdata[PAL_CACHE_EX_DATA_GREEN] != xform_green_mod) {
 			return false;
 		}
 
-		if (exdata[3] != xform_blue_mod) {
+		if (exdata[PAL_CACHE_EX_DATA_BLUE] != xform_blue_mod) {
 			return false;
 		}
 
@@ -2735,7 +2735,7 @@ public partial class BoxImage : imagelabels {
 
 		something +=(sbyte)((xform_alpha_mod >> 3) & 0x7f);
 
-		if (exdata[4] != something) {
+		if (exdata[PAL_CACHE_EX_DATA_ALPHA_AND_FLAG] != something) {
 			return false;
 		}
 
