@@ -186,7 +186,7 @@ public class BoxALCanvas : Canvas, IThreadRunnable
 
 			if (reorientateImage == null)
 			{
-				reorientateImage = BoxImage.createBoxImage(181);
+				reorientateImage = BoxImage.createBoxImage(imagelabels.IMG_REORIENTATE);
 				reorientateImage.finalise();
 			}
 			reorientateImage.drawimage(g, getWidth() >> 1, getHeight() >> 1, Graphics.VCENTER | Graphics.HCENTER);

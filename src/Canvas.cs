@@ -43,48 +43,48 @@ public partial class Canvas
 	    
 	    switch (keyCode)
 		{
-            case 38:
+            case BoxALForm.KEY_UP:
             case KEY_NUM2:
 	            {
 		            retval = UP;
 		            break;
 	            }
 				
-            case 40:
+            case BoxALForm.KEY_DOWN:
             case KEY_NUM8:
 	            {
 		            retval = DOWN;
 		            break;
 	            }
 				
-            case 37:
+            case BoxALForm.KEY_LEFT:
             case KEY_NUM4:
 	            {
 		            retval = LEFT;
 		            break;
 	            }
 				
-            case 39:
+            case BoxALForm.KEY_RIGHT:
             case KEY_NUM6:
 	            {
 		            retval = RIGHT;
 		            break;
 	            }
 				
-            case 13:
+            case BoxALForm.KEY_FIRE:
             case KEY_NUM5:
 	            {
                     retval = FIRE;
 		            break;
 	            }
 				
-            case 120:
+            case KEY_POUND:
 	            {
                     retval = GAME_D;
                     break;
                 }
 
-            case 119:
+            case KEY_STAR:
 	            {
                     retval = GAME_C;
                     break;
@@ -261,29 +261,29 @@ public partial class Canvas
                 
 	    switch (BoxALForm.render_type)
 	    {
-	        case 0:
+	        case BoxALForm.RENDER_TYPE_GDI:
 	            {
 		            BoxALForm.screeng.DrawImage(BoxALForm.buffer_image, 0, 0, BoxALForm.the_form.ClientSize.Width, BoxALForm.the_form.ClientSize.Height);
 		            break;
 	            }
 
-	        case 1:
+	        case BoxALForm.RENDER_TYPE_DIRECT_TO_GDI_BUFFER_IMAGE:
 	            {
 		            BoxALForm.screeng.DrawImage(BoxALForm.buffer_image, 0, 0, BoxALForm.the_form.ClientSize.Width, BoxALForm.the_form.ClientSize.Height);
 		            break;
 	            }
-	        case 2:
+	        case BoxALForm.RENDER_TYPE_DIRECT_TO_MEMORY_BUFFER:
 	            {
                     DLLWrapper.BlitBufferToScreen();
 		            break;
 	            }
 
-	        case 3:
+	        case BoxALForm.RENDER_TYPE_DIRECT_TO_VIDEO_RAM:
 	            {
 		            break;
 	            }
 
-	        case 4:
+	        case BoxALForm.RENDER_TYPE_GDI_FROM_BUFFER:
 	            {
 		            break;
 	            }
