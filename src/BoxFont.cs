@@ -319,7 +319,7 @@ public partial class BoxFont
 		int red = (colRGB >> 16) & 0xff;
 		int green = (colRGB >> 8) & 0xff;
 		int blue = (colRGB) & 0xff;
-		bool invert = (colRGB & 0x1000000) > 0;
+		bool invert = (colRGB & SHADING_INVERT_FLAG) > 0;
 		int colRed = (colRGB2 >> 16) & 0xff;
 		int colGreen = (colRGB2 >> 8) & 0xff;
 		int colBlue = (colRGB2) & 0xff;
@@ -350,7 +350,7 @@ public partial class BoxFont
 					((colRed << 16) + (colGreen << 8) + colBlue),
 					0,
 					alpha,
-					256 >> 4);
+					BoxImage.BOXIMAGE_FLAGS_MASK_COLOUR_XFORMS);
 			return;
 		}
 
@@ -758,7 +758,7 @@ public partial class BoxFont
 
 		while (i < length)
 		{
-			if (string_Renamed[i] == 10 || string_Renamed[i] == 13)
+			if (string_Renamed[i] == bLF || string_Renamed[i] == bCR)
 				break;
 
 			width += cwidth[string_Renamed[i] & 0xff] + extra_horiz;
@@ -780,7 +780,7 @@ public partial class BoxFont
 		i = length - 1;
 		while (i >= 4)
 		{
-			if (string_Renamed[i] == 10 || string_Renamed[i] == 13)
+			if (string_Renamed[i] == bLF || string_Renamed[i] == bCR)
 				break;
 
 			width += cwidth[string_Renamed[i] & 0xff] + extra_horiz;
@@ -805,7 +805,7 @@ public partial class BoxFont
 
 		while (i < length)
 		{
-			if (string_Renamed[i] == 10 || string_Renamed[i] == 13)
+			if (string_Renamed[i] == bLF || string_Renamed[i] == bCR)
 			{
 				width = 0;
 				break;
@@ -1046,7 +1046,7 @@ public partial class BoxFont
 				{
 					width = string_Renamed[i++] & 0xff;
 				}
-				while (i < length && width != 13 && width != 10);
+				while (i < length && width != bCR && width != bLF);
 				if (i >= length)
 				{
 					restoreClip(g);
@@ -1070,7 +1070,7 @@ public partial class BoxFont
 			width = string_Renamed[i] & 0xff;
 			if (first || width < 32)
 			{
-				if (first || width == 10 || width == 13)
+				if (first || width == bLF || width == bCR)
 				{
 					if ((anchor & LEFT) == 0)
 					{
@@ -1086,7 +1086,7 @@ public partial class BoxFont
 						j++;
 						while (j < length)
 						{
-							if (string_Renamed[j] == 10 || string_Renamed[j] == 13)
+							if (string_Renamed[j] == bLF || string_Renamed[j] == bCR)
 								break;
 
 							x += cwidth[string_Renamed[j] & 0xff] + extra_horiz;
@@ -1134,7 +1134,7 @@ public partial class BoxFont
 			}
 			else
 			{
-				if (width == 32)
+				if (width == bSPACE)
 				{
 					x += (gwidth[0] + (char_spacing + extra_horiz));
 				}
@@ -1238,7 +1238,7 @@ public partial class BoxFont
 				j++;
 				while (j < length)
 				{
-					if (str[j] == 10 || str[j] == 13)
+					if (str[j] == bLF || str[j] == bCR)
 						break;
 
 					x += cwidth[str[j] & 0xff] + extra_horiz;
@@ -1286,7 +1286,7 @@ public partial class BoxFont
 			}
 
 			width = str[i] & 0xff;
-			if (width == 32)
+			if (width == bSPACE)
 			{
 				x += (gwidth[0] + (char_spacing + extra_horiz));
 			}
@@ -1713,7 +1713,7 @@ public partial class BoxFont
 		int maxWidth = 0;
 		for (int length = string_Renamed.Length; i < length; i++)
 		{
-			if (string_Renamed[i] == 10 || string_Renamed[i] == 13)
+			if (string_Renamed[i] == bLF || string_Renamed[i] == bCR)
 			{
 				if (width > maxWidth)
 				{
@@ -1762,9 +1762,9 @@ public partial class BoxFont
 		{
 			do
 			{
-				if (string_Renamed[current] == 13)
+				if (string_Renamed[current] == bCR)
 				{
-					string_Renamed[current] = 32;
+					string_Renamed[current] = bSPACE;
 				}
 				++current;
 			}
@@ -1775,10 +1775,10 @@ public partial class BoxFont
 		{
 			w = 0;
 
-			while (w < width && current < end_of_string && string_Renamed[current] != 10)
+			while (w < width && current < end_of_string && string_Renamed[current] != bLF)
 			{
 				w += cwidth[string_Renamed[current] & 0xff] + extra_horiz;
-				if (string_Renamed[current] == 32)
+				if (string_Renamed[current] == bSPACE)
 				{ // ' '
 					if (w < width)
 					{
@@ -1814,7 +1814,7 @@ public partial class BoxFont
 			}
 			if (w >= width && x > last_space)
 			{
-				string_Renamed[x] = (sbyte)13; // 0x0D
+				string_Renamed[x] = bCR; // 0x0D
 				current = x;
 			}
 			last_space = current;
@@ -1851,7 +1851,7 @@ public partial class BoxFont
 
 		while (i < length)
 		{
-			if (string_Renamed[i] == 10 || string_Renamed[i] == 13)
+			if (string_Renamed[i] == bLF || string_Renamed[i] == bCR)
 				height += line_spacing + extra_vert;
 
 			i++;
@@ -1871,7 +1871,7 @@ public partial class BoxFont
 
 		while (i < length)
 		{
-			if (string_Renamed[i] == 10 || string_Renamed[i] == 13)
+			if (string_Renamed[i] == bLF || string_Renamed[i] == bCR)
 				lines++;
 
 			i++;
