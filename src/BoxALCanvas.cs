@@ -416,8 +416,8 @@ public class BoxALMidlet : MIDlet
 	
 	internal static bool lookforinstring(string s1, string s2)
 	{
-		string st1 = ((System.String) s1).ToLower();
-		string st2 = ((System.String) s2).ToLower();
+		string st1 = s1.ToLower();
+		string st2 = s2.ToLower();
 		if (st1.IndexOf(st2) >= 0)
 		{
 			return true;

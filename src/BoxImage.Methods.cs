@@ -467,7 +467,7 @@ public partial class BoxImage : imagelabels {
 		for (int elementNumber = 0; elementNumber < elements; elementNumber++) {
 			pixelData[elementNumber] = new short[imagesizeof];
 			int inptr = src_data_start + offsetTopixelData[assetNum] + adrOfSourceFrameData[assetNum][elementNumber];
-			unCompressData(BoxALApplication.fileBuffer, imagesizeof, null, inptr, 0, pixelData[elementNumber], null, 0, (int)boximage_info[BOXIMAGE_INFO_COMPRESSION_TYPE]);
+			unCompressData(BoxALApplication.fileBuffer, imagesizeof, null, inptr, 0, pixelData[elementNumber], null, 0, boximage_info[BOXIMAGE_INFO_COMPRESSION_TYPE]);
 
 			for (int ptrx = 0; ptrx < imagesizeof; ptrx++) {
 				pixelData[elementNumber][ptrx] = palte[pixelData[elementNumber][ptrx]];
@@ -1129,7 +1129,7 @@ public partial class BoxImage : imagelabels {
 			xf_alpha |= 1;
 		}
 
-		return (int)((xf_alpha << 24) +
+		return ((xf_alpha << 24) +
 		       (xf_red << 16) +
 		       (xf_green << 8) +
 		       xf_blue);
@@ -2092,7 +2092,7 @@ public partial class BoxImage : imagelabels {
 				}
 
 
-				int pixelDataEnd = unCompressData(inarray, imagesizeof, null, inptr, 0, pixelData, null, palno, (int)boximage_info[BOXIMAGE_INFO_COMPRESSION_TYPE]);
+				int pixelDataEnd = unCompressData(inarray, imagesizeof, null, inptr, 0, pixelData, null, palno, boximage_info[BOXIMAGE_INFO_COMPRESSION_TYPE]);
 
 				short [] palte = get_palette(true);
 
@@ -2138,7 +2138,7 @@ public partial class BoxImage : imagelabels {
 						if ((boximage_bools[boximage_bools_HAS_MASK] == true) && (maskremain!=255)) {
 							while(maskremain < 1 ) {
 								drawnext = !drawnext;
-								maskremain = (int) BoxALApplication.makeUnsignedByte(inarray[pixelDataEnd]);
+								maskremain = BoxALApplication.makeUnsignedByte(inarray[pixelDataEnd]);
 								pixelDataEnd++;
 							}
 
@@ -2568,7 +2568,7 @@ public partial class BoxImage : imagelabels {
 			}
 		}
 
-		return get_palette((int)BoxALApplication.paletteOrTypeForThisAsset[originalResourceNumber],										xform_red,
+		return get_palette(BoxALApplication.paletteOrTypeForThisAsset[originalResourceNumber],										xform_red,
 																	xform_green,
 																	xform_blue,
 																	xform_alpha,

@@ -91,7 +91,7 @@ internal class DataInputStream : InputStream
 
     internal int readUnsignedShort()
     {
-        return (int) (readShort() & 0xffff);
+        return readShort() & 0xffff;
     }
 
     internal long readLong()

@@ -53,7 +53,7 @@ internal class DataOutputStream : OutputStream
         char[] cs = s.ToCharArray();
         for (int i = 0; i < cs.Length; i++)
         {
-            writeChar((int) cs[i]);
+            writeChar(cs[i]);
         }
     }
 
@@ -69,7 +69,7 @@ internal class DataOutputStream : OutputStream
     {
         long wval = v;
         writeInt((int) (wval >> 32));
-        wval &= (long) 0xffffffff;
+        wval &= 0xffffffff;
         writeInt((int) wval);
     }
 

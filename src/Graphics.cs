@@ -592,9 +592,9 @@ public class Graphics
         int gfxRAMPixFormat)
     {
 
-        int ored = ((int)(argb >> 8)) & 0xF;
-        int ogreen = ((int)(argb >> 4)) & 0xF;
-        int oblue = ((int)(argb)) & 0xF;
+        int ored = (argb >> 8) & 0xF;
+        int ogreen = (argb >> 4) & 0xF;
+        int oblue = argb & 0xF;
         
         switch (gfxRAMPixFormat)
         {
@@ -610,9 +610,9 @@ public class Graphics
         int gfxRAMPixFormat)
     {
 
-        int ored = (int)(argb >> 19) & 0x1F;
-        int ogreen =(int) (argb >> 11) & 0x1F;
-        int oblue =(int)(argb >> 3) & 0x1F;
+        int ored = (argb >> 19) & 0x1F;
+        int ogreen = (argb >> 11) & 0x1F;
+        int oblue = (argb >> 3) & 0x1F;
 
         switch (gfxRAMPixFormat)
         {
@@ -728,9 +728,9 @@ public class Graphics
                     
                         try
                         {
-                            this.setColor(((int)(rgbData[loopcnt] >> 8) & 0xF) << 4,
-                                          ((int)(rgbData[loopcnt] >> 4) & 0xF) << 4, 
-                                          ((int)(rgbData[loopcnt] >> 0) & 0xF) << 4
+                            this.setColor(((rgbData[loopcnt] >> 8) & 0xF) << 4,
+                                          ((rgbData[loopcnt] >> 4) & 0xF) << 4, 
+                                          ((rgbData[loopcnt] >> 0) & 0xF) << 4
                                             );
                             this.fillRect(rx, ry, 1,1);
 

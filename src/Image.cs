@@ -365,10 +365,10 @@ internal class Image {
 			for(x=0;x<use_width;x++)
 			{
 				t = pixdata[posx];
-				tga_pixdata[newpixoffset++] = (byte) ( (( ((int)t)&0xF)*17)); t=t >> 4;
-				tga_pixdata[newpixoffset++] = (byte) ( (( ((int)t)&0xF)*17)); t=t >> 4;
-				tga_pixdata[newpixoffset++] = (byte) ( (( ((int)t)&0xF)*17)); t=t >> 4;
-				tga_pixdata[newpixoffset++] = (byte) ( (( ((int)t)&0xF)*17)); 
+				tga_pixdata[newpixoffset++] = (byte) ( (( t&0xF)*17)); t=t >> 4;
+				tga_pixdata[newpixoffset++] = (byte) ( (( t&0xF)*17)); t=t >> 4;
+				tga_pixdata[newpixoffset++] = (byte) ( (( t&0xF)*17)); t=t >> 4;
+				tga_pixdata[newpixoffset++] = (byte) ( (( t&0xF)*17)); 
 				if(fx) posx--; else posx++;
 			}
 			if(!fy) ff-= use_width; else ff += use_width;
@@ -468,7 +468,7 @@ internal class Image {
 			int posx=ff;
 			for(x=0;x<use_width;x++)
 			{
-				t = (int) pixdata[posx];
+				t = pixdata[posx];
 				if(BoxALForm.render_type == BoxALForm.RENDER_TYPE_GDI || BoxALForm.render_type == BoxALForm.RENDER_TYPE_GDI_FROM_BUFFER) {
 					if( (t & 0xFFF) == 0xF0F) {
 						t = 0x0F1F;
@@ -477,10 +477,10 @@ internal class Image {
 						t = 0x0F0F;
 					}
 				}
-				bmp_pixdata[newpixoffset++] = (byte) ( (( ((int)t)&0xF)*17)); t=t >> 4;
-				bmp_pixdata[newpixoffset++] = (byte) ( (( ((int)t)&0xF)*17)); t=t >> 4;
-				bmp_pixdata[newpixoffset++] = (byte) ( (( ((int)t)&0xF)*17)); t=t >> 4;
-				bmp_pixdata[newpixoffset++] = (byte) ( (( ((int)t)&0xF)*17)); 
+				bmp_pixdata[newpixoffset++] = (byte) ( (( t&0xF)*17)); t=t >> 4;
+				bmp_pixdata[newpixoffset++] = (byte) ( (( t&0xF)*17)); t=t >> 4;
+				bmp_pixdata[newpixoffset++] = (byte) ( (( t&0xF)*17)); t=t >> 4;
+				bmp_pixdata[newpixoffset++] = (byte) ( (( t&0xF)*17)); 
 			
 
 				if(fx) posx--; else posx++;
@@ -497,7 +497,7 @@ internal class Image {
 
 		}
 		catch ( System.Exception e ) {
-			System.Console.WriteLine("Exception making BMP "+ (object) (e.GetType()) );
+			System.Console.WriteLine("Exception making BMP "+ e.GetType() );
 			return makeUsingSetPix( pixdata, use_width, use_height, fx, fy);
 		}
 		return createImage(bm_a_1);

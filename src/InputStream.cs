@@ -79,8 +79,8 @@ internal class InputStream
 
     internal virtual char readChar()
     {
-        int hibyte = (int) read();
-        int lobyte = (int) read();
+        int hibyte = read();
+        int lobyte = read();
         return (char) ((hibyte << 8) | (lobyte & 0xFF));
     }
 
