@@ -1369,7 +1369,7 @@ public partial class BoxImage : imagelabels {
 					bool mapb4rot = false;
 					bool mirror_x = false;
 					bool mirror_y = false;
-					bool za_warudo = false;
+					bool one_axis_mirrored = false;
 					int angletouse = 92160; //90degrees2
 
 					int hyp = Ltargx * Ltargx + Ltargy * Ltargy; //make sqr the rotation vector
@@ -1378,13 +1378,13 @@ public partial class BoxImage : imagelabels {
 					if (Ltargy < 0) {
 						mirror_y = true;
 						srcy =  - Ltargy;
-						za_warudo = !za_warudo;
+						one_axis_mirrored = !one_axis_mirrored;
 					}
 
 					if (Ltargx < 0) {
 						mirror_x = true;
 						srcx =  - Ltargx;
-					 	za_warudo = !za_warudo;
+					 	one_axis_mirrored = !one_axis_mirrored;
 					}
 
 					if (Ltargy != 0) {
@@ -1393,7 +1393,7 @@ public partial class BoxImage : imagelabels {
 						angletouse = approximateArctan(xytouse); //gets the angle from the x/y
 					}
 
-					if (za_warudo)
+					if (one_axis_mirrored)
 					{
 						angletouse -=( angle );
 					}
@@ -1413,7 +1413,7 @@ public partial class BoxImage : imagelabels {
 					srcy = hyp * sin(angletouse) >> 10; //recalculate the hyp along new angle
 
 					if (mapb4rot) {
-						if (za_warudo == false) {
+						if (one_axis_mirrored == false) {
 							int tmp = -srcx;
 							srcx = srcy;
 							srcy = tmp;
@@ -1839,22 +1839,22 @@ public partial class BoxImage : imagelabels {
 		Image image = null;
 		bool draw_midp_image = false;
 
-		int dheight_tmp3=getElementWidth(elementNumber);
-		int dwidth_tmp4=getElementHeight(elementNumber);
+		int element_width=getElementWidth(elementNumber);
+		int element_height=getElementHeight(elementNumber);
 
 		if ((flags & HANDLE_MASK) > 0) {
 			if ((flags & HCENTRE ) > 0) {
-				xDrawPosition -= dheight_tmp3 >> 1;
+				xDrawPosition -= element_width >> 1;
 			}
 			else if ((flags & RIGHT ) > 0) {
-				xDrawPosition -= dheight_tmp3;
+				xDrawPosition -= element_width;
 			}
 
 			if ((flags & VCENTRE ) > 0) {
-				yDrawPosition -= dwidth_tmp4>> 1;
+				yDrawPosition -= element_height>> 1;
 			}
 			else if ((flags & BOTTOM) > 0) {
-				yDrawPosition -= dwidth_tmp4;
+				yDrawPosition -= element_height;
 			}
 		}
 
@@ -1925,24 +1925,24 @@ public partial class BoxImage : imagelabels {
 			}
 
 			//second set flags
-			int m3_dimage_pack_0 =boximage_info[BOXIMAGE_INFO_FLAGS_APPLIED];
+			int applied_flags =boximage_info[BOXIMAGE_INFO_FLAGS_APPLIED];
 
-			if((m3_dimage_pack_0 & ROTATE90)>0)
+			if((applied_flags & ROTATE90)>0)
 			{
 				rotate_90=!rotate_90;
 			}
 
-			if((m3_dimage_pack_0&XFLIP)>0)
+			if((applied_flags&XFLIP)>0)
 			{
 				flip_x=!flip_x;
 			}
 
-			if((m3_dimage_pack_0&YFLIP)>0)
+			if((applied_flags&YFLIP)>0)
 			{
 				flip_y=!flip_y;
 			}
 
-			if((m3_dimage_pack_0&ROTATE180)>0)
+			if((applied_flags&ROTATE180)>0)
 			{
 				flip_x=!flip_x;
 				flip_y=!flip_y;
@@ -1958,12 +1958,12 @@ public partial class BoxImage : imagelabels {
 			{
 				if(flip_x==true)
 				{
-					xanchor=dheight_tmp3-getRealElementWidth(elementNumber)-xanchor;
+					xanchor=element_width-getRealElementWidth(elementNumber)-xanchor;
 				}
 
 				if(flip_y==true)
 				{
-					yanchor=dwidth_tmp4-getRealElementHeight(elementNumber)-yanchor;
+					yanchor=element_height-getRealElementHeight(elementNumber)-yanchor;
 				}
 			}
 			else
@@ -1992,12 +1992,12 @@ public partial class BoxImage : imagelabels {
 		//check to see if the image is within the cull area..
 		if((flags & DONT_USE_CULL_AREA) == 0)
 		{
-			if((xDrawPosition + dheight_tmp3)<=cullXMin)
+			if((xDrawPosition + element_width)<=cullXMin)
 			{
 				return;
 			}
 
-			if((yDrawPosition + dwidth_tmp4)<=cullYMin)
+			if((yDrawPosition + element_height)<=cullYMin)
 			{
 				return;
 			}
