@@ -10,14 +10,14 @@ internal class DirectUtils
         return dgObject;
     }
 
-    internal static Image createImage(int i1, int i2, int i3)
+    internal static Image createImage(int width, int height, int argbColor)
     {
-        Image img = Image.createImage(i1, i2);
-        if (i3 >=0)
+        Image img = Image.createImage(width, height);
+        if (argbColor >=0)
         {
             Graphics g = img.getGraphics();
             g.setColor(255, 0, 255);    // env is clear	
-            g.fillRect(0, 0, i1, i2);
+            g.fillRect(0, 0, width, height);
             g.jsharpgraphics.Dispose();
         }
         return img;

@@ -21,9 +21,9 @@ internal class Hashtable
         js_hashtable.Clear();
     }
 
-    internal virtual bool contains(System.Object value_Renamed)
+    internal virtual bool contains(System.Object value)
     {
-        return js_hashtable.ContainsValue(value_Renamed);
+        return js_hashtable.ContainsValue(value);
     }
 
     internal virtual bool containskey(System.Object key)
@@ -36,10 +36,10 @@ internal class Hashtable
         return js_hashtable[key];
     }
 
-    internal virtual System.Object put(System.Object key, System.Object value_Renamed)
+    internal virtual System.Object put(System.Object key, System.Object value)
     {
         System.Object previous = js_hashtable[key];
-        js_hashtable[key] = value_Renamed;
+        js_hashtable[key] = value;
         return previous;
     }
 

@@ -112,7 +112,7 @@ internal class InputStream
                 int c = read();
                 if (c < 0)
                     return retval == 0 ? - 1 : retval;    // end of data: what was read, or -1 if none
-                b[retval + off] = sbyte_Renamed(c);
+                b[retval + off] = toSignedByte(c);
             }
             return len;
         }
@@ -132,7 +132,7 @@ internal class InputStream
         return x;
     }
 
-    internal static sbyte sbyte_Renamed(int unsignedbyte)
+    internal static sbyte toSignedByte(int unsignedbyte)
     {
         int v = unsignedbyte;
         if (v > 127)
@@ -167,9 +167,9 @@ internal class InputStream
 
     internal static InputStream getResourceAsStream(System.String name)
     {
-        InputStream is_Renamed = new InputStream();
-        is_Renamed.jsharpfilestream = OpenRead(name);
-        return is_Renamed;
+        InputStream stream = new InputStream();
+        stream.jsharpfilestream = OpenRead(name);
+        return stream;
 
     }
 
