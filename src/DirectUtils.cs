@@ -5,9 +5,7 @@ internal class DirectUtils
 {
     internal static DirectGraphics getDirectGraphics(Graphics g)
     {
-        System.Drawing.Graphics the_sys_graphics = g.jsharpgraphics;
-        DirectGraphics dgObject = new DirectGraphics(the_sys_graphics);
-        return dgObject;
+        return new DirectGraphics(g.jsharpgraphics);
     }
 
     internal static Image createImage(int width, int height, int argbColor)

@@ -6,8 +6,7 @@ internal class Display
 
     internal static Display getDisplay(object any)
     {
-        Display thedisplay = new Display();
-        return thedisplay;
+        return new Display();
     }
 
     internal virtual Canvas Current
