@@ -2070,9 +2070,9 @@ public partial class GoGoRescue : BoxALApplication
 
     internal static int suspended = 0;
 
-    internal static int[] savedata = new int[19];
-    internal static int[] level_state = new int[100];
-    internal static int[] level_score = new int[100];
+    internal static int[] savedata = new int[NUM_SDS];
+    internal static int[] level_state = new int[MAX_LEVELS];
+    internal static int[] level_score = new int[MAX_LEVELS];
     internal static int bar = 0;
     internal static int cheat_rec = 0;
     internal static int cheat_flags = 0;
@@ -2504,7 +2504,7 @@ public partial class GoGoRescue : BoxALApplication
 
             if( soft1 != -1 )
             {
-                DrawSoftKey(g, soft1_str, x1, soft_ypos, font, 20);
+                DrawSoftKey(g, soft1_str, x1, soft_ypos, font, TOPLEFT);
                 if (pointTapped(x1, soft_ypos, x1 + soft1_w, canvas_height))
                 {
                     softKeyPressed(false);
@@ -2512,7 +2512,7 @@ public partial class GoGoRescue : BoxALApplication
             }
             if( soft2 != -1 )
             {
-                DrawSoftKey(g, soft2_str, x2, soft_ypos, font, 20);
+                DrawSoftKey(g, soft2_str, x2, soft_ypos, font, TOPLEFT);
                 if (pointTapped(x2, soft_ypos, x2 + soft2_w, canvas_height))
                 {
                     softKeyPressed(true);
@@ -2668,8 +2668,8 @@ public partial class GoGoRescue : BoxALApplication
 			switch( state )
 			{
 			case GAMESTATE_MENUS :
-				int menustate = 0;
-				if( oldstate == GAMESTATE_ISLAND ) menustate = 3;
+				int menustate = MENUSTATE_STANDARD;
+				if( oldstate == GAMESTATE_ISLAND ) menustate = MENUSTATE_FROM_ISLAND;
 				menus.menuInit(menustate);
 				
 				display_state = DISPLAY_MENU;
@@ -2688,7 +2688,7 @@ public partial class GoGoRescue : BoxALApplication
 				break;
 
 			case GAMESTATE_GAME :
-				menus.remember[1] = 0;	// reset blimpy moment counter
+				menus.remember[Menus.MNU_GAMEPAUSE] = 0;	// the pause menu opens on its first item
 				SetSoftkeyTags(-1, -1, -1);
 				GamePlay.SetTouchButtons();
 				RestartMusic();
@@ -2697,7 +2697,7 @@ public partial class GoGoRescue : BoxALApplication
 
 			case GAMESTATE_GAMEPAUSED :
 				SuspendMusic();
-				menus.menuInit(2);
+				menus.menuInit(MENUSTATE_INGAME_PAUSE);
 				display_state = DISPLAY_PAUSE;
 				break;
 
@@ -2817,10 +2817,10 @@ public partial class GoGoRescue : BoxALApplication
             case FIRE:
                 keyspressed |= GKEY_FIRE;
                 break;
-			case 11: // game action C
+			case GAME_C:
 				keyspressed |= GKEY_GAMEACTION_C;
 				break;
-		    case 12: // game action D
+		    case GAME_D:
 				keyspressed |= GKEY_GAMEACTION_D;
                 break;
         	}   
@@ -2852,10 +2852,10 @@ public partial class GoGoRescue : BoxALApplication
 	            case FIRE:
 					keyspressed &= ~GKEY_FIRE;
 					break;
-				case 11: // game action C
+				case GAME_C:
 					keyspressed &= (~GKEY_GAMEACTION_C);
 					break;
-				case 12: // game action D
+				case GAME_D:
 					keyspressed &= (~GKEY_GAMEACTION_D);
 					break;
 			}
@@ -3070,7 +3070,7 @@ public partial class GoGoRescue : BoxALApplication
 
 					id = iconButtons[a] & 0xff;
 					int mirror = 0, xoff = 0;
-					if( (iconButtons[a] & BUTTON_FLIPPED)!=0 ) { mirror = HXFLIP; xoff = 43; }
+					if( (iconButtons[a] & BUTTON_FLIPPED)!=0 ) { mirror = HXFLIP; xoff = ICON_BUTTON_W; }
 
 					image[GFX_BUTTON_MENU].draw(g, x, y, frame, 0);			// button backdrop
 					image[id].draw(g, x + xoff, y, frame, mirror);	// button icon
@@ -3133,10 +3133,10 @@ public partial class GoGoRescue : BoxALApplication
     {
         allocateSaveSlots(1);
 
-        savedata[0] = 1;
+        savedata[SD_SOUND] = 1;
         EnableSound(true);
-        savedata[1] = 0;
-        savedata[2] = 1;
+        savedata[SD_LANGUAGE] = 0;
+        savedata[SD_OPT_VIBRATION] = 1;
         initGameLevels();
     }
 
@@ -3367,7 +3367,7 @@ public partial class GoGoRescue : BoxALApplication
 
 
     internal static BoxImage[] image = new BoxImage[NUM_GFXS];
-    internal static BoxFont[] hfont = new BoxFont[5];
+    internal static BoxFont[] hfont = new BoxFont[NUM_FONTS];
 
     internal static int tuneCurrent = -1;
     internal static bool tunePaused = false;
