@@ -2361,8 +2361,8 @@ internal virtual void  menuInit(int state)
 
 	case MENUSTATE_INITIALISE:
 
-		remember[6] = GoGoRescue.savedata[0];
-		remember[7] = GoGoRescue.savedata[2];
+		remember[MNU_ENABLE_SOUND] = GoGoRescue.savedata[SD_SOUND];
+		remember[MNU_ENABLE_VIBRATION] = GoGoRescue.savedata[SD_OPT_VIBRATION];
 
 		if (GoGoRescue.langSelect < 0)
 		{
