@@ -2465,7 +2465,7 @@ internal virtual void  menuSetState(int menuID)
 			if (bInGame)
 				menuCurrent = MNU_GAMEPAUSE;
 
-			menuSetupData(menuData[(int) menuCurrent]);
+			menuSetupData(menuData[menuCurrent]);
 			break;
 		}
 
@@ -2476,7 +2476,7 @@ internal virtual void  menuSetState(int menuID)
 			if (bInGame)
 				menuCurrent = MNU_GAME_OPTIONS;
 
-			menuSetupData(menuData[(int) menuCurrent]);
+			menuSetupData(menuData[menuCurrent]);
 			break;
 		}
 
@@ -2501,19 +2501,19 @@ internal virtual void  menuSetState(int menuID)
 
 		case ACTION_START_SOUND_ON: 
 		{
-			GoGoRescue.savedata[SD_SOUND] = (sbyte) 1;
+			GoGoRescue.savedata[SD_SOUND] = 1;
 			GoGoRescue.EnableSound(true);
 			GoGoRescue.PlayMusic(TUNE_INTRO_THEME, true);
-			menuSetupData(menuData[(int) MNU_MAIN]);
+			menuSetupData(menuData[MNU_MAIN]);
 			break;
 		}
 
 
 		case ACTION_START_SOUND_OFF: 
 		{
-			GoGoRescue.savedata[SD_SOUND] = (sbyte) 0;
+			GoGoRescue.savedata[SD_SOUND] = 0;
 			GoGoRescue.EnableSound(false);
-			menuSetupData(menuData[(int) MNU_MAIN]);
+			menuSetupData(menuData[MNU_MAIN]);
 			break;
 		}
 
@@ -2563,7 +2563,7 @@ internal virtual void  menuSetState(int menuID)
 		{
 			if (GoGoRescue.savedata[SD_SOUND] == 1)
 			{
-				GoGoRescue.savedata[SD_SOUND] = (sbyte) 0;
+				GoGoRescue.savedata[SD_SOUND] = 0;
 				GoGoRescue.EnableSound(false);
 				GoGoRescue.SD_Save();
 			}
@@ -2589,7 +2589,7 @@ internal virtual void  menuSetState(int menuID)
 		{
 			if (GoGoRescue.savedata[SD_OPT_VIBRATION] == 1)
 			{
-				GoGoRescue.savedata[SD_OPT_VIBRATION] = (sbyte) 0;
+				GoGoRescue.savedata[SD_OPT_VIBRATION] = 0;
 				GoGoRescue.SD_Save();
 			}
 			confirmScreen(TXT_ENABLE_VIBRATION, TXT_VIBRATION_OFF);
@@ -2662,7 +2662,7 @@ internal virtual void  menuSetState(int menuID)
 
 		default: 
 		{// You can use numeric menus...
-			menuSetupData(menuData[(int) menuID]);
+			menuSetupData(menuData[menuID]);
 			break;
 		}
 
@@ -2930,7 +2930,7 @@ internal virtual void  setMenuItem(int txt, int trgt)
 internal virtual void  setMenuItem(System.String str, int trgt)
 {
 	vMenuText.Add(GoGoRescue.hfont[MENUFONT].getFromString(str));
-	vTarget.Add((System.Int32) trgt);
+	vTarget.Add(trgt);
 }
 
 internal virtual void  setMenuText(int txt)
@@ -2944,7 +2944,7 @@ internal virtual void  setMenuText(System.String str)
 	textSplitLines(str, textWidth, vMenuText, SMLFONT);
 
 	for (int i = 0; i < lineCount; i++)
-		vTarget.Add((System.Int32) NONE);
+		vTarget.Add(NONE);
 }
 
 
