@@ -86,9 +86,9 @@ public class Effects
 	{
 		int [] smoke = new int [SMOKE_LENGTH];
 		smokeList.Add(smoke);
-		smoke[1] = x;
-		smoke[2] = y;
-		smoke[0] = 0;
+		smoke[FX_X] = x;
+		smoke[FX_Y] = y;
+		smoke[FX_FRAME] = 0;
 	}
 	
 	
@@ -97,27 +97,27 @@ public class Effects
 	{
 		int [] smoke = new int [SMOKE_LENGTH];
 		smokeList.Add(smoke);
-		smoke[1] = x + ((randRange(2*SMOKE_DIST) - SMOKE_DIST) << 8);
-		smoke[2] = y + ((randRange(2*SMOKE_DIST) - SMOKE_DIST) << 8);
-		smoke[0] = 0;
+		smoke[FX_X] = x + ((randRange(2*SMOKE_DIST) - SMOKE_DIST) << 8);
+		smoke[FX_Y] = y + ((randRange(2*SMOKE_DIST) - SMOKE_DIST) << 8);
+		smoke[FX_FRAME] = 0;
 	}
 
 
 	
 	internal static bool ProcessSmoke (int [] smoke)
 	{
-		++smoke[0];
-		return smoke[0] < smokeLen;
+		++smoke[FX_FRAME];
+		return smoke[FX_FRAME] < smokeLen;
 	}
 	
 	
 	
 	internal static void DrawSmoke (int [] smoke)
 	{
-		int x = (smoke[1] >> 8) - scrollX;
-		int y = (smoke[2] >> 8) - scrollY;
+		int x = (smoke[FX_X] >> 8) - scrollX;
+		int y = (smoke[FX_Y] >> 8) - scrollY;
 
-		GoGoRescue.image[GFX_SMOKE].drawimage(g, x, y, smoke[0], 0);
+		GoGoRescue.image[GFX_SMOKE].drawimage(g, x, y, smoke[FX_FRAME], 0);
 	}
 	
 	
