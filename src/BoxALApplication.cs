@@ -663,7 +663,7 @@ public class BoxALApplication : imagelabels
             try{
                 String fname = soundFileNames[i];
                 if (!BoxalFXPlayerIsMusic[i]){
-                    loadASound(fname, (int) i);
+                    loadASound(fname, i);
                 }
             }   catch (System.Exception){  }
         }
@@ -732,7 +732,7 @@ public class BoxALApplication : imagelabels
         }
         if (BoxalFXPlayerIsMusic[soundIndex]){
             for (int i=0;i<BoxalFXPlayerIsMusic.Length; i++){
-                if ((i!=(int) soundIndex)){
+                if ((i!=soundIndex)){
                     if ((BoxalFXPlayerIsMusic[i])) {
                         if (fxPlayer[i] is not null) {
                             fxPlayer[i] = null;
@@ -742,7 +742,7 @@ public class BoxALApplication : imagelabels
             }
         }
         if (fxPlayer[soundIndex] is null) {
-            loadASound(soundFileNames[(int) soundIndex], (int) soundIndex);
+            loadASound(soundFileNames[soundIndex], soundIndex);
         }
 
         CoreDLLSoundFlags flags = (CoreDLLSoundFlags)
@@ -876,12 +876,12 @@ public class BoxALApplication : imagelabels
                 do {
                     sizeOfAssetFile = 6; // No assets smaller than this
                     try {
-                        byte[] temp = new byte[(int) ALLOC_BUFF_SIZE];
+                        byte[] temp = new byte[ALLOC_BUFF_SIZE];
                         System.IO.FileStream stream = InputStream.OpenRead(images_fname);
                         stream.Read(temp, 0, temp.Length);
                         stream.Close();
                         stream = null;
-                        fileBuffer = new sbyte[(int) temp.Length];
+                        fileBuffer = new sbyte[temp.Length];
                         for (int ii=0;ii<temp.Length; ii++) {
                             fileBuffer[ii] = (sbyte) temp[ii];
                         }
@@ -917,7 +917,7 @@ public class BoxALApplication : imagelabels
             sbyte[] temp_array = new sbyte[the_array.Length];
             disread_new(temp_array);
             for (int i = 0; i<the_array.Length; i++) {
-                the_array[i] = (short) (((sbyte) temp_array[i])&0xff);
+                the_array[i] = (short) (temp_array[i]&0xff);
             }
         }
         return the_array;
@@ -939,7 +939,7 @@ public class BoxALApplication : imagelabels
 
     public static int disread()
     {
-        return (int) fileBuffer[fileInputPointer++];
+        return fileBuffer[fileInputPointer++];
     }
 
     public static void disread_new(sbyte[] dest)
@@ -955,7 +955,7 @@ public class BoxALApplication : imagelabels
 
     public static void disskip(int bytes2skip)
     {
-        fileInputPointer+= (int) bytes2skip;
+        fileInputPointer+= bytes2skip;
     }
 
     public static void disclose()
