@@ -468,8 +468,8 @@ public class BoxALApplication : imagelabels
     {
         try{
             int off = 0;
-            if (w<= 14) {
-                return babble_szSource[w-0][  babdialect];
+            if (w<= babble_source_end) {
+                return babble_szSource[w-babble_source_start][  babdialect];
             }
             off = 15;
             w -= off;
