@@ -688,11 +688,11 @@ public class BoxALApplication : imagelabels
 
     private static void loadASound(String fname, int SoundIndex) {
         InputStream src = InputStream.getResourceAsStream(fname);
-        System.IO.Stream ddstreammd = src.jsharpfilestream;
-        if (ddstreammd is not null) {
-            fxPlayer[SoundIndex] = new byte[ddstreammd.Length];
-            ddstreammd.Read(fxPlayer[SoundIndex], 0, fxPlayer[SoundIndex].Length);
-            ddstreammd.Close();
+        System.IO.Stream stream = src.jsharpfilestream;
+        if (stream is not null) {
+            fxPlayer[SoundIndex] = new byte[stream.Length];
+            stream.Read(fxPlayer[SoundIndex], 0, fxPlayer[SoundIndex].Length);
+            stream.Close();
         }
     }
 

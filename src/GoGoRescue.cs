@@ -2370,8 +2370,8 @@ public partial class GoGoRescue : BoxALApplication
                     {
                         // carry on for as long as we can, but with a limit of 100ms
                         long timestart = timeInMillis();
-                        bool done = true;
-                        while (done)
+                        bool loading = true;
+                        while (loading)
                         {
                             Game.LoadNextGFX();
                             bar = ((gsCounter << 8)/numtoload);
@@ -2384,12 +2384,12 @@ public partial class GoGoRescue : BoxALApplication
                                 keep_file_open = false;
                                 diskill();
                                 Game.SetGFXbuffers();
-                                done = false;
+                                loading = false;
                             }
                             gsCounter++;
                             long t2 = timeInMillis();
                             if (t2 - timestart > 100) {
-                                done = false;
+                                loading = false;
                             }
                         }
                     }
