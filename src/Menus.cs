@@ -2877,10 +2877,10 @@ internal virtual void  menuClear()
 	bSideScroll = false;
 	bCanWrap = true; // Arrows always
 	bYesNoOnly = false;
-	softkeyFwd = -1;
-	softkeyBack = -1;
-	targetFwd = -1;
-	targetBack = -1;
+	softkeyFwd = NONE;
+	softkeyBack = NONE;
+	targetFwd = NONE;
+	targetBack = NONE;
 	txt_title = null;
 	vMenuText.Clear();
 	vTarget.Clear();
