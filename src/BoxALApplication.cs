@@ -478,8 +478,7 @@ public class BoxALApplication : imagelabels
             babdis.skip(w<<2);
             babdis.skip(babdis.readInt());
             babdis.skip(2L);
-            String ret = babdis.readUTF();
-            return ret;
+            return babdis.readUTF();
         } catch (System.IO.IOException) {
         }
         return null;

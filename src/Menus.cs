@@ -2923,8 +2923,7 @@ internal virtual void  setRightKey(int txt, int target)
 
 internal virtual void  setMenuItem(int txt, int trgt)
 {
-	System.String t = BoxALApplication.dictionary(txt);
-	setMenuItem(t, trgt);
+	setMenuItem(BoxALApplication.dictionary(txt), trgt);
 }
 
 internal virtual void  setMenuItem(System.String str, int trgt)
