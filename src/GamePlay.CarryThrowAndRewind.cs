@@ -381,7 +381,7 @@ public partial class GamePlay
 
         int reg = GetRegion(_ref);
 
-        obj[_ref][_OBJ_REGION] = reg;
+        obj[_ref][OBJ_REGION] = reg;
         if (reg == -1)
         {
             // nvr mind.
@@ -393,7 +393,7 @@ public partial class GamePlay
         {
             if (obj[i][OBJ_TYPE] == OBJTYPE_FIREMAN
                 && obj[i][OBJ_STATE] == STATE_NORMAL
-                && obj[i][_OBJ_REGION] == reg)
+                && obj[i][OBJ_REGION] == reg)
             {
                 x1 = (obj[i][OBJ_X] - xx) >> 8;
                 y1 = (obj[i][OBJ_Y] - yy) >> 8;

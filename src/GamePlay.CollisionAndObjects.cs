@@ -234,7 +234,7 @@ public partial class GamePlay
 	internal static void SetAllRegions() {
 		int num = actlist;
 		while (num != -1) {
-			obj[num][_OBJ_REGION] = GetRegion(num);
+			obj[num][OBJ_REGION] = GetRegion(num);
 			num = obj[num][OBJ_NEXT];
 		}
 	}

@@ -697,7 +697,7 @@ public partial class GamePlay
     internal const int OBJ_CARRY_TYPE				= 17;
     internal const int OBJ_SPEED_X                  = 18;
     internal const int OBJ_SPEED_Y                  = 19;
-    internal const int _OBJ_REGION					= 20;
+    internal const int OBJ_REGION					= 20;
     internal const int OBJ_ROLLBACK_INDEX           = 21;
 
     // Animation struct members

@@ -276,7 +276,7 @@ public partial class GamePlay
 							SetObjectState(carryid, STATE_FLYING, 11);
 							SetThrowSpeeds(a, carryid);
 							obj[carryid][OBJ_TARGET] = a;
-							obj[carryid][_OBJ_REGION] = obj[a][_OBJ_REGION];
+							obj[carryid][OBJ_REGION] = obj[a][OBJ_REGION];
 							obj[carryid][OBJ_FLAGS] |= OBJFLAG_DONT_CATCH_ME;
 
 							SendMessage(carryid, MSG_OBJ_THROWN);
@@ -353,7 +353,7 @@ public partial class GamePlay
 		}
 
 		obj[a][OBJ_COUNT]++;
-		obj[a][_OBJ_REGION] = GetRegion(a);
+		obj[a][OBJ_REGION] = GetRegion(a);
 		IncPlatformCounts(a);
 		if (obj[a][OBJ_STATE] == STATE_CARRYING || obj[a][OBJ_STATE] == STATE_AIMING) {
 			int carryid = obj[a][OBJ_CARRY_LINK];

@@ -559,7 +559,7 @@ public partial class GoGoRescue : BoxALApplication
     internal const int OBJ_CARRY_TYPE = 17;
     internal const int OBJ_SPEED_X = 18;
     internal const int OBJ_SPEED_Y = 19;
-    internal const int _OBJ_REGION = 20;
+    internal const int OBJ_REGION = 20;
     internal const int OBJ_ROLLBACK_INDEX = 21;
     internal const int OBJ_ANIM1_SEQ = 22;
     internal const int OBJ_ANIM1_INDEX = 23;
