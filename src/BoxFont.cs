@@ -661,7 +661,7 @@ public partial class BoxFont
 		int i, j;
 
 		char[] c = new char[length];
-		sbyte[] out_Renamed = new sbyte[length + 4];
+		sbyte[] packed = new sbyte[length + 4];
 
 		SupportClass.GetCharsFromString(s, 0, length, ref c, 0);
 
@@ -671,7 +671,7 @@ public partial class BoxFont
 			{
 				if (c[i] < 32 + glyphs_std)
 				{
-					out_Renamed[i + 4] = (sbyte)(c[i] & 127);
+					packed[i + 4] = (sbyte)(c[i] & 127);
 				}
 			}
 			else
@@ -683,13 +683,13 @@ public partial class BoxFont
 				{
 					if (c[i] == extend_map[j])
 					{
-						out_Renamed[i + 4] = (sbyte)(0x80 + (j >> 1) + glyphs_extra);
+						packed[i + 4] = (sbyte)(0x80 + (j >> 1) + glyphs_extra);
 						break;
 					}
 				}
 			}
 		}
-		return out_Renamed;
+		return packed;
 	}
 
 	//---------------------
@@ -744,24 +744,24 @@ public partial class BoxFont
 	}
 
 	//-------------------
-	internal int getWidth(sbyte[] string_Renamed)
+	internal int getWidth(sbyte[] text)
 	{
-		if (string_Renamed == null)
+		if (text == null)
 			return 0;
 
 		int i = 4;
 		int width = 0;
-		int length = string_Renamed.Length;
+		int length = text.Length;
 
 		if (i >= length)
 			return 0;
 
 		while (i < length)
 		{
-			if (string_Renamed[i] == bLF || string_Renamed[i] == bCR)
+			if (text[i] == bLF || text[i] == bCR)
 				break;
 
-			width += cwidth[string_Renamed[i] & 0xff] + extra_horiz;
+			width += cwidth[text[i] & 0xff] + extra_horiz;
 			++i;
 		}
 
@@ -769,21 +769,21 @@ public partial class BoxFont
 	}
 
 	//-------------------
-	internal int getWidthLastLine(sbyte[] string_Renamed)
+	internal int getWidthLastLine(sbyte[] text)
 	{
 		int i = 4;
 		int width = 0;
-		int length = string_Renamed.Length;
+		int length = text.Length;
 		if (i >= length)
 			return 0;
 
 		i = length - 1;
 		while (i >= 4)
 		{
-			if (string_Renamed[i] == bLF || string_Renamed[i] == bCR)
+			if (text[i] == bLF || text[i] == bCR)
 				break;
 
-			width += cwidth[string_Renamed[i] & 0xff] + extra_horiz;
+			width += cwidth[text[i] & 0xff] + extra_horiz;
 			--i;
 		}
 
@@ -791,21 +791,21 @@ public partial class BoxFont
 	}
 
 	//-------------------
-	internal string getWidthClip(sbyte[] string_Renamed, int clipw, string Append)
+	internal string getWidthClip(sbyte[] text, int clipw, string Append)
 	{
-		if (string_Renamed == null)
+		if (text == null)
 			return null;
 
 		int i = 4;
 		int width = 0;
-		int length = string_Renamed.Length;
+		int length = text.Length;
 
 		if (i >= length)
 			return null;
 
 		while (i < length)
 		{
-			if (string_Renamed[i] == bLF || string_Renamed[i] == bCR)
+			if (text[i] == bLF || text[i] == bCR)
 			{
 				width = 0;
 				break;
@@ -814,13 +814,13 @@ public partial class BoxFont
 			{
 				--i;
 				if (i < 4) i = 4;
-				debugout("getWidthClip is too long: '" + toString(string_Renamed, 4, i - 4) + Append + "' from " + toString(string_Renamed) + " , w: " + width + " , c : " + clipw);
-				return toString(string_Renamed, 4, i - 4) + Append;
+				debugout("getWidthClip is too long: '" + toString(text, 4, i - 4) + Append + "' from " + toString(text) + " , w: " + width + " , c : " + clipw);
+				return toString(text, 4, i - 4) + Append;
 			}
-			width += cwidth[string_Renamed[i] & 0xff] + extra_horiz;
+			width += cwidth[text[i] & 0xff] + extra_horiz;
 			++i;
 		}
-		return toString(string_Renamed);
+		return toString(text);
 	}
 
 	//-------------------
@@ -831,15 +831,15 @@ public partial class BoxFont
 	}
 
 	//-------------------
-	internal string stringWidthClip(string string_Renamed, int clipto, string append)
+	internal string stringWidthClip(string text, int clipto, string append)
 	{
-		return getWidthClip(getFromString(string_Renamed), clipto, append);
+		return getWidthClip(getFromString(text), clipto, append);
 	}
 
 	//-------------------
-	internal int stringWidth(string string_Renamed)
+	internal int stringWidth(string text)
 	{
-		return getWidth(getFromString(string_Renamed));
+		return getWidth(getFromString(text));
 	}
 
 	private int getJitter()
@@ -851,33 +851,33 @@ public partial class BoxFont
 
 
 	//-------------------
-	internal int drawString(Graphics g, string string_Renamed, int x, int y, int anchor)
+	internal int drawString(Graphics g, string text, int x, int y, int anchor)
 	{
-		return drawString(g, string_Renamed, x, y, anchor, false);
+		return drawString(g, text, x, y, anchor, false);
 	}
 
 	//-------------------
-	internal int drawString(Graphics g, sbyte[] string_Renamed, int x, int y, int anchor, bool useJitter)
+	internal int drawString(Graphics g, sbyte[] text, int x, int y, int anchor, bool useJitter)
 	{
-		if (string_Renamed == null)
+		if (text == null)
 			return 0;
 
-		if (string_Renamed.Length == 0)
+		if (text.Length == 0)
 			return 0;
 
-		return (drawText(g, string_Renamed, x, y, -1, -1, 0, anchor, useJitter) >> 10) & 1023;
+		return (drawText(g, text, x, y, -1, -1, 0, anchor, useJitter) >> 10) & 1023;
 	}
 
 	//-------------------
-	internal int drawString(Graphics g, string string_Renamed, int x, int y, int anchor, bool useJitter)
+	internal int drawString(Graphics g, string text, int x, int y, int anchor, bool useJitter)
 	{
-		if (string_Renamed == null || string_Renamed.Length == 0)
+		if (text == null || text.Length == 0)
 		{
 			return 0;
 		}
 
 		// call drawText
-		sbyte[] myb = getFromString(string_Renamed);
+		sbyte[] myb = getFromString(text);
 		return (drawText(g, myb, x, y, -1, -1, 0, anchor, useJitter) >> 10) & 1023;
 	}
 
@@ -899,19 +899,19 @@ public partial class BoxFont
 	}
 
 	//-------------------
-	internal int drawStringWrapped(Graphics g, string string_Renamed, int x, int y, int w, int anchor)
+	internal int drawStringWrapped(Graphics g, string text, int x, int y, int w, int anchor)
 	{
-		return drawStringWrapped(g, string_Renamed, x, y, w, anchor, false);
+		return drawStringWrapped(g, text, x, y, w, anchor, false);
 	}
 
 	//-------------------
-	internal int drawStringWrapped(Graphics g, string string_Renamed, int x, int y, int w, int anchor, bool useJitter)
+	internal int drawStringWrapped(Graphics g, string text, int x, int y, int w, int anchor, bool useJitter)
 	{
-		if (string_Renamed == null || string_Renamed.Length == 0)
+		if (text == null || text.Length == 0)
 		{
 			return 0;
 		}
-		sbyte[] b = getFromString(string_Renamed);
+		sbyte[] b = getFromString(text);
 		doLinebreaks(b, w);
 		return drawText(g, b, x, y, w, -1, 0, anchor, useJitter);
 	}
@@ -929,38 +929,38 @@ public partial class BoxFont
 	}
 
 	//-------------------
-	internal int drawText(Graphics g, sbyte[] string_Renamed, int x, int y, int w, int h, int vscroll, int anchor)
+	internal int drawText(Graphics g, sbyte[] text, int x, int y, int w, int h, int vscroll, int anchor)
 	{
-		return drawText(g, string_Renamed, string_Renamed.Length, x, y, w, h, vscroll, anchor, false);
+		return drawText(g, text, text.Length, x, y, w, h, vscroll, anchor, false);
 	}
 
 	//-------------------
-	internal int drawText(Graphics g, sbyte[] string_Renamed, int stringLen, int x, int y, int w, int h, int vscroll, int anchor)
+	internal int drawText(Graphics g, sbyte[] text, int stringLen, int x, int y, int w, int h, int vscroll, int anchor)
 	{
-		return drawText(g, string_Renamed, x, y, w, h, vscroll, anchor, false);
+		return drawText(g, text, x, y, w, h, vscroll, anchor, false);
 	}
 
 	//-------------------
-	internal int drawText(Graphics g, sbyte[] string_Renamed, int stringLen, int x, int y, int w, int h, int vscroll, int anchor, bool useJitter)
+	internal int drawText(Graphics g, sbyte[] text, int stringLen, int x, int y, int w, int h, int vscroll, int anchor, bool useJitter)
 	{
-		return drawText(g, string_Renamed, x, y, w, h, vscroll, anchor, useJitter);
+		return drawText(g, text, x, y, w, h, vscroll, anchor, useJitter);
 	}
 
 	//-------------------
-	internal int drawText(Graphics g, sbyte[] string_Renamed, int x, int y, int w, int h, int vscroll, int anchor, bool useJitter)
+	internal int drawText(Graphics g, sbyte[] text, int x, int y, int w, int h, int vscroll, int anchor, bool useJitter)
 	{
-		if (string_Renamed == null)
+		if (text == null)
 			return 0;
 
-		return drawText(g, string_Renamed, x, y, w, h, vscroll, anchor, false, useJitter);
+		return drawText(g, text, x, y, w, h, vscroll, anchor, false, useJitter);
 	}
 
 	//-------------------
-	private int drawText(Graphics g, sbyte[] string_Renamed, int x, int y, int w,
+	private int drawText(Graphics g, sbyte[] text, int x, int y, int w,
 		int h, int vscroll, int anchor, bool system, bool useJitter)
 	{
 		int i = 4;
-		int length = string_Renamed.Length;
+		int length = text.Length;
 		int x_orig = x;
 		int y_orig = y;
 		int width;
@@ -978,11 +978,11 @@ public partial class BoxFont
 
 		if ((anchor & (BOTTOM | VBASELINE)) != 0)
 		{
-			y_orig -= getHeight(string_Renamed);
+			y_orig -= getHeight(text);
 		}
 		else if ((anchor & VCENTER) != 0)
 		{
-			y_orig -= (getHeight(string_Renamed) >> 1);
+			y_orig -= (getHeight(text) >> 1);
 		}
 
 		y = y_orig - vscroll;
@@ -1044,7 +1044,7 @@ public partial class BoxFont
 				retval |= BOXFONT_CANSCROLLUP;
 				do
 				{
-					width = string_Renamed[i++] & 0xff;
+					width = text[i++] & 0xff;
 				}
 				while (i < length && width != bCR && width != bLF);
 				if (i >= length)
@@ -1067,7 +1067,7 @@ public partial class BoxFont
 				jitterY = getJitter();
 			}
 
-			width = string_Renamed[i] & 0xff;
+			width = text[i] & 0xff;
 			if (first || width < 32)
 			{
 				if (first || width == bLF || width == bCR)
@@ -1081,15 +1081,15 @@ public partial class BoxFont
 						}
 						else
 						{
-							x = cwidth[string_Renamed[j] & 0xff] + extra_horiz;
+							x = cwidth[text[j] & 0xff] + extra_horiz;
 						}
 						j++;
 						while (j < length)
 						{
-							if (string_Renamed[j] == bLF || string_Renamed[j] == bCR)
+							if (text[j] == bLF || text[j] == bCR)
 								break;
 
-							x += cwidth[string_Renamed[j] & 0xff] + extra_horiz;
+							x += cwidth[text[j] & 0xff] + extra_horiz;
 							j++;
 						}
 						x -= char_spacing + extra_horiz;
@@ -1418,9 +1418,9 @@ public partial class BoxFont
 	}
 
 	//-------------------
-	internal int length(sbyte[] string_Renamed)
+	internal int length(sbyte[] text)
 	{
-		return string_Renamed.Length - 4;
+		return text.Length - 4;
 	}
 
 	//-------------------
@@ -1441,11 +1441,11 @@ public partial class BoxFont
 	}
 
 	//-------------------
-	public sbyte[] setCharAt(sbyte[] string_Renamed, int index, int ch)
+	public sbyte[] setCharAt(sbyte[] text, int index, int ch)
 	{
 		sbyte ch2 = -1;
 		index += 4; // first four bytes are reserved
-		if (index < string_Renamed.Length)
+		if (index < text.Length)
 		{
 			if ((ch & CHARMASK) < 128)
 			{
@@ -1468,27 +1468,27 @@ public partial class BoxFont
 			}
 			if (ch2 != -1)
 			{
-				string_Renamed[index] = ch2;
+				text[index] = ch2;
 				index = 0;
 				for (; index < 4; ++index)
 				{
-					string_Renamed[index] = -1;
+					text[index] = -1;
 				}
 			}
 		}
-		return string_Renamed;
+		return text;
 	}
 
 	// method designed to mimic String.substring(start)
 	//-------------------
-	internal sbyte[] substring(sbyte[] string_Renamed, int offset)
+	internal sbyte[] substring(sbyte[] text, int offset)
 	{
-		return substring(string_Renamed, offset, string_Renamed.Length - (offset + 4));
+		return substring(text, offset, text.Length - (offset + 4));
 	}
 
 	// method designed to mimic String.substring(start,len)
 	//-------------------
-	internal sbyte[] substring(sbyte[] string_Renamed, int offset, int length)
+	internal sbyte[] substring(sbyte[] text, int offset, int length)
 	{
 		int i;
 
@@ -1497,9 +1497,9 @@ public partial class BoxFont
 			return new sbyte[0];
 		}
 
-		if (offset == 0 && length == (string_Renamed.Length - 4))
+		if (offset == 0 && length == (text.Length - 4))
 		{
-			return string_Renamed;
+			return text;
 		}
 		ByteArrayOutputStream result = new ByteArrayOutputStream(length + 4);
 
@@ -1508,17 +1508,17 @@ public partial class BoxFont
 			result.write(BYTEMASK);
 		}
 
-		if (length > (string_Renamed.Length - (offset + 4)))
+		if (length > (text.Length - (offset + 4)))
 		{
-			length = string_Renamed.Length - (offset + 4);
+			length = text.Length - (offset + 4);
 		}
-		result.write(string_Renamed, 4 + offset, length);
+		result.write(text, 4 + offset, length);
 
 		return result.toByteArray();
 	}
 
 	//-------------------
-	internal sbyte[] replace(sbyte[] string_Renamed, char oldChar, char newChar)
+	internal sbyte[] replace(sbyte[] text, char oldChar, char newChar)
 	{
 		int start = 4;
 		sbyte newIdx = -1;
@@ -1543,38 +1543,38 @@ public partial class BoxFont
 		}
 		if (newIdx == -1)
 		{
-			return string_Renamed;
+			return text;
 		}
-		while ((start = _indexOf(string_Renamed, oldChar, start, true)) >= 4)
+		while ((start = _indexOf(text, oldChar, start, true)) >= 4)
 		{
-			string_Renamed[start] = newIdx;
+			text[start] = newIdx;
 		}
 		start = 0;
 		for (; start < 4; ++start)
 		{
-			string_Renamed[start] = -1;
+			text[start] = -1;
 		}
-		return string_Renamed;
+		return text;
 	}
 
 	//-------------------
-	internal sbyte[] replaceX(sbyte[] string_Renamed, string search, string replace)
+	internal sbyte[] replaceX(sbyte[] text, string search, string replace)
 	{
-		return replaceX(string_Renamed, getFromString(search), getFromString(replace));
+		return replaceX(text, getFromString(search), getFromString(replace));
 	}
 
 	//-------------------
-	internal sbyte[] replaceX(sbyte[] string_Renamed, sbyte[] search, sbyte[] replace)
+	internal sbyte[] replaceX(sbyte[] text, sbyte[] search, sbyte[] replace)
 	{
-		if (string_Renamed == null || string_Renamed.Length == 0 || search == null || search.Length == 0)
+		if (text == null || text.Length == 0 || search == null || search.Length == 0)
 		{
-			return string_Renamed;
+			return text;
 		}
 
 		int start = 0;
 		int searchStart = 0;
 
-		int sourceLength = string_Renamed.Length;
+		int sourceLength = text.Length;
 		int searchLength = search.Length - 4;
 		ByteArrayOutputStream newString = new ByteArrayOutputStream(sourceLength);
 		bool replaced = false;
@@ -1586,7 +1586,7 @@ public partial class BoxFont
 
 		while (start < sourceLength)
 		{
-			if (start + searchStart < sourceLength && string_Renamed[start + searchStart] == (search[4 + searchStart]))
+			if (start + searchStart < sourceLength && text[start + searchStart] == (search[4 + searchStart]))
 			{
 				searchStart++;
 				if (searchStart == searchLength)
@@ -1599,7 +1599,7 @@ public partial class BoxFont
 			}
 			else
 			{
-				newString.write(string_Renamed[start++]);
+				newString.write(text[start++]);
 				searchStart = 0;
 			}
 		}
@@ -1608,17 +1608,17 @@ public partial class BoxFont
 		{
 			return newString.toByteArray();
 		}
-		return string_Renamed;
+		return text;
 
 	}
 
 	//-------------------
-	internal char charAt(sbyte[] string_Renamed, int ch)
+	internal char charAt(sbyte[] text, int ch)
 	{
 		ch += 4;
-		if (ch < string_Renamed.Length)
+		if (ch < text.Length)
 		{
-			char rch = (char)(string_Renamed[ch] & CHARMASK);
+			char rch = (char)(text[ch] & CHARMASK);
 
 			if (rch < 128)
 			{
@@ -1626,38 +1626,38 @@ public partial class BoxFont
 			}
 			// must be special character
 			// map the extended char back to its unicode value
-			char ext = extend_map[((string_Renamed[ch] ^ -128) - glyphs_extra) << 1];
+			char ext = extend_map[((text[ch] ^ -128) - glyphs_extra) << 1];
 			return (char)(((ext & 0x1f00) >> 2) | (ext & 0x003f));
 		}
 		return '0';
 	}
 
 	//-------------------
-	internal int indexOf(sbyte[] string_Renamed, int ch)
+	internal int indexOf(sbyte[] text, int ch)
 	{
-		return (_indexOf(string_Renamed, ch, 4, true) - 4);
+		return (_indexOf(text, ch, 4, true) - 4);
 	}
 
 	//-------------------
-	internal int indexOf(sbyte[] string_Renamed, int ch, int fromIndex)
+	internal int indexOf(sbyte[] text, int ch, int fromIndex)
 	{
-		return (_indexOf(string_Renamed, ch, fromIndex + 4, true) - 4);
+		return (_indexOf(text, ch, fromIndex + 4, true) - 4);
 	}
 
 	//-------------------
-	internal int lastIndexOf(sbyte[] string_Renamed, int ch)
+	internal int lastIndexOf(sbyte[] text, int ch)
 	{
-		return (_indexOf(string_Renamed, ch, string_Renamed.Length - 1, false) - 4);
+		return (_indexOf(text, ch, text.Length - 1, false) - 4);
 	}
 
 	//-------------------
-	internal int lastIndexOf(sbyte[] string_Renamed, int ch, int fromIndex)
+	internal int lastIndexOf(sbyte[] text, int ch, int fromIndex)
 	{
-		return (_indexOf(string_Renamed, ch, fromIndex + 4, false) - 4);
+		return (_indexOf(text, ch, fromIndex + 4, false) - 4);
 	}
 
 	//-------------------
-	private int _indexOf(sbyte[] string_Renamed, int ch, int fromIndex, bool forward)
+	private int _indexOf(sbyte[] text, int ch, int fromIndex, bool forward)
 	{
 		// create search char
 		sbyte searchChar = 0;
@@ -1682,7 +1682,7 @@ public partial class BoxFont
 
 		// calculate descret steps
 		int step = (forward) ? (1) : (-1);
-		int finalp = (forward) ? (string_Renamed.Length) : (3);
+		int finalp = (forward) ? (text.Length) : (3);
 
 		// do the loops for the search
 		int current = fromIndex;
@@ -1695,7 +1695,7 @@ public partial class BoxFont
 
 			while (current != finalp)
 			{
-				if (searchChar == string_Renamed[current])
+				if (searchChar == text[current])
 				{
 					return current;
 				}
@@ -1706,14 +1706,14 @@ public partial class BoxFont
 	}
 
 	//-------------------
-	internal int getWidestLine(sbyte[] string_Renamed)
+	internal int getWidestLine(sbyte[] text)
 	{
 		int i = 4;
 		int width = 0;
 		int maxWidth = 0;
-		for (int length = string_Renamed.Length; i < length; i++)
+		for (int length = text.Length; i < length; i++)
 		{
-			if (string_Renamed[i] == bLF || string_Renamed[i] == bCR)
+			if (text[i] == bLF || text[i] == bCR)
 			{
 				if (width > maxWidth)
 				{
@@ -1723,7 +1723,7 @@ public partial class BoxFont
 			}
 			else
 			{
-				width += cwidth[string_Renamed[i] & 0xff] + extra_horiz;
+				width += cwidth[text[i] & 0xff] + extra_horiz;
 			}
 		}
 		if (width > maxWidth)
@@ -1734,15 +1734,15 @@ public partial class BoxFont
 	}
 
 	//-------------------
-	internal int doLinebreaks(sbyte[] string_Renamed, int width)
+	internal int doLinebreaks(sbyte[] text, int width)
 	{
 		// if the string is empty, don't do anything!
-		if (string_Renamed == null)
+		if (text == null)
 		{
 			return 0;
 		}
 
-		if (string_Renamed.Length <= 4)
+		if (text.Length <= 4)
 		{
 			return 0;
 		}
@@ -1752,19 +1752,19 @@ public partial class BoxFont
 		int current = 4;
 		int w;
 		int x = 0;
-		int end_of_string = string_Renamed.Length;
-		int first_two_bytes = ((string_Renamed[0] & 127) << 8) + (string_Renamed[1] & 0xff);
+		int end_of_string = text.Length;
+		int first_two_bytes = ((text[0] & 127) << 8) + (text[1] & 0xff);
 		if (first_two_bytes == width)
 		{
-			return string_Renamed[2] & 0xff;
+			return text[2] & 0xff;
 		}
 		else if (first_two_bytes != 0)
 		{
 			do
 			{
-				if (string_Renamed[current] == bCR)
+				if (text[current] == bCR)
 				{
-					string_Renamed[current] = bSPACE;
+					text[current] = bSPACE;
 				}
 				++current;
 			}
@@ -1775,10 +1775,10 @@ public partial class BoxFont
 		{
 			w = 0;
 
-			while (w < width && current < end_of_string && string_Renamed[current] != bLF)
+			while (w < width && current < end_of_string && text[current] != bLF)
 			{
-				w += cwidth[string_Renamed[current] & 0xff] + extra_horiz;
-				if (string_Renamed[current] == bSPACE)
+				w += cwidth[text[current] & 0xff] + extra_horiz;
+				if (text[current] == bSPACE)
 				{ // ' '
 					if (w < width)
 					{
@@ -1788,7 +1788,7 @@ public partial class BoxFont
 							break;
 						}
 						// a space followed by a punctuation mark is no break point
-						if (nbspPunctuationMarks.IndexOf((char)string_Renamed[current]) == -1)
+						if (nbspPunctuationMarks.IndexOf((char)text[current]) == -1)
 						{
 							x = current - 1;
 						}
@@ -1796,7 +1796,7 @@ public partial class BoxFont
 					}
 					else
 					{ // w >= width
-						if (current + 1 < end_of_string && nbspPunctuationMarks.IndexOf((char)string_Renamed[current + 1]) != -1)
+						if (current + 1 < end_of_string && nbspPunctuationMarks.IndexOf((char)text[current + 1]) != -1)
 						{
 							// backup if next chars are punctuation marks
 							// so not just ONE char is on the next line.
@@ -1814,16 +1814,16 @@ public partial class BoxFont
 			}
 			if (w >= width && x > last_space)
 			{
-				string_Renamed[x] = bCR; // 0x0D
+				text[x] = bCR; // 0x0D
 				current = x;
 			}
 			last_space = current;
 			++lines;
 			++current;
 		}
-		string_Renamed[0] = (sbyte)((width >> 8) & 0xff);
-		string_Renamed[1] = (sbyte)((width) & 0xff);
-		string_Renamed[2] = (sbyte)((lines) & 0xff);
+		text[0] = (sbyte)((width >> 8) & 0xff);
+		text[1] = (sbyte)((width) & 0xff);
+		text[2] = (sbyte)((lines) & 0xff);
 
 		return lines;
 	}
@@ -1840,18 +1840,18 @@ public partial class BoxFont
 	}
 
 	//-------------------
-	internal int getHeight(sbyte[] string_Renamed)
+	internal int getHeight(sbyte[] text)
 	{
 		int i = 4;
 		int height = line_spacing + extra_vert;
-		int length = string_Renamed.Length;
+		int length = text.Length;
 
 		if (i >= length)
 			return 0;
 
 		while (i < length)
 		{
-			if (string_Renamed[i] == bLF || string_Renamed[i] == bCR)
+			if (text[i] == bLF || text[i] == bCR)
 				height += line_spacing + extra_vert;
 
 			i++;
@@ -1860,18 +1860,18 @@ public partial class BoxFont
 	}
 
 	//-------------------
-	internal int getNumLines(sbyte[] string_Renamed)
+	internal int getNumLines(sbyte[] text)
 	{
 		int i = 4;
 		int lines = 1;
-		int length = string_Renamed.Length;
+		int length = text.Length;
 
 		if (i >= length)
 			return 0;
 
 		while (i < length)
 		{
-			if (string_Renamed[i] == bLF || string_Renamed[i] == bCR)
+			if (text[i] == bLF || text[i] == bCR)
 				lines++;
 
 			i++;
