@@ -457,7 +457,7 @@ public partial class BoxImage : imagelabels {
 		offsetTopixelData[assetNum] = (short)(7 + (elements << 1));
 		BoxALApplication.disclose();
 
-		short [] palte = get_palette(true);
+		short [] palette = get_palette(true);
 		if (newPalCacheHint >= 0) {
 			boximage_info[BOXIMAGE_INFO_PAL_CACHE_HINT] = (short) newPalCacheHint;
 		}
@@ -470,7 +470,7 @@ public partial class BoxImage : imagelabels {
 			unCompressData(BoxALApplication.fileBuffer, imagesizeof, null, inptr, 0, pixelData[elementNumber], null, 0, boximage_info[BOXIMAGE_INFO_COMPRESSION_TYPE]);
 
 			for (int ptrx = 0; ptrx < imagesizeof; ptrx++) {
-				pixelData[elementNumber][ptrx] = palte[pixelData[elementNumber][ptrx]];
+				pixelData[elementNumber][ptrx] = palette[pixelData[elementNumber][ptrx]];
 			}
 		}
 	}
@@ -1512,18 +1512,18 @@ public partial class BoxImage : imagelabels {
 		int result = 0;
 
 		if (reg2 > 0) {
-			for (int norf = 0; norf < 3; norf++) {
-				int ans = (colour_1 >> ( norf << 3 ) & 255) * mp1;
-				ans += (colour_2 >> ( norf << 3 ) & 255) * mp3;
-				ans += (colour_3 >> ( norf << 3 ) & 255) * mp2;
-				ans += (colour_4 >> ( norf << 3 ) & 255) * mp4;
+			for (int channel = 0; channel < 3; channel++) {
+				int ans = (colour_1 >> ( channel << 3 ) & 255) * mp1;
+				ans += (colour_2 >> ( channel << 3 ) & 255) * mp3;
+				ans += (colour_3 >> ( channel << 3 ) & 255) * mp2;
+				ans += (colour_4 >> ( channel << 3 ) & 255) * mp4;
 				ans /= reg2;
 
 				if (ans > 255) {
 					ans = 255;
 				}
 
-				result |= ans << ( norf << 3 );
+				result |= ans << ( channel << 3 );
 			}
 
 			result |= alpha << 24;
@@ -1592,18 +1592,18 @@ public partial class BoxImage : imagelabels {
 		int result = 0;
 
 		if (reg2 > 0) {
-			for (int norf = 0; norf < 3; norf++) {
-				int ans = (colour_1 >> ( norf << 2 ) & 15) * mp1;
-				ans += (colour_2 >> ( norf << 2 ) & 15) * mp3;
-				ans += (colour_3 >> ( norf << 2 ) & 15) * mp2;
-				ans += (colour_4 >> ( norf << 2 ) & 15) * mp4;
+			for (int channel = 0; channel < 3; channel++) {
+				int ans = (colour_1 >> ( channel << 2 ) & 15) * mp1;
+				ans += (colour_2 >> ( channel << 2 ) & 15) * mp3;
+				ans += (colour_3 >> ( channel << 2 ) & 15) * mp2;
+				ans += (colour_4 >> ( channel << 2 ) & 15) * mp4;
 				ans /= reg2; // do not divide by 1024;
 
 				if (ans > 255) {
 					ans = 255;
 				}
 
-				result |= ans << ( norf << 2 );
+				result |= ans << ( channel << 2 );
 			}
 
 			result |= alpha << 12;
@@ -2094,7 +2094,7 @@ public partial class BoxImage : imagelabels {
 
 				int pixelDataEnd = unCompressData(inarray, imagesizeof, null, inptr, 0, pixelData, null, palno, boximage_info[BOXIMAGE_INFO_COMPRESSION_TYPE]);
 
-				short [] palte = get_palette(true);
+				short [] palette = get_palette(true);
 
 				if(newPalCacheHint >= 0)
 				{
@@ -2120,9 +2120,9 @@ public partial class BoxImage : imagelabels {
 				if (boximage_bools[boximage_bools_HAS_LOCAL_PAL] == true) {
 					for (int yp = 0; yp < heighttouse; yp++) {
 						for (int xp = 0; xp < widthtouse; xp++) { // x p
-							int ptrdsffer = pixelData[ptrx];
+							int paletteIndex = pixelData[ptrx];
 							sbyte [] locpal = localPalleteBuffer[originalResourceNumber];
-							pixelData[ptrx] = BoxALApplication.makeUnsignedByte(locpal[ptrdsffer]);
+							pixelData[ptrx] = BoxALApplication.makeUnsignedByte(locpal[paletteIndex]);
 							ptrx++;
 						}
 					}
@@ -2133,7 +2133,7 @@ public partial class BoxImage : imagelabels {
 				for (int yp = 0; yp < heighttouse; yp++) {
 					for (int xp = 0; xp < widthtouse; xp++) { // x p
 						int	colourpointer = pixelData[ptrx];
-						pixelData[ptrx] = palte[colourpointer];
+						pixelData[ptrx] = palette[colourpointer];
 
 						if ((boximage_bools[boximage_bools_HAS_MASK] == true) && (maskremain!=255)) {
 							while(maskremain < 1 ) {
@@ -2673,13 +2673,13 @@ public partial class BoxImage : imagelabels {
 		palleteCacheExtendedData[palcache2bUpdate][PAL_CACHE_EX_DATA_RED] = red_xform;
 		palleteCacheExtendedData[palcache2bUpdate][PAL_CACHE_EX_DATA_GREEN] = green_xform;
 		palleteCacheExtendedData[palcache2bUpdate][PAL_CACHE_EX_DATA_BLUE] = blue_xform;
-		sbyte something  =0;
+		sbyte alphaAndFlag  =0;
 		if((xform_mod_flags & BOXIMAGE_FLAGS_MASK_COLOUR_XFORMS  ) != 0)
 		{
-             something=-128;
+             alphaAndFlag=-128;
          }
-		something +=(sbyte) ((alpha_xform >> 3)	& 127);
-		palleteCacheExtendedData[palcache2bUpdate][PAL_CACHE_EX_DATA_ALPHA_AND_FLAG] = something;
+		alphaAndFlag +=(sbyte) ((alpha_xform >> 3)	& 127);
+		palleteCacheExtendedData[palcache2bUpdate][PAL_CACHE_EX_DATA_ALPHA_AND_FLAG] = alphaAndFlag;
 		palleteCache[palcache2bUpdate] = palete_to_make;
 		newPalCacheHint = palcache2bUpdate;
 
@@ -2727,15 +2727,15 @@ public partial class BoxImage : imagelabels {
 			return false;
 		}
 
-		sbyte something = 0;
+		sbyte alphaAndFlag = 0;
 
 		if ((xform_mod_flags & BOXIMAGE_FLAGS_MASK_COLOUR_XFORMS) != 0) {
-			something =  - 128;
+			alphaAndFlag =  - 128;
 		}
 
-		something +=(sbyte)((xform_alpha_mod >> 3) & 0x7f);
+		alphaAndFlag +=(sbyte)((xform_alpha_mod >> 3) & 0x7f);
 
-		if (exdata[PAL_CACHE_EX_DATA_ALPHA_AND_FLAG] != something) {
+		if (exdata[PAL_CACHE_EX_DATA_ALPHA_AND_FLAG] != alphaAndFlag) {
 			return false;
 		}
 

@@ -1141,27 +1141,27 @@ public partial class GamePlay
             ByteArrayInputStream bas =
                 new ByteArrayInputStream(data);
 
-            DataInputStream bos =
+            DataInputStream dis =
                 new DataInputStream(bas);
 
-            num_victims = bos.readShort();
-            killed_victims = bos.readShort();
-            gameflags = bos.readShort();
-            duration = bos.readInt();
-            active = bos.readInt();
+            num_victims = dis.readShort();
+            killed_victims = dis.readShort();
+            gameflags = dis.readShort();
+            duration = dis.readInt();
+            active = dis.readInt();
             // Lists
 
-            actlist = bos.readInt();
-            inactlist = bos.readInt();
-            notusedlist = bos.readInt();
-            sleeperlist = bos.readInt();
+            actlist = dis.readInt();
+            inactlist = dis.readInt();
+            notusedlist = dis.readInt();
+            sleeperlist = dis.readInt();
 
             // Per object vars
             for (i = 0; i < 64; i++)
             {
                 for (j = 0; j < NUM_OBJVARS; j++)
                 {
-                    obj[i][j] = bos.readInt();
+                    obj[i][j] = dis.readInt();
                 }
 
                 // if it was a locked door we had better lock it.
@@ -1179,7 +1179,7 @@ public partial class GamePlay
             for (i = 0; i < num_platforms; i++)
             {
                 v = platforms[i][PLATFORM_TYPE];
-                platforms[i][PLATFORM_TYPE] = bos.readInt();
+                platforms[i][PLATFORM_TYPE] = dis.readInt();
                 if (platforms[i][PLATFORM_TYPE] != v)
                 {
                     if ((platforms[i][PLATFORM_TYPE] & Game.PLAT_RAISE) == 0)
@@ -1192,7 +1192,7 @@ public partial class GamePlay
                     }
                 }
 
-                platforms[i][PLATFORM_TIMER] = bos.readInt();
+                platforms[i][PLATFORM_TIMER] = dis.readInt();
             }
             bas.Close();
         }

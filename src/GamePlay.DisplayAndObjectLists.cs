@@ -80,25 +80,25 @@ public partial class GamePlay
                 int tile1 = 0;
 
 				// background colorfill
-				bool eis0 = false;
-				bool eis1 = false;
+				bool obscured0 = false;
+				bool obscured1 = false;
 				if (tileindex_x >= 0 && tileindex_x < map_x_size && index_y >= 0 && index_y < map_y_dispsize)
 				{
 					tile0 = maptiles[tileindex_x][index_y];
 					tile1 = maptiles2[tileindex_x][index_y];
 
 					short tileprop = tileprops[tileindex_x][index_y];
-					eis0 = (tileprop & TILEPROP_OBSCURE1) != 0;
-					eis1 = (tileprop & TILEPROP_OBSCURE2) != 0;
+					obscured0 = (tileprop & TILEPROP_OBSCURE1) != 0;
+					obscured1 = (tileprop & TILEPROP_OBSCURE2) != 0;
 				}
 
-				if (!eis0 && !eis1)
+				if (!obscured0 && !obscured1)
 				{
                     GoGoRescue.image[GoGoRescue.GFX_BACKGROUND].drawimage(g, offset_x, y, bgdtiles[tileindex_x_aside][index_y_aside], HTOPLEFT);
 				}
 
 				// main tileset
-				if (tile0 != 0 && !eis1)
+				if (tile0 != 0 && !obscured1)
 				{
 					DrawTile(g, tile0, offset_x, y, HTOPLEFT);
 				}

@@ -187,33 +187,33 @@ internal class Image {
 			BoxALApplication.gc();
 			pixdata = tempflipbuffer;
 		}
-		Image geno2 = null;
+		Image image = null;
 		switch (BoxALForm.render_type) {
 			case BoxALForm.RENDER_TYPE_DIRECT_TO_VIDEO_RAM:
 			case BoxALForm.RENDER_TYPE_DIRECT_TO_GDI_BUFFER_IMAGE:
 			case BoxALForm.RENDER_TYPE_DIRECT_TO_MEMORY_BUFFER:
-				geno2 = makeAsEncodedPixArray(pixdata, tryimagewidth, tryimageheight, ((flipflags & BoxImage.XFLIP)>0), ((flipflags & BoxImage.YFLIP)>0) );
-				geno2.imageUnderlyingType = IMAGE_UNDERLYING_TYPE_ENCODED_PIXARRAY;
+				image = makeAsEncodedPixArray(pixdata, tryimagewidth, tryimageheight, ((flipflags & BoxImage.XFLIP)>0), ((flipflags & BoxImage.YFLIP)>0) );
+				image.imageUnderlyingType = IMAGE_UNDERLYING_TYPE_ENCODED_PIXARRAY;
 				break;
 			default: {
 				switch (ImageMaker) {
 					case USE_SET_PIX:
-						geno2 = makeUsingSetPix( pixdata, tryimagewidth, tryimageheight, ((flipflags & BoxImage.XFLIP)>0), ((flipflags & BoxImage.YFLIP)>0) );
+						image = makeUsingSetPix( pixdata, tryimagewidth, tryimageheight, ((flipflags & BoxImage.XFLIP)>0), ((flipflags & BoxImage.YFLIP)>0) );
 						break;
 					case USE_BMP_MAKER: {
-						geno2 = makeUsingBMP32( pixdata, tryimagewidth, tryimageheight, ((flipflags & BoxImage.XFLIP)>0), ((flipflags & BoxImage.YFLIP)>0) );
-						System.Drawing.Bitmap oldbitmap = geno2.jsharp_bitmap;
-						geno2.jsharp_bitmap = new System.Drawing.Bitmap(oldbitmap);
+						image = makeUsingBMP32( pixdata, tryimagewidth, tryimageheight, ((flipflags & BoxImage.XFLIP)>0), ((flipflags & BoxImage.YFLIP)>0) );
+						System.Drawing.Bitmap oldbitmap = image.jsharp_bitmap;
+						image.jsharp_bitmap = new System.Drawing.Bitmap(oldbitmap);
 						oldbitmap.Dispose();
 						oldbitmap = null;
 						break;
 					}
 				}
-				geno2.imageUnderlyingType = IMAGE_UNDERLYING_TYPE_GDI;
+				image.imageUnderlyingType = IMAGE_UNDERLYING_TYPE_GDI;
 				break;
 			}
 		}
-		return geno2;
+		return image;
 	}
 
 	private static Image makeAsEncodedPixArray(short [] pixdata, int use_width, int use_height, bool fx, bool fy) {
@@ -232,7 +232,7 @@ internal class Image {
 
 		int posinsourcepixdata = 0;
 
-		Image geno2 = new Image();
+		Image image = new Image();
 
 		if(fx || fy) {
 			short [] flipped = new short [width*height];
@@ -284,13 +284,13 @@ internal class Image {
 			} while(cnt < width);
 			tempbuffer1[i] = (ushort) (posinencodedarray-startrow);
 		}
-		geno2.pixelbuffer = new ushort [posinencodedarray];
-		for(index=0;index<posinencodedarray;index++) geno2.pixelbuffer[index] = (tempbuffer1[index]);
+		image.pixelbuffer = new ushort [posinencodedarray];
+		for(index=0;index<posinencodedarray;index++) image.pixelbuffer[index] = (tempbuffer1[index]);
 		tempbuffer1 = null;
-		geno2.width = width;
-		geno2.height = height;
-		geno2.imageUnderlyingType = IMAGE_UNDERLYING_TYPE_ENCODED_PIXARRAY;
-		return geno2;
+		image.width = width;
+		image.height = height;
+		image.imageUnderlyingType = IMAGE_UNDERLYING_TYPE_ENCODED_PIXARRAY;
+		return image;
 	}
 
 	private static Image makeUsingSetPix(short [] pixdata, int use_width, int use_height, bool fx, bool fy) {
