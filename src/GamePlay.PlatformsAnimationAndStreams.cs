@@ -422,56 +422,56 @@ public partial class GamePlay
 
 	internal static void Anim_Update(int index)
 	{
-		int seq = obj[index][(int)GoGoRescue.OBJ_ANIM1_SEQ];
+		int seq = obj[index][GoGoRescue.OBJ_ANIM1_SEQ];
 		if(seq == 0)
 			return ;
 
-		if(obj[index][(int)GoGoRescue.OBJ_ANIM1_DUR]-- <= 0)
+		if(obj[index][GoGoRescue.OBJ_ANIM1_DUR]-- <= 0)
 		{
-			int num = animseq[seq][(int)obj[index][(int)GoGoRescue.OBJ_ANIM1_INDEX]];
-			obj[index][(int)GoGoRescue.OBJ_ANIM1_INDEX]++;
+			int num = animseq[seq][obj[index][GoGoRescue.OBJ_ANIM1_INDEX]];
+			obj[index][GoGoRescue.OBJ_ANIM1_INDEX]++;
 			if(num < 0)
 			{
 				switch(num)
 				{
 					case - 1:
-						obj[index][(int)GoGoRescue.OBJ_ANIM1_SEQ] = 0;
+						obj[index][GoGoRescue.OBJ_ANIM1_SEQ] = 0;
 						break;
 						// stop
 					case - 2:
-						obj[index][(int)GoGoRescue.OBJ_ANIM1_DUR] = 99;
-						obj[index][(int)GoGoRescue.OBJ_ANIM1_INDEX]--;
+						obj[index][GoGoRescue.OBJ_ANIM1_DUR] = 99;
+						obj[index][GoGoRescue.OBJ_ANIM1_INDEX]--;
 						break;
 						// forever
 					case - 3:
-						obj[index][(int)GoGoRescue.OBJ_ANIM1_INDEX] = 0;
+						obj[index][GoGoRescue.OBJ_ANIM1_INDEX] = 0;
 						Anim_Update(index);
 						break;
 					// repeat
 					case - 4:
-						obj[index][(int)GoGoRescue.OBJ_ANIM1_SEQ] = animseq[seq][(int)obj[index][(int)GoGoRescue.OBJ_ANIM1_INDEX]++];
-						obj[index][(int)GoGoRescue.OBJ_ANIM1_INDEX] = 0;
-						obj[index][(int)GoGoRescue.OBJ_ANIM1_FLAGS] = 0;
+						obj[index][GoGoRescue.OBJ_ANIM1_SEQ] = animseq[seq][obj[index][GoGoRescue.OBJ_ANIM1_INDEX]++];
+						obj[index][GoGoRescue.OBJ_ANIM1_INDEX] = 0;
+						obj[index][GoGoRescue.OBJ_ANIM1_FLAGS] = 0;
 						Anim_Update(index);
 						break;
 						// re_anim
 					case - 5:
-						obj[index][(int)GoGoRescue.OBJ_ANIM1_DUR] = animseq[seq][(int)obj[index][(int)GoGoRescue.OBJ_ANIM1_INDEX]++];
-						obj[index][(int)GoGoRescue.OBJ_ANIM1_FRAME]++;
+						obj[index][GoGoRescue.OBJ_ANIM1_DUR] = animseq[seq][obj[index][GoGoRescue.OBJ_ANIM1_INDEX]++];
+						obj[index][GoGoRescue.OBJ_ANIM1_FRAME]++;
 						break;
 						// pause_anim
 					case - 6:
-						obj[index][(int)GoGoRescue.OBJ_ANIM1_DUR] = animseq[seq][(int)obj[index][(int)GoGoRescue.OBJ_ANIM1_INDEX]++];
-						obj[index][(int)GoGoRescue.OBJ_ANIM1_FRAME]--;
+						obj[index][GoGoRescue.OBJ_ANIM1_DUR] = animseq[seq][obj[index][GoGoRescue.OBJ_ANIM1_INDEX]++];
+						obj[index][GoGoRescue.OBJ_ANIM1_FRAME]--;
 						break;
 						// go_back
 					case - 7:
-						obj[index][(int)GoGoRescue.OBJ_ANIM1_INDEX] -= (short)(animseq[seq][(int)obj[index][(int)GoGoRescue.OBJ_ANIM1_INDEX]] + 2);
+						obj[index][GoGoRescue.OBJ_ANIM1_INDEX] -= (short)(animseq[seq][obj[index][GoGoRescue.OBJ_ANIM1_INDEX]] + 2);
 						Anim_Update(index);
 						break;
 						// skip_back
 					case - 9:
-						GoGoRescue.PlaySFX(animseq[seq][(int)obj[index][(int)GoGoRescue.OBJ_ANIM1_INDEX]++]);
+						GoGoRescue.PlaySFX(animseq[seq][obj[index][GoGoRescue.OBJ_ANIM1_INDEX]++]);
 						Anim_Update(index);
 						break;
 					case - 12:
@@ -484,11 +484,11 @@ public partial class GamePlay
 						// unhide
 						// UN/HIDE, shake, start splash
 					case - 10:
-						obj[index][(int)GoGoRescue.OBJ_ANIM1_FLAGS] |= animseq[seq][(int)obj[index][(int)GoGoRescue.OBJ_ANIM1_INDEX]++];
+						obj[index][GoGoRescue.OBJ_ANIM1_FLAGS] |= animseq[seq][obj[index][GoGoRescue.OBJ_ANIM1_INDEX]++];
 						Anim_Update(index);
 						break;
 					case - 11:
-						obj[index][(int)GoGoRescue.OBJ_ANIM1_FLAGS] &= ~animseq[seq][(int)obj[index][(int)GoGoRescue.OBJ_ANIM1_INDEX]++];
+						obj[index][GoGoRescue.OBJ_ANIM1_FLAGS] &= ~animseq[seq][obj[index][GoGoRescue.OBJ_ANIM1_INDEX]++];
 						Anim_Update(index);
 						break;
 				}
@@ -496,13 +496,13 @@ public partial class GamePlay
 			else
 			{
 				// set frame image and frame length
-				obj[index][(int)GoGoRescue.OBJ_ANIM1_GFX] = (short) num;
-				int i = (int) obj[index][(int)GoGoRescue.OBJ_ANIM1_INDEX];
-				obj[index][(int)GoGoRescue.OBJ_ANIM1_FRAME] = animseq[seq][i];
-				obj[index][(int)GoGoRescue.OBJ_ANIM1_XOFF] = animseq[seq][i + 1];
-				obj[index][(int)GoGoRescue.OBJ_ANIM1_YOFF] = animseq[seq][i + 2];
-				obj[index][(int)GoGoRescue.OBJ_ANIM1_DUR] = animseq[seq][i + 3];
-				obj[index][(int)GoGoRescue.OBJ_ANIM1_INDEX] += 4;
+				obj[index][GoGoRescue.OBJ_ANIM1_GFX] = (short) num;
+				int i = obj[index][GoGoRescue.OBJ_ANIM1_INDEX];
+				obj[index][GoGoRescue.OBJ_ANIM1_FRAME] = animseq[seq][i];
+				obj[index][GoGoRescue.OBJ_ANIM1_XOFF] = animseq[seq][i + 1];
+				obj[index][GoGoRescue.OBJ_ANIM1_YOFF] = animseq[seq][i + 2];
+				obj[index][GoGoRescue.OBJ_ANIM1_DUR] = animseq[seq][i + 3];
+				obj[index][GoGoRescue.OBJ_ANIM1_INDEX] += 4;
 			}
 		}
 
