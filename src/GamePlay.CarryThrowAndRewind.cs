@@ -342,7 +342,7 @@ public partial class GamePlay
     static internal bool CycleFiremen()
     {
         int xx = active + 1;
-        if (xx == 64)
+        if (xx == MAX_NUM_OBJS)
             xx = 0;
         do
         {
@@ -360,7 +360,7 @@ public partial class GamePlay
                 }
             }
             xx++;
-            if (xx == 64)
+            if (xx == MAX_NUM_OBJS)
                 xx = 0;
         } while (xx != active);
 
@@ -1090,7 +1090,7 @@ public partial class GamePlay
         {
             ByteArrayOutputStream boa =
                 new ByteArrayOutputStream(
-                    (64 * NUM_OBJVARS + num_platforms * 2 + 9) * 4);
+                    (MAX_NUM_OBJS * NUM_OBJVARS + num_platforms * 2 + 9) * 4);
 
             DataOutputStream dos =
                 new DataOutputStream(boa);
@@ -1109,7 +1109,7 @@ public partial class GamePlay
             dos.writeInt(sleeperlist);
 
             // Per object vars
-            for (i = 0; i < 64; i++)
+            for (i = 0; i < MAX_NUM_OBJS; i++)
             {
                 for (int j = 0; j < NUM_OBJVARS; j++)
                 {
@@ -1157,7 +1157,7 @@ public partial class GamePlay
             sleeperlist = dis.readInt();
 
             // Per object vars
-            for (i = 0; i < 64; i++)
+            for (i = 0; i < MAX_NUM_OBJS; i++)
             {
                 for (j = 0; j < NUM_OBJVARS; j++)
                 {
