@@ -107,17 +107,17 @@ public partial class GamePlay
 	}
 
 	internal static void SettleObj(int a) {
-		int num = TILEPROP_SOLID | TILEPROP_WOOD | TILEPROP_GLASS;
+		int mask = TILEPROP_SOLID | TILEPROP_WOOD | TILEPROP_GLASS;
 		int[] o = obj[a];
 
-		while ((GetTileProp(o[OBJ_X], o[OBJ_Y]) & num) == 0) {
+		while ((GetTileProp(o[OBJ_X], o[OBJ_Y]) & mask) == 0) {
 			o[OBJ_Y] += 256;
 			if (o[OBJ_Y] >= map_y_maxcoord) {
 				o[OBJ_Y] -= 256;
 				return;
 			}
 		}
-		while ((GetTileProp(o[OBJ_X], o[OBJ_Y]) & num) != 0) {
+		while ((GetTileProp(o[OBJ_X], o[OBJ_Y]) & mask) != 0) {
 			o[OBJ_Y] -= 256;
 			if (o[OBJ_Y] < 0) {
 				break;
@@ -135,16 +135,16 @@ public partial class GamePlay
 				return;
 			}
 		}
-		bool flag = false;
-		while (!flag) {
+		bool done = false;
+		while (!done) {
 			int tileProp = GetTileProp(o[OBJ_X], o[OBJ_Y]);
 			if ((tileProp & TILEPROP_SOLID) != 0 && (tileProp & TILEPROP_GLASS) == 0) {
 				o[OBJ_Y] -= 256;
 				if (o[OBJ_Y] < 0) {
-					flag = true;
+					done = true;
 				}
 			} else {
-				flag = true;
+				done = true;
 			}
 		}
 	}
@@ -182,37 +182,37 @@ public partial class GamePlay
 	}
 
 	internal static sbyte GetTileInfo(int x, int y) {
-		int num = x >> 12;
-		int num2 = y >> 12;
+		int tx = x >> 12;
+		int ty = y >> 12;
 
-		if (num < 0 || num >= map_x_size) {
+		if (tx < 0 || tx >= map_x_size) {
 			return -1;
 		}
-		if (num2 < 0 || num2 >= map_y_size) {
+		if (ty < 0 || ty >= map_y_size) {
 			return -1;
 		}
-		return mapinfo[num][num2];
+		return mapinfo[tx][ty];
 	}
 
 	internal static void SetDoorCollision(int a, int tile) {
-		int num = obj[a][OBJ_X] >> 12;
-		int num2 = obj[a][OBJ_Y] >> 12;
+		int tx = obj[a][OBJ_X] >> 12;
+		int ty = obj[a][OBJ_Y] >> 12;
 		int type = obj[a][OBJ_TYPE];
 		bool horizontal = type == OBJTYPE_SECURITY_SHUTTER_HORI || type == OBJTYPE_SECURITY_SHUTTER_HORI_R;
-		tileprops[num][num2] = (short)tile;
+		tileprops[tx][ty] = (short)tile;
 		if (horizontal) {
-			tileprops[num - 1][num2] = (short)tile;
+			tileprops[tx - 1][ty] = (short)tile;
 		} else {
-			tileprops[num][num2 - 1] = (short)tile;
+			tileprops[tx][ty - 1] = (short)tile;
 		}
 	}
 
 	internal static void CheckObjectInRegion(int _ref) {
-		int num = obj[_ref][OBJ_X] >> 8;
-		int num2 = obj[_ref][OBJ_Y] >> 8;
+		int x = obj[_ref][OBJ_X] >> 8;
+		int y = obj[_ref][OBJ_Y] >> 8;
 
 		for (int i = 0; i < 3; i++) {
-			if (region[i][0] != -1 && num >= region[i][0] && num <= region[i][2] && num2 >= region[i][1] && num2 <= region[i][3]) {
+			if (region[i][0] != -1 && x >= region[i][0] && x <= region[i][2] && y >= region[i][1] && y <= region[i][3]) {
 				region[i][0] = -1;
 				SendMessage(_ref, MSG_REGION0 << i);
 			}
@@ -220,11 +220,11 @@ public partial class GamePlay
 	}
 
 	internal static int GetRegion(int _ref) {
-		int num = obj[_ref][OBJ_X] >> 8;
-		int num2 = obj[_ref][OBJ_Y] >> 8;
+		int x = obj[_ref][OBJ_X] >> 8;
+		int y = obj[_ref][OBJ_Y] >> 8;
 
 		for (int i = 0; i < 3; i++) {
-			if (region[i][0] != -1 && num >= region[i][0] && num <= region[i][2] && num2 >= region[i][1] && num2 <= region[i][3]) {
+			if (region[i][0] != -1 && x >= region[i][0] && x <= region[i][2] && y >= region[i][1] && y <= region[i][3]) {
 				return i;
 			}
 		}
@@ -232,23 +232,23 @@ public partial class GamePlay
 	}
 
 	internal static void SetAllRegions() {
-		int num = actlist;
-		while (num != -1) {
-			obj[num][OBJ_REGION] = GetRegion(num);
-			num = obj[num][OBJ_NEXT];
+		int a = actlist;
+		while (a != -1) {
+			obj[a][OBJ_REGION] = GetRegion(a);
+			a = obj[a][OBJ_NEXT];
 		}
 	}
 
 	internal static int GetObjRangeSqd(int a, int b) {
-		int num = obj[a][OBJ_X] - obj[b][OBJ_X] >> 8;
-		int num2 = obj[a][OBJ_Y] - obj[b][OBJ_Y] >> 8;
+		int dx = obj[a][OBJ_X] - obj[b][OBJ_X] >> 8;
+		int dy = obj[a][OBJ_Y] - obj[b][OBJ_Y] >> 8;
 
-		return num * num + num2 * num2;
+		return dx * dx + dy * dy;
 	}
 
 	internal static bool ObjMove(int _ref, int speed, int dir) {
-		int num = obj[_ref][OBJ_X];
-		int num2 = obj[_ref][OBJ_Y];
+		int x = obj[_ref][OBJ_X];
+		int y = obj[_ref][OBJ_Y];
 		int coordHSize = Game.obj_props[obj[_ref][OBJ_TYPE]][OBJPROP_SIZE] << 8;
 		bool result = false;
 
@@ -264,49 +264,49 @@ public partial class GamePlay
 				return true;
 			}
 			speed -= 2048;
-			num = obj[_ref][OBJ_X];
-			num2 = obj[_ref][OBJ_Y];
+			x = obj[_ref][OBJ_X];
+			y = obj[_ref][OBJ_Y];
 		}
 
-		int num3 = Sin(dir) * speed;
-		int num4 = Cos(dir) * speed;
+		int dx = Sin(dir) * speed;
+		int dy = Cos(dir) * speed;
 
-		num += num3 >> 8;
-		int num5;
-		if (num3 > 0) {
-			num5 = num + coordHSize;
-			if (num5 >= map_x_maxcoord) {
-				num = (num5 = obj[_ref][OBJ_X]);
+		x += dx >> 8;
+		int edgex;
+		if (dx > 0) {
+			edgex = x + coordHSize;
+			if (edgex >= map_x_maxcoord) {
+				x = (edgex = obj[_ref][OBJ_X]);
 			}
 		} else {
-			num5 = num - coordHSize;
-			if (num5 < 0) {
-				num = (num5 = obj[_ref][OBJ_X]);
+			edgex = x - coordHSize;
+			if (edgex < 0) {
+				x = (edgex = obj[_ref][OBJ_X]);
 			}
 		}
-		if ((GetTileProp(num5, num2) & TILEPROP_SOLID) != 0) {
-			num = obj[_ref][OBJ_X];
+		if ((GetTileProp(edgex, y) & TILEPROP_SOLID) != 0) {
+			x = obj[_ref][OBJ_X];
 			result = true;
 		}
-		num2 += num4 >> 8;
-		int num6;
-		if (num4 > 0) {
-			num6 = num2 + coordHSize;
-			if (num6 >= map_y_maxcoord) {
-				num2 = (num6 = obj[_ref][OBJ_Y]);
+		y += dy >> 8;
+		int edgey;
+		if (dy > 0) {
+			edgey = y + coordHSize;
+			if (edgey >= map_y_maxcoord) {
+				y = (edgey = obj[_ref][OBJ_Y]);
 			}
 		} else {
-			num6 = num2 - coordHSize;
-			if (num6 < 0) {
-				num2 = (num6 = obj[_ref][OBJ_Y]);
+			edgey = y - coordHSize;
+			if (edgey < 0) {
+				y = (edgey = obj[_ref][OBJ_Y]);
 			}
 		}
-		if ((GetTileProp(num, num6) & TILEPROP_SOLID) != 0) {
-			num2 = obj[_ref][OBJ_Y];
+		if ((GetTileProp(x, edgey) & TILEPROP_SOLID) != 0) {
+			y = obj[_ref][OBJ_Y];
 			result = true;
 		}
-		obj[_ref][OBJ_X] = num;
-		obj[_ref][OBJ_Y] = num2;
+		obj[_ref][OBJ_X] = x;
+		obj[_ref][OBJ_Y] = y;
 
 		obj[_ref][OBJ_FLAGS] |= OBJFLAG_MOVING;
 		if (result) {
@@ -316,16 +316,16 @@ public partial class GamePlay
 	}
 
 	internal static int TurnTowards(int sdir, int tdir, int step) {
-		int num = sdir - tdir;
-		int num2 = 1 << step;
+		int diff = sdir - tdir;
+		int margin = 1 << step;
 
-		if (num >= -num2 && num <= num2) {
+		if (diff >= -margin && diff <= margin) {
 			return tdir;
 		}
-		if (num > 128) {
+		if (diff > 128) {
 			tdir += 256;
 		}
-		if (num < -128) {
+		if (diff < -128) {
 			tdir -= 256;
 		}
 		return (sdir - (sdir >> step) + (tdir >> step) & 255);
