@@ -12,20 +12,20 @@ public partial class GamePlay
 		if ((o[OBJ_FLAGS] & OBJFLAG_ACTIVATED) == 0) {
 			BoxALApplication.DebugOut(0, "Start Bomb: " + a);
 			o[OBJ_FLAGS] |= OBJFLAG_ACTIVATED;
-			int num = 1;
+			int timer = 1;
 			if (o[OBJ_TIMER] > 0) {
-				num = o[OBJ_TIMER];
+				timer = o[OBJ_TIMER];
 			} else {
 				switch (o[OBJ_TYPE]) {
 				case OBJTYPE_BOMB:
-					num = 200;
+					timer = 200;
 					break;
 				case OBJTYPE_BOMB_STICKY:
-					num = 60;
+					timer = 60;
 					break;
 				}
 			}
-			o[OBJ_DIR] = num;
+			o[OBJ_DIR] = timer;
 			o[OBJ_FRAME] = 0;
 		}
 	}
@@ -35,69 +35,69 @@ public partial class GamePlay
 		if (obj[a][OBJ_TYPE] != OBJTYPE_ROBOT) {
 			obj[a][OBJ_FLAGS] |= OBJFLAG_KILL;
 		}
-		int num = o[OBJ_X];
-		int num2 = o[OBJ_Y];
+		int x = o[OBJ_X];
+		int y = o[OBJ_Y];
 
-		camfocus2_x = num;
-		camfocus2_y = num2;
-		int num3 = 4096;
-		Effects.CreateEffect(7, num, num2 - num3 / 2, 0, 0);
+		camfocus2_x = x;
+		camfocus2_y = y;
+		int radius = 4096;
+		Effects.CreateEffect(7, x, y - radius / 2, 0, 0);
 		GoGoRescue.PlaySFX(19);
-		num3 = num3 * 3 / 2;
-		int num4 = num - num3 >> 12;
-		int num5 = num + num3 >> 12;
+		radius = radius * 3 / 2;
+		int tx1 = x - radius >> 12;
+		int tx2 = x + radius >> 12;
 
-		if (num4 < 0) {
-			num4 = 0;
+		if (tx1 < 0) {
+			tx1 = 0;
 		}
-		if (num5 >= map_x_size) {
-			num5 = map_x_size - 1;
+		if (tx2 >= map_x_size) {
+			tx2 = map_x_size - 1;
 		}
-		int num6 = num2 >> 12;
+		int ty = y >> 12;
 
-		for (int i = num6 - 1; i <= num6 + 1; i++) {
+		for (int i = ty - 1; i <= ty + 1; i++) {
 			if (i >= 0 && i < map_y_size) {
-				for (int j = num4; j <= num5; j++) {
-					int num7 = tileprops[j][i];
-					int num8 = num7 & (TILEPROP_WOOD | TILEPROP_GLASS | TILEPROP_CRACKABLE);
+				for (int j = tx1; j <= tx2; j++) {
+					int prop = tileprops[j][i];
+					int type = prop & (TILEPROP_WOOD | TILEPROP_GLASS | TILEPROP_CRACKABLE);
 
-					if (num8 != 0) {
-						int num9 = mapinfo[j][i];
-						if ((num9 & 128) == 0) {
-							CreateDebris(num9, num, num2, num8);
-							ModifyPlatformTiles(num9, true);
-							platforms[num9][0] &= -2;
+					if (type != 0) {
+						int plat = mapinfo[j][i];
+						if ((plat & 128) == 0) {
+							CreateDebris(plat, x, y, type);
+							ModifyPlatformTiles(plat, true);
+							platforms[plat][0] &= -2;
 						}
 					}
 				}
 			}
 		}
-		for (int num10 = actlist; num10 != -1; num10 = obj[num10][OBJ_NEXT]) {
-			if (a != num10
-					&& (obj[num10][OBJ_FLAGS] & OBJFLAG_KILL_BY_BOMB) != 0
-					&& obj[num10][OBJ_STATE] < STATE_DEAD) {
-				int num11 = obj[num10][OBJ_X] - num;
-				if (num11 > -num3 && num11 < num3) {
-					int num12 = obj[num10][OBJ_Y] - num2;
-					if (num12 > -num3 && num12 < num3) {
-						switch (obj[num10][OBJ_TYPE]) {
+		for (int b = actlist; b != -1; b = obj[b][OBJ_NEXT]) {
+			if (a != b
+					&& (obj[b][OBJ_FLAGS] & OBJFLAG_KILL_BY_BOMB) != 0
+					&& obj[b][OBJ_STATE] < STATE_DEAD) {
+				int dx = obj[b][OBJ_X] - x;
+				if (dx > -radius && dx < radius) {
+					int dy = obj[b][OBJ_Y] - y;
+					if (dy > -radius && dy < radius) {
+						switch (obj[b][OBJ_TYPE]) {
 						case OBJTYPE_FIREMAN:
 						case OBJTYPE_TWONK:
 						case OBJTYPE_SCREEB:
 						case OBJTYPE_FUNZEE:
-							SetObjectState(num10, STATE_DEAD, 16);
+							SetObjectState(b, STATE_DEAD, 16);
 							break;
 						case OBJTYPE_ROBOT:
-							SetObjectState(num10, STATE_DEAD, 1);
+							SetObjectState(b, STATE_DEAD, 1);
 							break;
 						case OBJTYPE_BOMB:
 						case OBJTYPE_BOMB_STICKY:
 						case OBJTYPE_CHEMICALS:
-							obj[num10][OBJ_FLAGS] |= OBJFLAG_ACTIVATED;
-							obj[num10][OBJ_DIR] = 0;
+							obj[b][OBJ_FLAGS] |= OBJFLAG_ACTIVATED;
+							obj[b][OBJ_DIR] = 0;
 							break;
 						default:
-							UseUpObject(num10);
+							UseUpObject(b);
 							break;
 						}
 					}
