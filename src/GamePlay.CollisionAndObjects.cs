@@ -675,151 +675,151 @@ public partial class GamePlay
 			if ((obj[a][OBJ_ANIM1_FLAGS] & ANIMFLAG_INVISIBLE) != 0) {
 				return;
 			}
-			int num2 = (obj[a][OBJ_X] >> 8) - sx;
-			int num3 = (obj[a][OBJ_Y] >> 8) - sy;
-			int num4 = (flags & OBJFLAG_XFLIP) != 0 ? 512 : 0;
+			int x = (obj[a][OBJ_X] >> 8) - sx;
+			int y = (obj[a][OBJ_Y] >> 8) - sy;
+			int flip = (flags & OBJFLAG_XFLIP) != 0 ? 512 : 0;
 
 			if ((flags & OBJFLAG_USE_ANIMS) != 0) {
-				Anim_Draw(a, num2, num3, num4);
+				Anim_Draw(a, x, y, flip);
 			} else {
 				switch (obj[a][OBJ_TYPE]) {
 				case OBJTYPE_HAZARD_WATER:
 					if (GoGoRescue.image[25] == null) {
 						g.setColor(-16146722);
-						g.fillRect(0, num3, canvas_width, canvas_height - num3);
+						g.fillRect(0, y, canvas_width, canvas_height - y);
 					} else {
 						g.setColor(630494);
-						g.fillRect(0, num3, canvas_width, canvas_height - num3);
+						g.fillRect(0, y, canvas_width, canvas_height - y);
 						int elementCount = GoGoRescue.image[25].getElementCount();
-						int num5 = obj[a][OBJ_FRAME] + 1;
-						if (num5 >= elementCount) {
-							num5 = 0;
+						int frame = obj[a][OBJ_FRAME] + 1;
+						if (frame >= elementCount) {
+							frame = 0;
 						}
-						obj[a][OBJ_FRAME] = num5;
+						obj[a][OBJ_FRAME] = frame;
 						for (int k = 0; k < canvas_width; k += 32) {
-							GoGoRescue.image[25].drawimage(g, k, num3, num5, 0);
+							GoGoRescue.image[25].drawimage(g, k, y, frame, 0);
 						}
 					}
 					break;
 				case OBJTYPE_HAZARD_FIRE:
 					if (GoGoRescue.image[26] == null) {
 						g.setColor(-829904);
-						g.fillRect(0, 0, num2, canvas_height);
+						g.fillRect(0, 0, x, canvas_height);
 					} else {
-						int num6 = num2 - 8;
+						int edgex = x - 8;
 
-						if (num6 > 0) {
+						if (edgex > 0) {
 							g.setColor(-724236);
-							g.fillRect(0, 0, num6, canvas_height);
+							g.fillRect(0, 0, edgex, canvas_height);
 						}
 						int elementCount2 = GoGoRescue.image[26].getElementCount();
 						int height = GoGoRescue.image[26].getHeight();
-						int num7 = obj[a][OBJ_FRAME] + 1;
-						if (num7 >= elementCount2) {
-							num7 = 0;
+						int frame2 = obj[a][OBJ_FRAME] + 1;
+						if (frame2 >= elementCount2) {
+							frame2 = 0;
 						}
-						obj[a][OBJ_FRAME] = num7;
+						obj[a][OBJ_FRAME] = frame2;
 						for (int l = 0; l < canvas_height; l += height) {
-							GoGoRescue.image[26].drawimage(g, num6, l, num7, 0);
+							GoGoRescue.image[26].drawimage(g, edgex, l, frame2, 0);
 						}
 					}
 					break;
 				case OBJTYPE_EFFECT_ZZ:
 					break;
 				case OBJTYPE_EFFECT_LETTER:
-					GoGoRescue.hfont[1].drawString(g, BoxFont.Substring(scream, obj[a][OBJ_FRAME], obj[a][OBJ_FRAME] + 1), num2, num3, 33);
+					GoGoRescue.hfont[1].drawString(g, BoxFont.Substring(scream, obj[a][OBJ_FRAME], obj[a][OBJ_FRAME] + 1), x, y, 33);
 					break;
 				case OBJTYPE_EFFECT_DIGITS:
-					GoGoRescue.hfont[1].drawString(g, string.Concat(obj[a][OBJ_SUBTYPE]), num2, num3, 33);
+					GoGoRescue.hfont[1].drawString(g, string.Concat(obj[a][OBJ_SUBTYPE]), x, y, 33);
 					break;
 				case OBJTYPE_EFFECT_TXT:
 					obj[a][OBJ_Y] -= 256;
 					obj[a][OBJ_X] += 64;
-					int num8 = obj[a][OBJ_FRAME];
-					GoGoRescue.hfont[0].drawString(g, tempString[num8], num2, num3, 36, false);
+					int id = obj[a][OBJ_FRAME];
+					GoGoRescue.hfont[0].drawString(g, tempString[id], x, y, 36, false);
 					obj[a][OBJ_COUNT]++;
 					if (obj[a][OBJ_COUNT] >= 8) {
 						obj[a][OBJ_FLAGS] |= OBJFLAG_KILL;
-						tempString_deallocate(num8);
+						tempString_deallocate(id);
 					}
 					break;
 				case OBJTYPE_TRAJ_LINE:
 					if (obj[a][OBJ_STATE] != 0) {
-						int num9 = -cycle & 3;
-						int num10 = obj[trajectory_line][OBJ_X];
-						int num11 = obj[trajectory_line][OBJ_Y];
-						int num12 = obj[trajectory_line][OBJ_SPEED_X];
-						int num13 = obj[trajectory_line][OBJ_SPEED_Y];
-						int num14 = obj[trajectory_line][OBJ_FLAGS];
-						int num15 = obj[trajectory_line][OBJ_COUNT];
+						int dot = -cycle & 3;
+						int oldx = obj[trajectory_line][OBJ_X];
+						int oldy = obj[trajectory_line][OBJ_Y];
+						int oldsx = obj[trajectory_line][OBJ_SPEED_X];
+						int oldsy = obj[trajectory_line][OBJ_SPEED_Y];
+						int oldflags = obj[trajectory_line][OBJ_FLAGS];
+						int count = obj[trajectory_line][OBJ_COUNT];
 						obj[trajectory_line][OBJ_MAX_Y] = obj[trajectory_line][OBJ_Y];
 						throw_result = 0;
-						bool flag = false;
-						int num16 = 0;
+						bool done = false;
+						int steps = 0;
 
-						while (!flag) {
-							bool flag2 = ProgressThrow(trajectory_line);
-							num16++;
-							if ((num9++ & 3) == 0) {
-								DrawTrajectoryDot(num16 <= num15);
+						while (!done) {
+							bool flying = ProgressThrow(trajectory_line);
+							steps++;
+							if ((dot++ & 3) == 0) {
+								DrawTrajectoryDot(steps <= count);
 							}
 							if (obj[trajectory_line][OBJ_STATE] == STATE_AIMING) {
-								if (num16 > obj[trajectory_line][OBJ_FRAME] && num16 <= num15) {
-									int num17 = -1;
-									if (!flag2) {
-										flag = true;
+								if (steps > obj[trajectory_line][OBJ_FRAME] && steps <= count) {
+									int tgt = -1;
+									if (!flying) {
+										done = true;
 										obj[trajectory_line][OBJ_SUBTYPE] = throw_result;
 									} else {
-										int num18 = -1;
-										bool flag3 = false;
-										int num19 = obj[trajectory_line][OBJ_CARRY_TYPE];
-										if (num19 == OBJTYPE_DOOR_KEY) {
-											num18 = OBJTYPE_DOOR;
-										} else if (num19 == OBJTYPE_EXTINGUISHER) {
-											num18 = OBJTYPE_FIRE;
-										} else if ((Game.obj_props[num19][OBJPROP_FLAGS] & OBJFLAG_DARWIN) != 0) {
-											flag3 = true;
-											num18 = OBJTYPE_FIRE;
+										int ttype = -1;
+										bool darwin = false;
+										int ctype = obj[trajectory_line][OBJ_CARRY_TYPE];
+										if (ctype == OBJTYPE_DOOR_KEY) {
+											ttype = OBJTYPE_DOOR;
+										} else if (ctype == OBJTYPE_EXTINGUISHER) {
+											ttype = OBJTYPE_FIRE;
+										} else if ((Game.obj_props[ctype][OBJPROP_FLAGS] & OBJFLAG_DARWIN) != 0) {
+											darwin = true;
+											ttype = OBJTYPE_FIRE;
 										}
-										int num20 = obj[a][OBJ_X];
-										int num21 = obj[a][OBJ_Y];
-										int num22 = Game.obj_props[num19][OBJPROP_SIZE];
-										int num23 = Game.obj_props[num19][OBJPROP_HEIGHT];
+										int ax = obj[a][OBJ_X];
+										int ay = obj[a][OBJ_Y];
+										int csize = Game.obj_props[ctype][OBJPROP_SIZE];
+										int cheight = Game.obj_props[ctype][OBJPROP_HEIGHT];
 										for (int j = actlist; j != -1; j = obj[j][OBJ_NEXT]) {
 											int[] o = obj[j];
-											int num24 = o[OBJ_TYPE];
-											if (flag3 && (num24 == OBJTYPE_HAZARD_FIRE || num24 == OBJTYPE_HAZARD_WATER)) {
-												if (num24 == OBJTYPE_HAZARD_WATER) {
-													if (num21 > o[OBJ_Y]) {
+											int type = o[OBJ_TYPE];
+											if (darwin && (type == OBJTYPE_HAZARD_FIRE || type == OBJTYPE_HAZARD_WATER)) {
+												if (type == OBJTYPE_HAZARD_WATER) {
+													if (ay > o[OBJ_Y]) {
 														throw_result = 9;
-														flag = true;
+														done = true;
 													}
-												} else if (num24 == OBJTYPE_HAZARD_FIRE && num20 < o[OBJ_X]) {
+												} else if (type == OBJTYPE_HAZARD_FIRE && ax < o[OBJ_X]) {
 													throw_result = 9;
-													flag = true;
+													done = true;
 												}
 											}
 											if ((o[OBJ_FLAGS] & OBJFLAG_NOCOL) == 0) {
-												if (num24 == OBJTYPE_FIREMAN || num24 == num18) {
-													int num25 = o[OBJ_X];
-													int num26 = o[OBJ_Y];
-													int num27 = num22 + Game.obj_props[num24][OBJPROP_SIZE] << 8;
-													int num28 = num20 - num25;
-													if (num28 > -num27 && num28 < num27 && num26 > num21 - num23) {
-														int num29 = Game.obj_props[num24][OBJPROP_HEIGHT] << 8;
-														if (num21 > num26 - num29) {
-															if (num24 == OBJTYPE_FIREMAN) {
+												if (type == OBJTYPE_FIREMAN || type == ttype) {
+													int ox = o[OBJ_X];
+													int oy = o[OBJ_Y];
+													int w = csize + Game.obj_props[type][OBJPROP_SIZE] << 8;
+													int dx = ax - ox;
+													if (dx > -w && dx < w && oy > ay - cheight) {
+														int h = Game.obj_props[type][OBJPROP_HEIGHT] << 8;
+														if (ay > oy - h) {
+															if (type == OBJTYPE_FIREMAN) {
 																if (j == obj[trajectory_line][OBJ_TARGET] || (o[OBJ_STATE] != STATE_NORMAL && o[OBJ_STATE] != STATE_SLEEPING && o[OBJ_STATE] != STATE_COMATOSE)) {
 																	continue;
 																}
 																throw_result = 4;
-															} else if ((Game.obj_props[num19][OBJPROP_FLAGS] & OBJFLAG_DARWIN) != 0) {
+															} else if ((Game.obj_props[ctype][OBJPROP_FLAGS] & OBJFLAG_DARWIN) != 0) {
 																throw_result = 9;
 															} else {
 																throw_result = 5;
 															}
-															num17 = j;
-															flag = true;
+															tgt = j;
+															done = true;
 															break;
 														}
 													}
@@ -827,31 +827,31 @@ public partial class GamePlay
 											}
 										}
 									}
-									obj[trajectory_line][OBJ_FRAME] = num16;
-									if (flag) {
+									obj[trajectory_line][OBJ_FRAME] = steps;
+									if (done) {
 										obj[trajectory_line][OBJ_SUBTYPE] = throw_result;
-										obj[trajectory_line][OBJ_COUNT] = num16;
+										obj[trajectory_line][OBJ_COUNT] = steps;
 										obj[trajectory_line][OBJ_STATE] = 10;
-										throw_target = num17;
+										throw_target = tgt;
 										if (throw_target != -1) {
-											throw_targetState = obj[num17][OBJ_STATE];
+											throw_targetState = obj[tgt][OBJ_STATE];
 										}
 									}
 								}
-							} else if (num16 >= num15) {
+							} else if (steps >= count) {
 								throw_result = obj[trajectory_line][OBJ_SUBTYPE];
 
 								if (throw_result != 0) {
-									int num30 = (obj[trajectory_line][OBJ_X] >> 8) - scrollx;
-									int num31 = (obj[trajectory_line][OBJ_Y] >> 8) - scrolly;
+									int endx = (obj[trajectory_line][OBJ_X] >> 8) - scrollx;
+									int endy = (obj[trajectory_line][OBJ_Y] >> 8) - scrolly;
 									aimend_x = obj[trajectory_line][OBJ_X];
 									aimend_y = obj[trajectory_line][OBJ_Y];
-									int num32 = cycle >> 2 & 1;
+									int blink = cycle >> 2 & 1;
 
 									if (throw_result >= 8) {
-										GoGoRescue.image[53].drawimage(g, num30, num31, num32, 0);
+										GoGoRescue.image[53].drawimage(g, endx, endy, blink, 0);
 									} else if (throw_result >= 4) {
-										GoGoRescue.image[54].drawimage(g, num30, num31, num32, 0);
+										GoGoRescue.image[54].drawimage(g, endx, endy, blink, 0);
 									} else {
 										DrawTrajectoryDot(true);
 									}
@@ -859,46 +859,46 @@ public partial class GamePlay
 										obj[trajectory_line][OBJ_STATE] = 0;
 									}
 								}
-								flag = true;
+								done = true;
 							}
-							if (!flag2) {
-								flag = true;
+							if (!flying) {
+								done = true;
 							}
-							if (num16 >= num15 + trajline_extra) {
-								flag = true;
+							if (steps >= count + trajline_extra) {
+								done = true;
 							}
 						}
-						obj[trajectory_line][OBJ_X] = num10;
-						obj[trajectory_line][OBJ_Y] = num11;
-						obj[trajectory_line][OBJ_SPEED_X] = num12;
-						obj[trajectory_line][OBJ_SPEED_Y] = num13;
-						obj[trajectory_line][OBJ_FLAGS] = num14;
+						obj[trajectory_line][OBJ_X] = oldx;
+						obj[trajectory_line][OBJ_Y] = oldy;
+						obj[trajectory_line][OBJ_SPEED_X] = oldsx;
+						obj[trajectory_line][OBJ_SPEED_Y] = oldsy;
+						obj[trajectory_line][OBJ_FLAGS] = oldflags;
 					}
 					break;
 				}
 			}
 			if ((obj[a][OBJ_FLAGS] & OBJFLAG_DRAW_ID) != 0) {
-				int num33;
-				int num34;
+				int ix;
+				int iy;
 				switch (obj[a][OBJ_TYPE]) {
 				case OBJTYPE_SECURITY_SHUTTER_VERT:
-					num33 = num2 + 1;
-					num34 = num3 - 41;
+					ix = x + 1;
+					iy = y - 41;
 					break;
 				case OBJTYPE_SECURITY_SHUTTER_HORI:
-					num33 = num2 - 26;
-					num34 = num3 - 8;
+					ix = x - 26;
+					iy = y - 8;
 					break;
 				case OBJTYPE_SECURITY_SHUTTER_HORI_R:
-					num33 = num2 + 27;
-					num34 = num3 - 8;
+					ix = x + 27;
+					iy = y - 8;
 					break;
 				default:
-					num33 = num2 + 1;
-					num34 = num3 + 7;
+					ix = x + 1;
+					iy = y + 7;
 					break;
 				}
-				GoGoRescue.image[56].draw(g, num33, num34, obj[a][OBJ_FRAME], 0);
+				GoGoRescue.image[56].draw(g, ix, iy, obj[a][OBJ_FRAME], 0);
 			}
 		} catch (Exception ex) {
 			BoxALApplication.DebugOut(0, "DisplayObject:" + ex);
@@ -916,23 +916,23 @@ public partial class GamePlay
 			bubbleCycle = 0;
 		}
 		if (tcAiming) {
-			int num = 0;
+			int flip = 0;
 
 			if ((obj[active][OBJ_FLAGS] & OBJFLAG_XFLIP) == 0) {
-				num = 512;
+				flip = 512;
 			}
-			int num4 = (obj[active][OBJ_X] >> 8) - sx;
-			int num5 = (obj[active][OBJ_Y] >> 8) - sy;
+			int x = (obj[active][OBJ_X] >> 8) - sx;
+			int y = (obj[active][OBJ_Y] >> 8) - sy;
 
-			GoGoRescue.image[59].draw(g, num4, num5 - 16, 0, num);
-			int num6 = obj[active][OBJ_DIR];
+			GoGoRescue.image[59].draw(g, x, y - 16, 0, flip);
+			int angle = obj[active][OBJ_DIR];
 
-			if (num6 > 64) {
-				num6 = 128 - num6;
+			if (angle > 64) {
+				angle = 128 - angle;
 			}
-			num6 <<= 4;
-			Effects.CalcSin(num6);
-			Effects.CalcSin(1024 - num6);
+			angle <<= 4;
+			Effects.CalcSin(angle);
+			Effects.CalcSin(1024 - angle);
 		}
 		for (int i = 5; i >= 0; i--) {
 			drawBubble(i);
