@@ -333,47 +333,47 @@ public partial class GamePlay
 
 	internal static void ObjObjCollision() {
 		dont_climb = false;
-		int num = actlist;
+		int a = actlist;
 
-		while (num != -1) {
-			if ((obj[num][OBJ_FLAGS] & OBJFLAG_NOCOL) != 0) {
-				num = obj[num][OBJ_NEXT];
+		while (a != -1) {
+			if ((obj[a][OBJ_FLAGS] & OBJFLAG_NOCOL) != 0) {
+				a = obj[a][OBJ_NEXT];
 			} else {
-				for (int i = obj[num][OBJ_NEXT]; i != -1; i = obj[i][OBJ_NEXT]) {
+				for (int i = obj[a][OBJ_NEXT]; i != -1; i = obj[i][OBJ_NEXT]) {
 					if ((obj[i][OBJ_FLAGS] & OBJFLAG_NOCOL) == 0) {
-						int num2 = obj[num][OBJ_X];
-						int num3 = obj[num][OBJ_Y];
-						int num4 = obj[i][OBJ_X];
-						int num5 = obj[i][OBJ_Y];
-						int num6 = Game.obj_props[obj[num][OBJ_TYPE]][OBJPROP_SIZE] + Game.obj_props[obj[i][OBJ_TYPE]][OBJPROP_SIZE] << 8;
-						int num7 = Game.obj_props[obj[num][OBJ_TYPE]][OBJPROP_HEIGHT] << 8;
-						int num8 = Game.obj_props[obj[i][OBJ_TYPE]][OBJPROP_HEIGHT] << 8;
-						if (obj[num][OBJ_STATE] == STATE_CARRIED) {
-							int num9 = obj[num][OBJ_CARRY_LINK];
-							num2 = obj[num9][OBJ_X];
-							num3 = obj[num9][OBJ_Y];
-							num6 += 1280;
+						int ax = obj[a][OBJ_X];
+						int ay = obj[a][OBJ_Y];
+						int ix = obj[i][OBJ_X];
+						int iy = obj[i][OBJ_Y];
+						int w = Game.obj_props[obj[a][OBJ_TYPE]][OBJPROP_SIZE] + Game.obj_props[obj[i][OBJ_TYPE]][OBJPROP_SIZE] << 8;
+						int ah = Game.obj_props[obj[a][OBJ_TYPE]][OBJPROP_HEIGHT] << 8;
+						int ih = Game.obj_props[obj[i][OBJ_TYPE]][OBJPROP_HEIGHT] << 8;
+						if (obj[a][OBJ_STATE] == STATE_CARRIED) {
+							int owner = obj[a][OBJ_CARRY_LINK];
+							ax = obj[owner][OBJ_X];
+							ay = obj[owner][OBJ_Y];
+							w += 1280;
 						}
 						if (obj[i][OBJ_STATE] == STATE_CARRIED) {
-							int num10 = obj[i][OBJ_CARRY_LINK];
-							num4 = obj[num10][OBJ_X];
-							num5 = obj[num10][OBJ_Y];
-							num6 += 1280;
+							int owner = obj[i][OBJ_CARRY_LINK];
+							ix = obj[owner][OBJ_X];
+							iy = obj[owner][OBJ_Y];
+							w += 1280;
 						}
-						int num11 = num2 - num4;
-						if (num11 > -num6 && num11 < num6 && num3 > num5 - num8 && num5 > num3 - num7) {
+						int dx = ax - ix;
+						if (dx > -w && dx < w && ay > iy - ih && iy > ay - ah) {
 							int num12;
 							int num13;
-							if (obj[num][OBJ_TYPE] < obj[i][OBJ_TYPE]) {
-								num12 = num;
+							if (obj[a][OBJ_TYPE] < obj[i][OBJ_TYPE]) {
+								num12 = a;
 								num13 = i;
 							} else {
 								num12 = i;
-								num13 = num;
+								num13 = a;
 							}
-							int num14 = obj[num12][OBJ_TYPE];
+							int type = obj[num12][OBJ_TYPE];
 
-							switch (num14) {
+							switch (type) {
 							case OBJTYPE_FIREMAN:
 								if ((obj[num13][OBJ_FLAGS] & OBJFLAG_CAN_PICKUP) != 0) {
 									if (obj[num12][OBJ_STATE] == STATE_NORMAL || obj[num12][OBJ_STATE] == STATE_SLEEPING) {
@@ -393,11 +393,11 @@ public partial class GamePlay
 												}
 												PickupObject(num12, num13);
 												if ((obj[num13][OBJ_FLAGS] & OBJFLAG_DARWIN) != 0) {
-													AddGrunt(num, 166);
+													AddGrunt(a, 166);
 												}
 											}
 										} else if (num12 == active) {
-											int num15 = num3 - num5;
+											int num15 = ay - iy;
 											if (num15 < 0) {
 												num15 = -num15;
 											}
@@ -487,7 +487,7 @@ public partial class GamePlay
 											&& obj[num12][OBJ_STATE] == STATE_NORMAL
 											&& obj[num12][OBJ_CARRY_TYPE] == 0
 											&& obj[num13][OBJ_STATE] == STATE_NORMAL) {
-										int num19 = num3 - num5;
+										int num19 = ay - iy;
 
 										if (num19 < 0) {
 											num19 = -num19;
@@ -620,7 +620,7 @@ public partial class GamePlay
 								StartBombTicking(num13);
 								if (obj[num12][OBJ_TYPE] == OBJTYPE_PACHINKO) {
 									addScore(500);
-									int num28 = AddObject(OBJTYPE_EFFECT_DIGITS, obj[num][OBJ_X], obj[num][OBJ_Y] - 2560);
+									int num28 = AddObject(OBJTYPE_EFFECT_DIGITS, obj[a][OBJ_X], obj[a][OBJ_Y] - 2560);
 									obj[num28][OBJ_SUBTYPE] = 500;
 									obj[num12][OBJ_STATE] = STATE_FLYING;
 									obj[num12][OBJ_SPEED_Y] = -1280;
@@ -636,7 +636,7 @@ public partial class GamePlay
 							} else if (obj[num13][OBJ_TYPE] == OBJTYPE_COIN && obj[num13][OBJ_STATE] != STATE_DEAD) {
 								SetObjectState(num13, STATE_DEAD, 1);
 								obj[num13][OBJ_FLAGS] |= OBJFLAG_NOCOL;
-								int num29 = AddObject(OBJTYPE_EFFECT_DIGITS, obj[num][OBJ_X], obj[num][OBJ_Y] - 2560);
+								int num29 = AddObject(OBJTYPE_EFFECT_DIGITS, obj[a][OBJ_X], obj[a][OBJ_Y] - 2560);
 								obj[num29][OBJ_SUBTYPE] = coin_value;
 								addScore(coin_value);
 								coin_value += 10;
@@ -644,7 +644,7 @@ public partial class GamePlay
 						}
 					}
 				}
-				num = obj[num][OBJ_NEXT];
+				a = obj[a][OBJ_NEXT];
 			}
 		}
 	}
