@@ -397,23 +397,23 @@ public partial class GamePlay
 												}
 											}
 										} else if (num12 == active) {
-											int num15 = ay - iy;
-											if (num15 < 0) {
-												num15 = -num15;
+											int dy = ay - iy;
+											if (dy < 0) {
+												dy = -dy;
 											}
-											if (num15 <= 512 && (obj[num13][OBJ_STATE] == STATE_CARRYING || obj[num13][OBJ_STATE] == STATE_NORMAL)) {
+											if (dy <= 512 && (obj[num13][OBJ_STATE] == STATE_CARRYING || obj[num13][OBJ_STATE] == STATE_NORMAL)) {
 												dont_climb = true;
-												bool flag2 = (GoGoRescue.dbkeys & GKEY_DIR_UP) != 0;
+												bool pressed = (GoGoRescue.dbkeys & GKEY_DIR_UP) != 0;
 
 												showBubble(0, active, 1);
 												if (bubbleTapped(0)) {
-													flag2 = true;
+													pressed = true;
 												}
-												if (flag2) {
+												if (pressed) {
 													BoxALApplication.DebugOut(0, "Pickup Object");
-													int num16 = DropObject(num13);
-													if (num16 != -1) {
-														PickupObject(num12, num16);
+													int carried = DropObject(num13);
+													if (carried != -1) {
+														PickupObject(num12, carried);
 													} else {
 														PickupObject(num12, num13);
 													}
@@ -454,14 +454,14 @@ public partial class GamePlay
 									}
 								}
 								if (obj[num13][OBJ_TYPE] == OBJTYPE_TELEPORTER && (obj[num12][OBJ_STATE] == STATE_NORMAL || obj[num12][OBJ_STATE] == STATE_CARRYING) && num12 == active) {
-									bool flag3 = (GoGoRescue.dbkeys & GKEY_DIR_UP) != 0;
+									bool pressed = (GoGoRescue.dbkeys & GKEY_DIR_UP) != 0;
 									showBubble(5, active, 3);
 									if (bubbleTapped(5)) {
-										flag3 = true;
+										pressed = true;
 									}
-									if (flag3) {
-										int num17 = obj[num13][OBJ_TARGET];
-										if (num17 != -1) {
+									if (pressed) {
+										int dest = obj[num13][OBJ_TARGET];
+										if (dest != -1) {
 											GoGoRescue.dbkeys &= ~GKEY_DIR_UP;
 											obj[num12][OBJ_ANIM1_FLAGS] |= ANIMFLAG_FREEZE_MOVEMENT;
 											SetObjectState(num13, STATE_TELEPORT_FROM, 1);
@@ -470,8 +470,8 @@ public partial class GamePlay
 									}
 								}
 								if (obj[num13][OBJ_TYPE] == OBJTYPE_ROBOT) {
-									int num18 = obj[num13][OBJ_STATE];
-									if (num18 == STATE_NORMAL || num18 == STATE_CHASING) {
+									int state = obj[num13][OBJ_STATE];
+									if (state == STATE_NORMAL || state == STATE_CHASING) {
 										SetObjectState(num12, STATE_DEAD, 18);
 										SetObjectState(num13, STATE_ATTACKING, 7);
 									}
@@ -487,12 +487,12 @@ public partial class GamePlay
 											&& obj[num12][OBJ_STATE] == STATE_NORMAL
 											&& obj[num12][OBJ_CARRY_TYPE] == 0
 											&& obj[num13][OBJ_STATE] == STATE_NORMAL) {
-										int num19 = ay - iy;
+										int dy = ay - iy;
 
-										if (num19 < 0) {
-											num19 = -num19;
+										if (dy < 0) {
+											dy = -dy;
 										}
-										if (num19 <= 512) {
+										if (dy <= 512) {
 											PickupObject(num12, num13);
 										}
 									}
@@ -511,8 +511,8 @@ public partial class GamePlay
 										SetObjectState(num12, STATE_EXITING, 1);
 										obj[num12][OBJ_TARGET] = num13;
 										if (active != -1) {
-											int num21 = (obj[num12][OBJ_X] >= obj[active][OBJ_X]) ? 0 : OBJFLAG_XFLIP;
-											obj[num12][OBJ_FLAGS] = ((obj[num12][OBJ_FLAGS] & ~OBJFLAG_XFLIP) | num21);
+											int flip = (obj[num12][OBJ_X] >= obj[active][OBJ_X]) ? 0 : OBJFLAG_XFLIP;
+											obj[num12][OBJ_FLAGS] = ((obj[num12][OBJ_FLAGS] & ~OBJFLAG_XFLIP) | flip);
 										}
 										SetObjectState(num13, STATE_EXITING, 1);
 										gameflags |= GFLAG_DARWIN_EXITING;
@@ -562,8 +562,8 @@ public partial class GamePlay
 									break;
 								case OBJTYPE_ROBOT:
 								{
-									int num23 = obj[num13][OBJ_STATE];
-									if (num23 == STATE_NORMAL || num23 == STATE_CHASING) {
+									int state = obj[num13][OBJ_STATE];
+									if (state == STATE_NORMAL || state == STATE_CHASING) {
 										SetObjectState(num12, STATE_DEAD, 18);
 										SetObjectState(num13, STATE_ATTACKING, 7);
 									}
