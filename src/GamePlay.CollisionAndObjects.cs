@@ -362,46 +362,46 @@ public partial class GamePlay
 						}
 						int dx = ax - ix;
 						if (dx > -w && dx < w && ay > iy - ih && iy > ay - ah) {
-							int num12;
-							int num13;
+							int lo;
+							int hi;
 							if (obj[a][OBJ_TYPE] < obj[i][OBJ_TYPE]) {
-								num12 = a;
-								num13 = i;
+								lo = a;
+								hi = i;
 							} else {
-								num12 = i;
-								num13 = a;
+								lo = i;
+								hi = a;
 							}
-							int type = obj[num12][OBJ_TYPE];
+							int type = obj[lo][OBJ_TYPE];
 
 							switch (type) {
 							case OBJTYPE_FIREMAN:
-								if ((obj[num13][OBJ_FLAGS] & OBJFLAG_CAN_PICKUP) != 0) {
-									if (obj[num12][OBJ_STATE] == STATE_NORMAL || obj[num12][OBJ_STATE] == STATE_SLEEPING) {
-										if (obj[num13][OBJ_STATE] == STATE_FLYING && obj[num13][OBJ_Y] < obj[num12][OBJ_Y]) {
+								if ((obj[hi][OBJ_FLAGS] & OBJFLAG_CAN_PICKUP) != 0) {
+									if (obj[lo][OBJ_STATE] == STATE_NORMAL || obj[lo][OBJ_STATE] == STATE_SLEEPING) {
+										if (obj[hi][OBJ_STATE] == STATE_FLYING && obj[hi][OBJ_Y] < obj[lo][OBJ_Y]) {
 											bool flag = true;
-											if (obj[num13][OBJ_TARGET] == num12 && (obj[num13][OBJ_FLAGS] & OBJFLAG_DONT_CATCH_ME) != 0) {
+											if (obj[hi][OBJ_TARGET] == lo && (obj[hi][OBJ_FLAGS] & OBJFLAG_DONT_CATCH_ME) != 0) {
 												flag = false;
 											}
 											if (flag) {
 												BoxALApplication.DebugOut(0, "Catch Object");
-												if (num12 == active) {
+												if (lo == active) {
 													dont_climb = true;
 												}
 												if ((GoGoRescue.keys & GKEY_ANY_DIR) == 0) {
-													active = num12;
+													active = lo;
 													active_dir = 0;
 												}
-												PickupObject(num12, num13);
-												if ((obj[num13][OBJ_FLAGS] & OBJFLAG_DARWIN) != 0) {
+												PickupObject(lo, hi);
+												if ((obj[hi][OBJ_FLAGS] & OBJFLAG_DARWIN) != 0) {
 													AddGrunt(a, 166);
 												}
 											}
-										} else if (num12 == active) {
+										} else if (lo == active) {
 											int dy = ay - iy;
 											if (dy < 0) {
 												dy = -dy;
 											}
-											if (dy <= 512 && (obj[num13][OBJ_STATE] == STATE_CARRYING || obj[num13][OBJ_STATE] == STATE_NORMAL)) {
+											if (dy <= 512 && (obj[hi][OBJ_STATE] == STATE_CARRYING || obj[hi][OBJ_STATE] == STATE_NORMAL)) {
 												dont_climb = true;
 												bool pressed = (GoGoRescue.dbkeys & GKEY_DIR_UP) != 0;
 
@@ -411,14 +411,14 @@ public partial class GamePlay
 												}
 												if (pressed) {
 													BoxALApplication.DebugOut(0, "Pickup Object");
-													int carried = DropObject(num13);
+													int carried = DropObject(hi);
 													if (carried != -1) {
-														PickupObject(num12, carried);
+														PickupObject(lo, carried);
 													} else {
-														PickupObject(num12, num13);
+														PickupObject(lo, hi);
 													}
-													if (obj[num13][OBJ_TYPE] == OBJTYPE_BOMB) {
-														StartBombTicking(num13);
+													if (obj[hi][OBJ_TYPE] == OBJTYPE_BOMB) {
+														StartBombTicking(hi);
 													}
 													GoGoRescue.dbkeys = 0;
 												}
@@ -426,146 +426,146 @@ public partial class GamePlay
 										}
 									}
 								}
-								if (obj[num13][OBJ_TYPE] == OBJTYPE_FIRE) {
-									if (obj[num13][OBJ_STATE] == STATE_NORMAL) {
-										if (obj[num12][OBJ_STATE] == STATE_FLYING) {
-											Effects.CreateEffect(7, obj[num12][OBJ_X], obj[num13][OBJ_Y], 0, 0);
-											SetObjectState(num12, STATE_DEAD, 16);
-											SetAnimation(num13, 4);
+								if (obj[hi][OBJ_TYPE] == OBJTYPE_FIRE) {
+									if (obj[hi][OBJ_STATE] == STATE_NORMAL) {
+										if (obj[lo][OBJ_STATE] == STATE_FLYING) {
+											Effects.CreateEffect(7, obj[lo][OBJ_X], obj[hi][OBJ_Y], 0, 0);
+											SetObjectState(lo, STATE_DEAD, 16);
+											SetAnimation(hi, 4);
 										}
-										if (obj[num12][OBJ_STATE] == STATE_CLIMBING) {
-											if (obj[num12][OBJ_Y] > obj[num13][OBJ_Y]) {
-												obj[num12][OBJ_Y] += 768;
+										if (obj[lo][OBJ_STATE] == STATE_CLIMBING) {
+											if (obj[lo][OBJ_Y] > obj[hi][OBJ_Y]) {
+												obj[lo][OBJ_Y] += 768;
 											} else {
-												obj[num12][OBJ_Y] -= 768;
+												obj[lo][OBJ_Y] -= 768;
 											}
 										}
-										if (obj[num12][OBJ_STATE] != STATE_DEAD) {
-											if ((obj[num12][OBJ_FLAGS] & OBJFLAG_XFLIP) == 0) {
-												MoveSideways(num12, true, -1024);
+										if (obj[lo][OBJ_STATE] != STATE_DEAD) {
+											if ((obj[lo][OBJ_FLAGS] & OBJFLAG_XFLIP) == 0) {
+												MoveSideways(lo, true, -1024);
 											} else {
-												MoveSideways(num12, true, 1024);
+												MoveSideways(lo, true, 1024);
 											}
 										}
 									}
-									if (obj[num13][OBJ_STATE] == STATE_FLYING) {
-										Effects.CreateEffect(7, obj[num12][OBJ_X], obj[num13][OBJ_Y], 0, 0);
-										SetObjectState(num12, STATE_DEAD, 16);
+									if (obj[hi][OBJ_STATE] == STATE_FLYING) {
+										Effects.CreateEffect(7, obj[lo][OBJ_X], obj[hi][OBJ_Y], 0, 0);
+										SetObjectState(lo, STATE_DEAD, 16);
 									}
 								}
-								if (obj[num13][OBJ_TYPE] == OBJTYPE_TELEPORTER && (obj[num12][OBJ_STATE] == STATE_NORMAL || obj[num12][OBJ_STATE] == STATE_CARRYING) && num12 == active) {
+								if (obj[hi][OBJ_TYPE] == OBJTYPE_TELEPORTER && (obj[lo][OBJ_STATE] == STATE_NORMAL || obj[lo][OBJ_STATE] == STATE_CARRYING) && lo == active) {
 									bool pressed = (GoGoRescue.dbkeys & GKEY_DIR_UP) != 0;
 									showBubble(5, active, 3);
 									if (bubbleTapped(5)) {
 										pressed = true;
 									}
 									if (pressed) {
-										int dest = obj[num13][OBJ_TARGET];
+										int dest = obj[hi][OBJ_TARGET];
 										if (dest != -1) {
 											GoGoRescue.dbkeys &= ~GKEY_DIR_UP;
-											obj[num12][OBJ_ANIM1_FLAGS] |= ANIMFLAG_FREEZE_MOVEMENT;
-											SetObjectState(num13, STATE_TELEPORT_FROM, 1);
-											obj[num13][OBJ_CARRY_LINK] = num12;
+											obj[lo][OBJ_ANIM1_FLAGS] |= ANIMFLAG_FREEZE_MOVEMENT;
+											SetObjectState(hi, STATE_TELEPORT_FROM, 1);
+											obj[hi][OBJ_CARRY_LINK] = lo;
 										}
 									}
 								}
-								if (obj[num13][OBJ_TYPE] == OBJTYPE_ROBOT) {
-									int state = obj[num13][OBJ_STATE];
+								if (obj[hi][OBJ_TYPE] == OBJTYPE_ROBOT) {
+									int state = obj[hi][OBJ_STATE];
 									if (state == STATE_NORMAL || state == STATE_CHASING) {
-										SetObjectState(num12, STATE_DEAD, 18);
-										SetObjectState(num13, STATE_ATTACKING, 7);
+										SetObjectState(lo, STATE_DEAD, 18);
+										SetObjectState(hi, STATE_ATTACKING, 7);
 									}
 								}
 								break;
 							case OBJTYPE_TWONK:
 							case OBJTYPE_SCREEB:
 							case OBJTYPE_FUNZEE:
-								switch (obj[num13][OBJ_TYPE]) {
+								switch (obj[hi][OBJ_TYPE]) {
 								case OBJTYPE_EXTINGUISHER:
 								case OBJTYPE_DOOR_KEY:
-									if (obj[num12][OBJ_TYPE] == OBJTYPE_FUNZEE
-											&& obj[num12][OBJ_STATE] == STATE_NORMAL
-											&& obj[num12][OBJ_CARRY_TYPE] == 0
-											&& obj[num13][OBJ_STATE] == STATE_NORMAL) {
+									if (obj[lo][OBJ_TYPE] == OBJTYPE_FUNZEE
+											&& obj[lo][OBJ_STATE] == STATE_NORMAL
+											&& obj[lo][OBJ_CARRY_TYPE] == 0
+											&& obj[hi][OBJ_STATE] == STATE_NORMAL) {
 										int dy = ay - iy;
 
 										if (dy < 0) {
 											dy = -dy;
 										}
 										if (dy <= 512) {
-											PickupObject(num12, num13);
+											PickupObject(lo, hi);
 										}
 									}
 									break;
 								case OBJTYPE_TELEPORTER:
-									if (obj[num12][OBJ_TYPE] == OBJTYPE_FUNZEE && obj[num12][OBJ_STATE] == STATE_NORMAL && obj[num12][OBJ_COUNT] > 6 && obj[num13][OBJ_STATE] == STATE_NORMAL) {
+									if (obj[lo][OBJ_TYPE] == OBJTYPE_FUNZEE && obj[lo][OBJ_STATE] == STATE_NORMAL && obj[lo][OBJ_COUNT] > 6 && obj[hi][OBJ_STATE] == STATE_NORMAL) {
 										GoGoRescue.dbkeys &= ~GKEY_DIR_UP;
-										obj[num12][OBJ_ANIM1_FLAGS] |= ANIMFLAG_FREEZE_MOVEMENT;
-										SetObjectState(num13, STATE_TELEPORT_FROM, 1);
-										obj[num13][OBJ_CARRY_LINK] = num12;
+										obj[lo][OBJ_ANIM1_FLAGS] |= ANIMFLAG_FREEZE_MOVEMENT;
+										SetObjectState(hi, STATE_TELEPORT_FROM, 1);
+										obj[hi][OBJ_CARRY_LINK] = lo;
 									}
 									break;
 								case OBJTYPE_EXIT:
-									if (obj[num12][OBJ_STATE] == STATE_NORMAL && obj[num13][OBJ_STATE] == STATE_NORMAL) {
-										DropObject(num12);
-										SetObjectState(num12, STATE_EXITING, 1);
-										obj[num12][OBJ_TARGET] = num13;
+									if (obj[lo][OBJ_STATE] == STATE_NORMAL && obj[hi][OBJ_STATE] == STATE_NORMAL) {
+										DropObject(lo);
+										SetObjectState(lo, STATE_EXITING, 1);
+										obj[lo][OBJ_TARGET] = hi;
 										if (active != -1) {
-											int flip = (obj[num12][OBJ_X] >= obj[active][OBJ_X]) ? 0 : OBJFLAG_XFLIP;
-											obj[num12][OBJ_FLAGS] = ((obj[num12][OBJ_FLAGS] & ~OBJFLAG_XFLIP) | flip);
+											int flip = (obj[lo][OBJ_X] >= obj[active][OBJ_X]) ? 0 : OBJFLAG_XFLIP;
+											obj[lo][OBJ_FLAGS] = ((obj[lo][OBJ_FLAGS] & ~OBJFLAG_XFLIP) | flip);
 										}
-										SetObjectState(num13, STATE_EXITING, 1);
+										SetObjectState(hi, STATE_EXITING, 1);
 										gameflags |= GFLAG_DARWIN_EXITING;
 									}
 									break;
 								case OBJTYPE_FIRE:
-									if (obj[num13][OBJ_STATE] == STATE_NORMAL) {
-										if (obj[num12][OBJ_STATE] == STATE_NORMAL || obj[num12][OBJ_STATE] == STATE_CARRYING) {
-											int num22 = obj[num12][OBJ_X] - obj[num13][OBJ_X];
-											if ((obj[num12][OBJ_FLAGS] & OBJFLAG_XFLIP) != 0) {
+									if (obj[hi][OBJ_STATE] == STATE_NORMAL) {
+										if (obj[lo][OBJ_STATE] == STATE_NORMAL || obj[lo][OBJ_STATE] == STATE_CARRYING) {
+											int num22 = obj[lo][OBJ_X] - obj[hi][OBJ_X];
+											if ((obj[lo][OBJ_FLAGS] & OBJFLAG_XFLIP) != 0) {
 												num22 = -num22;
 											}
 											if (num22 < 0) {
-												obj[num12][OBJ_FLAGS] ^= OBJFLAG_XFLIP;
-												if (obj[num12][OBJ_CARRY_TYPE] == 0) {
-													SetAnimation(num12, 14);
+												obj[lo][OBJ_FLAGS] ^= OBJFLAG_XFLIP;
+												if (obj[lo][OBJ_CARRY_TYPE] == 0) {
+													SetAnimation(lo, 14);
 												}
-												SetAnimation(num13, 3);
-												if ((obj[num12][OBJ_FLAGS] & OBJFLAG_XFLIP) != 0) {
-													obj[num13][OBJ_FLAGS] &= ~OBJFLAG_XFLIP;
+												SetAnimation(hi, 3);
+												if ((obj[lo][OBJ_FLAGS] & OBJFLAG_XFLIP) != 0) {
+													obj[hi][OBJ_FLAGS] &= ~OBJFLAG_XFLIP;
 												} else {
-													obj[num13][OBJ_FLAGS] |= OBJFLAG_XFLIP;
+													obj[hi][OBJ_FLAGS] |= OBJFLAG_XFLIP;
 												}
 											}
-										} else if (obj[num12][OBJ_STATE] == STATE_CLIMBING) {
-											if (obj[num12][OBJ_Y] > obj[num13][OBJ_Y]) {
-												obj[num12][OBJ_DIR] = 128;
-												obj[num12][OBJ_Y] += 512;
+										} else if (obj[lo][OBJ_STATE] == STATE_CLIMBING) {
+											if (obj[lo][OBJ_Y] > obj[hi][OBJ_Y]) {
+												obj[lo][OBJ_DIR] = 128;
+												obj[lo][OBJ_Y] += 512;
 											} else {
-												obj[num12][OBJ_DIR] = 0;
-												obj[num12][OBJ_Y] -= 512;
+												obj[lo][OBJ_DIR] = 0;
+												obj[lo][OBJ_Y] -= 512;
 											}
-										} else if (obj[num12][OBJ_STATE] == STATE_FLYING) {
+										} else if (obj[lo][OBJ_STATE] == STATE_FLYING) {
 											BoxALApplication.DebugOut(0, "Land in Fire!");
-											Effects.CreateEffect(7, obj[num12][OBJ_X], obj[num13][OBJ_Y], 0, 0);
-											SetObjectState(num12, STATE_DEAD, 16);
-											SetAnimation(num13, 4);
-											if (obj[num12][OBJ_TARGET] != -1) {
-												AddGrunt(obj[num12][OBJ_TARGET], 167);
+											Effects.CreateEffect(7, obj[lo][OBJ_X], obj[hi][OBJ_Y], 0, 0);
+											SetObjectState(lo, STATE_DEAD, 16);
+											SetAnimation(hi, 4);
+											if (obj[lo][OBJ_TARGET] != -1) {
+												AddGrunt(obj[lo][OBJ_TARGET], 167);
 											}
 										}
 									}
-									if (obj[num13][OBJ_STATE] == STATE_FLYING) {
-										Effects.CreateEffect(7, obj[num12][OBJ_X], obj[num13][OBJ_Y], 0, 0);
-										SetObjectState(num12, STATE_DEAD, 16);
+									if (obj[hi][OBJ_STATE] == STATE_FLYING) {
+										Effects.CreateEffect(7, obj[lo][OBJ_X], obj[hi][OBJ_Y], 0, 0);
+										SetObjectState(lo, STATE_DEAD, 16);
 									}
 									break;
 								case OBJTYPE_ROBOT:
 								{
-									int state = obj[num13][OBJ_STATE];
+									int state = obj[hi][OBJ_STATE];
 									if (state == STATE_NORMAL || state == STATE_CHASING) {
-										SetObjectState(num12, STATE_DEAD, 18);
-										SetObjectState(num13, STATE_ATTACKING, 7);
+										SetObjectState(lo, STATE_DEAD, 18);
+										SetObjectState(hi, STATE_ATTACKING, 7);
 									}
 									break;
 								}
@@ -576,12 +576,12 @@ public partial class GamePlay
 							case OBJTYPE_SWITCH_TIMED:
 							case OBJTYPE_SWITCH_TOGGLE:
 							{
-								int num24 = obj[num13][OBJ_TYPE];
-								int num25 = obj[num13][OBJ_FLAGS];
+								int num24 = obj[hi][OBJ_TYPE];
+								int num25 = obj[hi][OBJ_FLAGS];
 
 								if ((num24 == OBJTYPE_FIREMAN || num24 == OBJTYPE_FIRE || num24 == OBJTYPE_ROBOT || (num25 & OBJFLAG_CAN_PICKUP) != 0)
-										&& (obj[num13][OBJ_STATE] != STATE_FLYING && obj[num13][OBJ_STATE] != STATE_DROPPED || (obj[num13][OBJ_FLAGS] & OBJFLAG_BOUNCED) != 0)) {
-									obj[num12][OBJ_FLAGS] |= OBJFLAG_ACTIVATED;
+										&& (obj[hi][OBJ_STATE] != STATE_FLYING && obj[hi][OBJ_STATE] != STATE_DROPPED || (obj[hi][OBJ_FLAGS] & OBJFLAG_BOUNCED) != 0)) {
+									obj[lo][OBJ_FLAGS] |= OBJFLAG_ACTIVATED;
 								}
 								break;
 							}
@@ -589,53 +589,53 @@ public partial class GamePlay
 							case OBJTYPE_SECURITY_SHUTTER_HORI:
 							case OBJTYPE_SECURITY_SHUTTER_HORI_R:
 							{
-								if (obj[num12][OBJ_STATE] == STATE_ACTIVATED) {
-									int num26 = obj[num13][OBJ_TYPE];
-									int num27 = obj[num13][OBJ_FLAGS];
+								if (obj[lo][OBJ_STATE] == STATE_ACTIVATED) {
+									int num26 = obj[hi][OBJ_TYPE];
+									int num27 = obj[hi][OBJ_FLAGS];
 
 									if ((num26 == OBJTYPE_FIREMAN || num26 == OBJTYPE_ROBOT || (num27 & OBJFLAG_CAN_PICKUP) != 0)) {
-										obj[num12][OBJ_FLAGS] |= OBJFLAG_STILL_IN_RANGE;
+										obj[lo][OBJ_FLAGS] |= OBJFLAG_STILL_IN_RANGE;
 									}
 								}
 								break;
 							}
 							case OBJTYPE_EXTINGUISHER:
-								if (obj[num13][OBJ_TYPE] == OBJTYPE_FIRE && obj[num13][OBJ_STATE] == STATE_NORMAL) {
-									UseUpObject(num12);
-									SetObjectState(num13, STATE_DEAD, 1);
+								if (obj[hi][OBJ_TYPE] == OBJTYPE_FIRE && obj[hi][OBJ_STATE] == STATE_NORMAL) {
+									UseUpObject(lo);
+									SetObjectState(hi, STATE_DEAD, 1);
 									GoGoRescue.PlaySFX(20);
 								}
 								break;
 							case OBJTYPE_DOOR_KEY:
-								if (obj[num13][OBJ_TYPE] == OBJTYPE_DOOR && obj[num13][OBJ_STATE] == STATE_NORMAL) {
-									UseUpObject(num12);
-									SetObjectState(num13, STATE_ACTIVATED, 1);
-									SetDoorCollision(num13, 0);
-									obj[num13][OBJ_FLAGS] |= OBJFLAG_NOCOL;
+								if (obj[hi][OBJ_TYPE] == OBJTYPE_DOOR && obj[hi][OBJ_STATE] == STATE_NORMAL) {
+									UseUpObject(lo);
+									SetObjectState(hi, STATE_ACTIVATED, 1);
+									SetDoorCollision(hi, 0);
+									obj[hi][OBJ_FLAGS] |= OBJFLAG_NOCOL;
 									obj[trajectory_line][OBJ_STATE] = 0;
 								}
 								break;
 							}
-							if (obj[num13][OBJ_TYPE] == OBJTYPE_MINE) {
-								StartBombTicking(num13);
-								if (obj[num12][OBJ_TYPE] == OBJTYPE_PACHINKO) {
+							if (obj[hi][OBJ_TYPE] == OBJTYPE_MINE) {
+								StartBombTicking(hi);
+								if (obj[lo][OBJ_TYPE] == OBJTYPE_PACHINKO) {
 									addScore(500);
 									int num28 = AddObject(OBJTYPE_EFFECT_DIGITS, obj[a][OBJ_X], obj[a][OBJ_Y] - 2560);
 									obj[num28][OBJ_SUBTYPE] = 500;
-									obj[num12][OBJ_STATE] = STATE_FLYING;
-									obj[num12][OBJ_SPEED_Y] = -1280;
-									obj[num12][OBJ_SPEED_X] += obj[num12][OBJ_X] - obj[num13][OBJ_X] >> 2;
-									if (obj[num12][OBJ_SPEED_X] > 0) {
-										if (obj[num12][OBJ_SPEED_X] < 512) {
-											obj[num12][OBJ_SPEED_X] = 512;
+									obj[lo][OBJ_STATE] = STATE_FLYING;
+									obj[lo][OBJ_SPEED_Y] = -1280;
+									obj[lo][OBJ_SPEED_X] += obj[lo][OBJ_X] - obj[hi][OBJ_X] >> 2;
+									if (obj[lo][OBJ_SPEED_X] > 0) {
+										if (obj[lo][OBJ_SPEED_X] < 512) {
+											obj[lo][OBJ_SPEED_X] = 512;
 										}
-									} else if (obj[num12][OBJ_SPEED_X] > -512) {
-										obj[num12][OBJ_SPEED_X] = -512;
+									} else if (obj[lo][OBJ_SPEED_X] > -512) {
+										obj[lo][OBJ_SPEED_X] = -512;
 									}
 								}
-							} else if (obj[num13][OBJ_TYPE] == OBJTYPE_COIN && obj[num13][OBJ_STATE] != STATE_DEAD) {
-								SetObjectState(num13, STATE_DEAD, 1);
-								obj[num13][OBJ_FLAGS] |= OBJFLAG_NOCOL;
+							} else if (obj[hi][OBJ_TYPE] == OBJTYPE_COIN && obj[hi][OBJ_STATE] != STATE_DEAD) {
+								SetObjectState(hi, STATE_DEAD, 1);
+								obj[hi][OBJ_FLAGS] |= OBJFLAG_NOCOL;
 								int num29 = AddObject(OBJTYPE_EFFECT_DIGITS, obj[a][OBJ_X], obj[a][OBJ_Y] - 2560);
 								obj[num29][OBJ_SUBTYPE] = coin_value;
 								addScore(coin_value);
