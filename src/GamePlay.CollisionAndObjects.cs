@@ -378,11 +378,11 @@ public partial class GamePlay
 								if ((obj[hi][OBJ_FLAGS] & OBJFLAG_CAN_PICKUP) != 0) {
 									if (obj[lo][OBJ_STATE] == STATE_NORMAL || obj[lo][OBJ_STATE] == STATE_SLEEPING) {
 										if (obj[hi][OBJ_STATE] == STATE_FLYING && obj[hi][OBJ_Y] < obj[lo][OBJ_Y]) {
-											bool flag = true;
+											bool canCatch = true;
 											if (obj[hi][OBJ_TARGET] == lo && (obj[hi][OBJ_FLAGS] & OBJFLAG_DONT_CATCH_ME) != 0) {
-												flag = false;
+												canCatch = false;
 											}
-											if (flag) {
+											if (canCatch) {
 												BoxALApplication.DebugOut(0, "Catch Object");
 												if (lo == active) {
 													dont_climb = true;
@@ -521,11 +521,11 @@ public partial class GamePlay
 								case OBJTYPE_FIRE:
 									if (obj[hi][OBJ_STATE] == STATE_NORMAL) {
 										if (obj[lo][OBJ_STATE] == STATE_NORMAL || obj[lo][OBJ_STATE] == STATE_CARRYING) {
-											int num22 = obj[lo][OBJ_X] - obj[hi][OBJ_X];
+											int gap = obj[lo][OBJ_X] - obj[hi][OBJ_X];
 											if ((obj[lo][OBJ_FLAGS] & OBJFLAG_XFLIP) != 0) {
-												num22 = -num22;
+												gap = -gap;
 											}
-											if (num22 < 0) {
+											if (gap < 0) {
 												obj[lo][OBJ_FLAGS] ^= OBJFLAG_XFLIP;
 												if (obj[lo][OBJ_CARRY_TYPE] == 0) {
 													SetAnimation(lo, 14);
@@ -576,10 +576,10 @@ public partial class GamePlay
 							case OBJTYPE_SWITCH_TIMED:
 							case OBJTYPE_SWITCH_TOGGLE:
 							{
-								int num24 = obj[hi][OBJ_TYPE];
-								int num25 = obj[hi][OBJ_FLAGS];
+								int htype = obj[hi][OBJ_TYPE];
+								int hflags = obj[hi][OBJ_FLAGS];
 
-								if ((num24 == OBJTYPE_FIREMAN || num24 == OBJTYPE_FIRE || num24 == OBJTYPE_ROBOT || (num25 & OBJFLAG_CAN_PICKUP) != 0)
+								if ((htype == OBJTYPE_FIREMAN || htype == OBJTYPE_FIRE || htype == OBJTYPE_ROBOT || (hflags & OBJFLAG_CAN_PICKUP) != 0)
 										&& (obj[hi][OBJ_STATE] != STATE_FLYING && obj[hi][OBJ_STATE] != STATE_DROPPED || (obj[hi][OBJ_FLAGS] & OBJFLAG_BOUNCED) != 0)) {
 									obj[lo][OBJ_FLAGS] |= OBJFLAG_ACTIVATED;
 								}
@@ -590,10 +590,10 @@ public partial class GamePlay
 							case OBJTYPE_SECURITY_SHUTTER_HORI_R:
 							{
 								if (obj[lo][OBJ_STATE] == STATE_ACTIVATED) {
-									int num26 = obj[hi][OBJ_TYPE];
-									int num27 = obj[hi][OBJ_FLAGS];
+									int htype = obj[hi][OBJ_TYPE];
+									int hflags = obj[hi][OBJ_FLAGS];
 
-									if ((num26 == OBJTYPE_FIREMAN || num26 == OBJTYPE_ROBOT || (num27 & OBJFLAG_CAN_PICKUP) != 0)) {
+									if ((htype == OBJTYPE_FIREMAN || htype == OBJTYPE_ROBOT || (hflags & OBJFLAG_CAN_PICKUP) != 0)) {
 										obj[lo][OBJ_FLAGS] |= OBJFLAG_STILL_IN_RANGE;
 									}
 								}
@@ -620,8 +620,8 @@ public partial class GamePlay
 								StartBombTicking(hi);
 								if (obj[lo][OBJ_TYPE] == OBJTYPE_PACHINKO) {
 									addScore(500);
-									int num28 = AddObject(OBJTYPE_EFFECT_DIGITS, obj[a][OBJ_X], obj[a][OBJ_Y] - 2560);
-									obj[num28][OBJ_SUBTYPE] = 500;
+									int digits = AddObject(OBJTYPE_EFFECT_DIGITS, obj[a][OBJ_X], obj[a][OBJ_Y] - 2560);
+									obj[digits][OBJ_SUBTYPE] = 500;
 									obj[lo][OBJ_STATE] = STATE_FLYING;
 									obj[lo][OBJ_SPEED_Y] = -1280;
 									obj[lo][OBJ_SPEED_X] += obj[lo][OBJ_X] - obj[hi][OBJ_X] >> 2;
@@ -636,8 +636,8 @@ public partial class GamePlay
 							} else if (obj[hi][OBJ_TYPE] == OBJTYPE_COIN && obj[hi][OBJ_STATE] != STATE_DEAD) {
 								SetObjectState(hi, STATE_DEAD, 1);
 								obj[hi][OBJ_FLAGS] |= OBJFLAG_NOCOL;
-								int num29 = AddObject(OBJTYPE_EFFECT_DIGITS, obj[a][OBJ_X], obj[a][OBJ_Y] - 2560);
-								obj[num29][OBJ_SUBTYPE] = coin_value;
+								int digits = AddObject(OBJTYPE_EFFECT_DIGITS, obj[a][OBJ_X], obj[a][OBJ_Y] - 2560);
+								obj[digits][OBJ_SUBTYPE] = coin_value;
 								addScore(coin_value);
 								coin_value += 10;
 							}

@@ -393,19 +393,19 @@ public partial class GamePlay
 
 #region Sprite Animator
 
-	internal static void  Anim_Start_All(int index, int num1, int num2)
+	internal static void  Anim_Start_All(int index, int seq, int seq2)
 	{
-		Anim_Start(index, num1);
+		Anim_Start(index, seq);
 	}
 
-	internal static void  Anim_Start(int index, int num)
+	internal static void  Anim_Start(int index, int seq)
 	{
-		if(num == - 1)
+		if(seq == - 1)
 			return ;
 
-		if(obj[index][GoGoRescue.OBJ_ANIM1_SEQ] != num)
+		if(obj[index][GoGoRescue.OBJ_ANIM1_SEQ] != seq)
 		{
-			obj[index][GoGoRescue.OBJ_ANIM1_SEQ] = num;
+			obj[index][GoGoRescue.OBJ_ANIM1_SEQ] = seq;
 			obj[index][GoGoRescue.OBJ_ANIM1_INDEX] = 0;
 			obj[index][GoGoRescue.OBJ_ANIM1_DUR] = 0;
 			obj[index][GoGoRescue.OBJ_ANIM1_FLAGS] = 0;
@@ -428,11 +428,11 @@ public partial class GamePlay
 
 		if(obj[index][GoGoRescue.OBJ_ANIM1_DUR]-- <= 0)
 		{
-			int num = animseq[seq][obj[index][GoGoRescue.OBJ_ANIM1_INDEX]];
+			int entry = animseq[seq][obj[index][GoGoRescue.OBJ_ANIM1_INDEX]];
 			obj[index][GoGoRescue.OBJ_ANIM1_INDEX]++;
-			if(num < 0)
+			if(entry < 0)
 			{
-				switch(num)
+				switch(entry)
 				{
 					case - 1:
 						obj[index][GoGoRescue.OBJ_ANIM1_SEQ] = 0;
@@ -496,7 +496,7 @@ public partial class GamePlay
 			else
 			{
 				// set frame image and frame length
-				obj[index][GoGoRescue.OBJ_ANIM1_GFX] = (short) num;
+				obj[index][GoGoRescue.OBJ_ANIM1_GFX] = (short) entry;
 				int i = obj[index][GoGoRescue.OBJ_ANIM1_INDEX];
 				obj[index][GoGoRescue.OBJ_ANIM1_FRAME] = animseq[seq][i];
 				obj[index][GoGoRescue.OBJ_ANIM1_XOFF] = animseq[seq][i + 1];
